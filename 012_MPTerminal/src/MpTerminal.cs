@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Resources;
 
-using Transfer;
-using FacadeLayer;
 
 namespace MPTerminal
 {

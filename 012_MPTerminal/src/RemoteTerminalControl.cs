@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Resources;
 using System.Globalization;
 
-using FacadeLayer;
 
 namespace MPTerminal
 {
