@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
-using UTIL;
-using ConfigurationSettings;
 
 namespace BRATEZA.PanelConfig.Common
 {

@@ -1,15 +1,8 @@
 using System;
 
-using Telravex.BrateZa.PanelConfig.ConfigurationUtilities;
-using Telravex.BrateZa.PanelConfig.MagicConstants;
-using Telravex.BrateZa.PanelConfig.DatabaseUtilities;
 
 using System.Windows.Forms;
-using Telravex.MvPowerConfig.ConfigurationSettings;
-using Telravex.BrateZa.MV5000;
 using System.Collections;
-using Telravex.BrateZa.PanelConfig.DisplayMessages;
-using BrateZaTypeLib;
 
 namespace BRATEZA.PanelConfig.Common
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using AFX.Database;
 using BRATEZA.UTIL;
 
 namespace BRATEZA.PanelConfig.Common

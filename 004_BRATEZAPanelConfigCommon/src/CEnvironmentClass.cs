@@ -1,11 +1,9 @@
 using System;
 using BRATEZA.UTIL;
 using BRATEZA.ConfigurationSettings;
-using MagicPanelConstants;
 using System.IO;
 using System.Collections;
 using System.Windows.Forms;
-using BRATEZA.PanelConfig.DatabaseManager;
 using System.Data;
 using System.Resources;
 using System.Reflection;

@@ -6,7 +6,6 @@ namespace BRATEZA.PanelConfig.Common
     using System.IO;
     using System.Resources;
     using System.Windows.Forms;
-    using MagicPanelConstants;
     using BRATEZA.UTIL;
 
     /// <summary>

@@ -1,11 +1,8 @@
 using System;
 using BRATEZA.UTIL;
 using BRATEZA.ConfigurationSettings;
-using MagicPanelConstants;
 using System.Collections;
 using System.Windows.Forms;
-using BRATEZA.PanelConfig.DatabaseManager;
-using BRATEZA.PanelConfig.DataStorage;
 using System.Resources;
 using System.Reflection;
 

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using BRATEZA.DatabaseManager;
 using BRATEZA.DataStorage;
 using BRATEZA.UTIL;
-using BRATEZA.XMLManager;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.ConfigurationSettings;
 

@@ -6,7 +6,6 @@ using BRATEZA.UTIL;
 using BRATEZA.PanelConfig;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.PanelConfig.ConfigurationSettings;
 using System.IO;
 
 namespace BRATEZA.PanelConfig.Common

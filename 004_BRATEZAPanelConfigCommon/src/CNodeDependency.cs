@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common.CultureRelated;
 using System.Collections;
-using BRATEZATypeLibrary;
 using BRATEZA.PanelConfig.Common;
 
 namespace BRATEZA.PanelConfig.Common

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
-using BRATEZA.PanelConfig.ConfigurationDLL;
-using UTIL;
 
 namespace BRATEZA.PanelConfig.Common
 {

@@ -5,8 +5,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;
-using BRATEZA.PanelConfig.Common.Properties;
-using BRATEZA.PanelConfig.Common.PropertyDialog;
 using BRATEZA.PanelConfig.Common.ConfigurationTemplates;
 using BRATEZA.PanelConfig.Common.CultureRelated;
 

@@ -1,4 +1,3 @@
-using ConfigurationSettings;
 using BRATEZA.PanelConfig.Common.CultureRelated;
 
 namespace BRATEZA.PanelConfig.Common

@@ -439,27 +439,27 @@ namespace MPTerminal
 
 		private void buttonHome_Click(object sender, System.EventArgs e)
 		{
-			panel.Key((byte)Keypadcode.Home);
+			panel.Key((byte)Keypadcode.KEY_HOME);
 		}
 
 		private void buttonBack_Click(object sender, System.EventArgs e)
 		{
-			panel.Key((byte)Keypadcode.Back);
+			panel.Key((byte)Keypadcode.KEY_BACK);
 		}
 
 		private void buttonLogin_Click(object sender, System.EventArgs e)
 		{
-			panel.Key((byte)Keypadcode.Login);	
+			panel.Key((byte)Keypadcode.KEY_CODE);	
 		}
 
 		private void buttonSupport_Click(object sender, System.EventArgs e)
 		{
-			panel.Key((byte)Keypadcode.Support);
+			panel.Key((byte)Keypadcode.KEY_SUPPORT);
 		}
 
 		private void buttonPanelNetwork_Click(object sender, System.EventArgs e)
 		{
-			panel.Key((byte)Keypadcode.PanelNetwork);
+			panel.Key((byte)Keypadcode.KEY_SELECT_PANEL);
 		}
 
 		#endregion
