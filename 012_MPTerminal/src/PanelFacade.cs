@@ -91,6 +91,8 @@ namespace MPTerminal
 				_connection.LinkIdentifier = linkIdentifier;
 				_connection.OperatorID = operatorId;
 				_connection.Password = password;
+				_connection.PanelID = panelID;
+				_connection.NetID = netID;
 				_connection.Timeout = timeout;
 				_connection.Open();
 			}

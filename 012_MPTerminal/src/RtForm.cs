@@ -348,7 +348,7 @@ namespace MPTerminal
       if (code != Keypadcode.KEY_INVALID)
       {
         this.remoteTerminal.KeyCode(code);
-        e.Handled = true;
+        e.SuppressKeyPress = true;
       }
 
       base.OnKeyDown(e);
