@@ -7,6 +7,7 @@ using System.Threading;
 using System.Text.RegularExpressions;
 
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using System.Data;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.UTIL;
-using MagicPanelResources=MagicPanelConstants.ResourceConstants;
-using MagicPanelResourceConstants=MagicPanelConstants.ResourceConstants;
 
 
 #endregion

@@ -21,7 +21,7 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar
 		{
             // The current node view decides what the tag means. This class passes it on and always
             // reports success.
-            CBaseNodeControl oNodeControl = base.NodeControl;
+            CGenericNodeControl oNodeControl = base.NodeControl;
             oNodeControl.ProcessPanelViewButtonPress(ButtonTag);
 			return true;
 		}

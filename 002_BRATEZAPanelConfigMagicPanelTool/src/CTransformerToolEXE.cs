@@ -10,6 +10,7 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar
 	using BRATEZA.PanelConfig.MagicPanelCommunication;
 	using BRATEZA.PanelConfig.CommunicationCommon;
 	using BRATEZA.UTIL;
+	using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 	/// <summary>
 	/// Dialog that runs the transformer tool on a configuration file.

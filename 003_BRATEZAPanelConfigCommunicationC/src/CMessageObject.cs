@@ -9,6 +9,11 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 	/// </summary>
 	public class CMessageObject
 	{
+		/// <summary>
+		/// Reply status values: a plain success, and an error reported by the panel firmware.
+		/// </summary>
+		public const byte STATUSDEFAULT = 0;
+		public const byte STATUSERROR = 6;
 		#region Instance Variables
 		/// <summary>
 		/// Where we are up to in the message processing. This is only used the in the 

@@ -11,6 +11,37 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 	/// </summary>
 	public class CMessageProcessor
 	{
+		/// <summary>
+		/// Message types of the TransferTool processors, as registered by their type number.
+		/// </summary>
+		public class MessageProcessors
+		{
+			public enum TransferToolMessageProcessors : byte
+			{
+				Connect = 1,
+				Disconnect = 2,
+				Login = 3,
+			}
+		}
+		/// <summary>
+		/// Login reply statuses after which the user may enter the codes again (the TransferTool's
+		/// CMR_OPERATOR_UNKNOWN and CMR_AUTH_FAILED).
+		/// </summary>
+		public enum LoginMessageResponse : byte
+		{
+			InvalidUserCode = 8,
+			InvalidPasscode = 9,
+		}
+		protected const byte SYS_ERR_SYSTEM_ERRORS = 6;
+		protected const byte STATUS_ERROR_INTERNAL = 0xFD;
+		protected const byte MESSAGETYPE_FK100INITALIZATION = 16;
+		protected const byte MESSAGETYPE_ENDFK100INITALIZATION = 17;
+		protected const byte MESSAGETYPE_FIRMWAREUPDATECONFIG = 18;
+		protected const byte FIRMWAREBOOTSECTOR = 0;
+		protected const byte FIRMWAREAPPLICATIONSECTOR = 1;
+		protected const byte FIRMWARECONFSECTOR = 2;
+		protected const byte GFXCOMPONENTS = 3;
+		protected const byte DEVICEUSEROFFSET = 4;
 		#region Instance Variables
 		/// <summary>
 		/// A reference to the panel view - this will be locked while a process is in progress.

@@ -23,9 +23,9 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 		protected CMessageObject	m_oMessageObject;
 		protected CExtendedHelperClass		m_oHelperClass;
 		/// <summary>
-		/// Base DateTime for TimeDate conversion
+		/// Base DateTime for TimeDate conversion (1st Jan 1970)
 		/// </summary>
-		public static DateTime		m_oBaseDateTime;
+		public static DateTime		m_oBaseDateTime = new DateTime(1970, 1, 1);
 		/// <summary>
 		/// Base TimeSpan for TimeDate conversion
 		/// </summary>
@@ -831,8 +831,8 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 		/// <returns>Success value.</returns>
 		public bool WriteTimeDate(DateTime oDateTime)
 		{
-			// Get the time in seconds from the base time span.
-			UInt32 iSoftwareDataTime = (UInt32)(oDateTime.Subtract(m_oBaseTimeSpan).Ticks / TimeSpan.TicksPerSecond);
+			// Get the time in seconds from the base date.
+			UInt32 iSoftwareDataTime = (UInt32)(oDateTime.Subtract(m_oBaseDateTime).Ticks / TimeSpan.TicksPerSecond);
 			return WriteObject((object)iSoftwareDataTime);
 		}
 		

@@ -6,13 +6,28 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 	using System.Diagnostics;
 
 	using BRATEZA.PanelConfig.Common;
-	using BRATEZA.UTIL;
+	using CMessageBox = BRATEZA.UTIL.CMessageBox;
 	
 	/// <summary>
 	/// Summary description for CPhysicalConnection.
 	/// </summary>
 	public class CPhysicalConnection	
 	{
+		/// <summary>
+		/// Statuses below ePhysicalConnectionStatus_LoggedIn go to the init processor: the magic
+		/// sequence and the Init reply arrive before it, the Connect reply at it.
+		/// </summary>
+		public enum EPhysicalConnectionStatus
+		{
+			ePhysicalConnectionStatus_LoggedIn = (int)PhysicalConnectionErrorCodes.Connected,
+		}
+
+		public enum PhysicalConnectionStates
+		{
+			Con_wrongBaud = (int)PhysicalConnectionErrorCodes.MagicSequenceNotRecieved,
+			Con_NoResponse = (int)PhysicalConnectionErrorCodes.MagicSequenceFailed,
+		}
+
 		#region Variable Declaration
 		
 		protected ProcessStartInfo			m_oProcessInfor = null;

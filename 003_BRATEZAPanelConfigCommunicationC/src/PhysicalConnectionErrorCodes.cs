@@ -23,13 +23,27 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 
 		MagicNumberWrong = int.MinValue + 3,
 
+		/// <summary>
+		/// Handshake failures; CConnect shows int.MinValue + 2 as timed out and int.MinValue + 3
+		/// as a port that cannot be opened.
+		/// </summary>
+		MagicSequenceFailed = int.MinValue + 2,
+		MagicSequenceNotRecieved = int.MinValue + 3,
+		InitMessageFailed = int.MinValue + 4,
+		ConnectionProblem = int.MinValue + 5,
+		CannotConnect = int.MinValue + 6,
+		eNotConnected = int.MinValue + 7,
+
 
 		SocketConnected = 0,
 
 		SocketMagicNumberInitDone = 1,
+		MagicSequenceRecieved = 1,
 		SocketMessageInitDone = 2,
+		Connected = 2,
 
 		SocketPhysicalConnEstablished = 3,
+		eNotResolved = 3,
 
 		/// <summary>
 		/// Equals SocketLoggedIn, so a progress bar reaches its maximum once login is done.
@@ -37,6 +51,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 		MaximumForConnectionProgressBar = 4,
 
 		SocketLoggedIn = 4,
+		ConnectionSuccessful = 4,
 	}
 
 	#endregion

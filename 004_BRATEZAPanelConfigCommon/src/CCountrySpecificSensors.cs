@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using BRATEZA.PanelConfig;
 using BRATEZA.UTIL;
-using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.DataStorage;
 
 
 namespace BRATEZA.PanelConfig.Common
@@ -173,9 +170,8 @@ namespace BRATEZA.PanelConfig.Common
 			CComboBoxItemsClass oCurrentValue = new CComboBoxItemsClass("", m_oCountrySelected);
 			for(int iCount = 0; iCount < oCmbBox.Items.Count; iCount++)
 			{
-				// This cast and == compare match an item only if CComboBoxItemsClass overloads ==.
-				// Otherwise it is a reference comparison against a new object, which never
-				// matches, and no index is selected.
+				// CComboBoxItemsClass's == compares the saved objects, so the item saving the
+				// selected country matches.
 				if((CComboBoxItemsClass)oCmbBox.Items[iCount] == oCurrentValue)
 				{
 					oCmbBox.SelectedIndex = iCount;

@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Globalization;
-using BRATEZA.DataStorage;
-using BRATEZA.PanelConfig;
-using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.UTIL;
 
 
 namespace BRATEZA.PanelConfig.Common

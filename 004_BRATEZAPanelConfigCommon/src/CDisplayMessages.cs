@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using BRATEZA.UTIL;
 
 namespace BRATEZA.PanelConfig.Common
 {
@@ -785,31 +784,31 @@ namespace BRATEZA.PanelConfig.Common
 				case 13:
 				case 15:
 				case 19:
-					oResult = CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+					oResult = BRATEZA.UTIL.CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
 					break;
 				
 				// This matches GeneralMessage case 6. When the configuration has changed, a
-				// multi-line notice is answered with OK/Cancel. Otherwise a single question is
-				// answered with Yes/No.
+				// multi-line notice is answered with Yes (save), No (discard) or Cancel, as the
+				// closing form expects. Otherwise a single question is answered with Yes/No.
 				case 6:
 					if (m_oEnv.m_bConfigFileChanged==true)
-						oResult = CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+						oResult = BRATEZA.UTIL.CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
 					else
-						oResult = CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+						oResult = BRATEZA.UTIL.CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
 					break;
 
 				case 16:
 				case 17:
-					oResult = CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					oResult = BRATEZA.UTIL.CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					break;
 			
 				case 18:
-					oResult = CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					oResult = BRATEZA.UTIL.CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					break;
 
 
 				default:
-					oResult = CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					oResult = BRATEZA.UTIL.CMessageBox.Show(sFilledString, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					break;
 			}
 			return oResult;

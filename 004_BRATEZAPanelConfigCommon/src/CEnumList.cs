@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.IO;
 using System.Resources;
-using BRATEZA.UTIL;
 namespace BRATEZA.PanelConfig.Common
 {
 	/// <summary>
@@ -48,7 +47,7 @@ namespace BRATEZA.PanelConfig.Common
 					}
 					else
 					{
-						CMessageBox.Show("Duplicate Resource : "+ enumerator.Key.ToString() + " in " + m_oEnv.m_sSiTypesFile);
+						BRATEZA.UTIL.CMessageBox.Show("Duplicate Resource : "+ enumerator.Key.ToString() + " in " + m_oEnv.m_sSiTypesFile);
 					}
 				}
 				reader.Close();
@@ -58,7 +57,7 @@ namespace BRATEZA.PanelConfig.Common
 			}
 			catch (Exception ex)
 			{
-				CMessageBox.Show ("Resource File Error\nFile name \"" +
+				BRATEZA.UTIL.CMessageBox.Show ("Resource File Error\nFile name \"" +
 					m_oEnv.m_sSiTypesFile + "\" .\n Error - " + ex.Message);
 
 				bSiTypesRead = false;
@@ -113,7 +112,7 @@ namespace BRATEZA.PanelConfig.Common
 				}	
 				catch (Exception ex)
 				{
-					CMessageBox.Show ("Resource File Error\nFile name \"" + 
+					BRATEZA.UTIL.CMessageBox.Show ("Resource File Error\nFile name \"" + 
 						sSitypesFile + "\" .\n Error - " + ex.Message);
 				}
 			}

@@ -1,6 +1,4 @@
 using System;
-using BRATEZA.UTIL;
-using BRATEZA.ConfigurationSettings;
 using System.IO;
 using System.Collections;
 using System.Windows.Forms;
@@ -294,7 +292,7 @@ namespace BRATEZA.PanelConfig.Common
                         }
                         else
                         {
-                            CMessageBox.Show("Duplicate Resource : " + lrdenum.Key.ToString() + " in " + m_oApplicationResourcesFile[i]);
+                            BRATEZA.UTIL.CMessageBox.Show("Duplicate Resource : " + lrdenum.Key.ToString() + " in " + m_oApplicationResourcesFile[i]);
                         }
                     }
 
@@ -305,7 +303,7 @@ namespace BRATEZA.PanelConfig.Common
                 }
                 catch (System.Exception ex)
                 {
-                    CMessageBox.Show("Resource File Error\n" + "File name \"" + m_oApplicationResourcesFile[i] + "\" .\n Error - " + ex.Message);
+                    BRATEZA.UTIL.CMessageBox.Show("Resource File Error\n" + "File name \"" + m_oApplicationResourcesFile[i] + "\" .\n Error - " + ex.Message);
                     bResourcePresent = false;
                 }
             }
@@ -355,7 +353,7 @@ namespace BRATEZA.PanelConfig.Common
                     }
                     else
                     {
-                        CMessageBox.Show("Duplicate Resource : " + lrdenum.Key.ToString() + " in " + m_sEnumsFile);
+                        BRATEZA.UTIL.CMessageBox.Show("Duplicate Resource : " + lrdenum.Key.ToString() + " in " + m_sEnumsFile);
                     }
                 }
 
@@ -366,7 +364,7 @@ namespace BRATEZA.PanelConfig.Common
             }
             catch (System.Exception ex)
             {
-                CMessageBox.Show("Resource File Error\n" + "File name \"" + m_sEnumsFile + "\" .\n Error - " + ex.Message);
+                BRATEZA.UTIL.CMessageBox.Show("Resource File Error\n" + "File name \"" + m_sEnumsFile + "\" .\n Error - " + ex.Message);
                 bResourcePresent = false;
             }
 
@@ -467,7 +465,7 @@ namespace BRATEZA.PanelConfig.Common
                 }
                 catch (System.Exception ex)
                 {
-                    CMessageBox.Show("Resource File Error\n" + "File name \"" + sFileName + "\" .\n Error - " + ex.Message);
+                    BRATEZA.UTIL.CMessageBox.Show("Resource File Error\n" + "File name \"" + sFileName + "\" .\n Error - " + ex.Message);
                 }
             }
         }
@@ -599,6 +597,32 @@ namespace BRATEZA.PanelConfig.Common
 		/// The embedded ResourceManager takes priority over the read table whenever it exists.
 		/// Returns null for an unknown number, otherwise the trimmed text.
 		/// </summary>
+		/// <summary>
+		/// Resource ids of the panel menu texts (FindMenuItem looks menus up by text) and of the
+		/// module properties the communication handler reads.
+		/// </summary>
+		public const int ResKeyMenuPanelConnect = 92028;
+		public const int ResKeyMenuPanelDisconnect = 92029;
+		public const int ResKeyMenuPanelSync = 92030;
+		public const int ResKeyMenuPanelDiagnostics = 92034;
+		public const int ResKeyMenuPanelRemoteTerminal = 92044;
+		public const int ResKeyMenuPanelReadConfiguration = 94030;
+		public const int ResKeyMenuPanelComputeAndUpdateConfigData = 94031;
+		public const int ResKeyMenuPanelSilent = 94032;
+		public const int ResKeyMenuPanelAlarm = 94033;
+		public const int ResKeyMenuPanelEventlog = 94034;
+		public const int ResKeyMenuPanelTest = 94035;
+		public const int ResKeyMenuPanelControl = 94036;
+		public const int ResKeyMenuPanelPhysicalMappingInfo = 94037;
+		public const int ResKeyTreePropertyModuleType = 94040;
+		public const int ResKeyTreePropertyDataLinkLine = 94041;
+		public const int ResKeyTreePropertyBaseAdd = 94042;
+
+		public string GetResource(uint uiResourceNumber)
+		{
+			return GetResource((int)uiResourceNumber);
+		}
+
 		public string GetResource(int iResourceNumber)
         {
             string sValue = null;

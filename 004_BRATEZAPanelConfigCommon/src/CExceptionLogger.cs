@@ -6,7 +6,6 @@ namespace BRATEZA.PanelConfig.Common
     using System.IO;
     using System.Resources;
     using System.Windows.Forms;
-    using BRATEZA.UTIL;
 
     /// <summary>
     /// Process-wide singleton that appends comma-separated rows to a CSV file named with its

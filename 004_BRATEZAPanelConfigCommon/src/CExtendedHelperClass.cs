@@ -1,6 +1,4 @@
 using System;
-using BRATEZA.UTIL;
-using BRATEZA.ConfigurationSettings;
 using System.Collections;
 using System.Windows.Forms;
 using System.Resources;

@@ -31,7 +31,7 @@ namespace BRATEZA.PanelConfig.Common
 				BRATEZA.DataStorage.CAccountData oAccData;
 				CDatabaseManager oDBManager = CDatabaseManager.GetInstance();
 
-				oAccData = (CAccountData) m_oEnv.GetObject(CPanelConfigKeys.AccountInformation);
+				oAccData = (CAccountData) m_oEnv.GetObject(InterfaceModifiers.AccountInformation);
 
 				// LastModified comes from the saved file's write time, not from the current clock.
 				oAccData.LastModified = m_oEnv.m_oSavedXMLFileInfo.LastWriteTime;
@@ -131,7 +131,7 @@ namespace BRATEZA.PanelConfig.Common
 			try
 			{
 				CDatabaseManager oDBManager = CDatabaseManager.GetInstance();
-				CAccountData oAccData = (CAccountData) m_oEnv.GetObject(CPanelConfigKeys.AccountInformation);
+				CAccountData oAccData = (CAccountData) m_oEnv.GetObject(InterfaceModifiers.AccountInformation);
 
 				// LastCommunication is the local clock at the moment of connecting.
 				oAccData.LastCommunication = System.DateTime.Now;

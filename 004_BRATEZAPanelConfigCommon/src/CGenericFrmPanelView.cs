@@ -1704,7 +1704,7 @@ namespace BRATEZA.PanelConfig.Common
 						// Cutting cancels a pending copy, so at most one of the copied and cut
 						// nodes is set.
 						m_oCopiedTreeNode  = null;
-						bFlag = m_oEnv.GetReadWritePermission(4, false);
+						bFlag = m_oEnv.GetReadWritePermission(3, false);
 						if(bFlag)
 						{
 							if(m_oNodeControl.IsMovable(m_otvMainTreeView.SelectedNode, DragDropEffects.Move))
@@ -2612,7 +2612,7 @@ namespace BRATEZA.PanelConfig.Common
 				System.Threading.Thread.CurrentThread.CurrentUICulture = m_oOldUICulture;
 				// Restores the culture saved in SetNewUICulture; any failure here is ignored so
 				// closing can go on.
-				CMessageBox.SetToDefaultLanguage();
+				BRATEZA.UTIL.CMessageBox.SetToDefaultLanguage();
 			}
 			catch(Exception)
 			{
@@ -2697,7 +2697,7 @@ namespace BRATEZA.PanelConfig.Common
 					{
 						// 0 is the normal mode, 1 read-only and 2 modify, as shown in
 						// UpdateCaption.
-						m_oEnv.m_iReadWriteOptions = (short)Attributes[InterfaceModifiers.ReadWriteModeOfOperation];
+						m_oEnv.m_iReadWriteOptions = Convert.ToInt16(Attributes[InterfaceModifiers.ReadWriteModeOfOperation]);
 					}
 					else
 					{

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data;
-using BRATEZA.UTIL;
-using BRATEZA.PanelConfig;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using System.IO;
@@ -693,7 +691,7 @@ namespace BRATEZA.PanelConfig.Common
                 oBlank = null;
 				bFileReadAccessSuccessful = false;
 				CExceptionLogger.WriteException(ToString(), e, false);
-				CMessageBox.Show("CGenericNodeControl Exception has occured.");
+				BRATEZA.UTIL.CMessageBox.Show("CGenericNodeControl Exception has occured.");
 			}
 			if(oBlank!=null)
 			{
@@ -1774,7 +1772,7 @@ namespace BRATEZA.PanelConfig.Common
 							if(String.Compare(sDirName, m_oEnv.m_sXMLSaveDirectory,false) != 0)
 							{
 								DialogResult TempResult = DialogResult.Cancel;
-								TempResult = CMessageBox.Show(m_oEnv.GetResource(10458), m_oEnv.m_sGeneralCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
+								TempResult = BRATEZA.UTIL.CMessageBox.Show(m_oEnv.GetResource(10458), m_oEnv.m_sGeneralCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
 								ProceedSave = false;
 								bReturnValue = false;
 								if(TempResult == DialogResult.Yes)
@@ -3084,7 +3082,7 @@ namespace BRATEZA.PanelConfig.Common
 		/// <returns></returns>
 		public DialogResult ShowMessage(string sMsg, string sCaption, MessageBoxButtons oBtns, MessageBoxIcon oIcon)
 		{
-			return CMessageBox.Show(sMsg, sCaption, oBtns, oIcon);
+			return BRATEZA.UTIL.CMessageBox.Show(sMsg, sCaption, oBtns, oIcon);
 		}
 
 		/// <summary>

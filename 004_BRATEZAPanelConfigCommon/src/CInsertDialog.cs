@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BRATEZA.UTIL;
-using BRATEZA.PanelConfig.DataModel;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 
 namespace BRATEZA.PanelConfig.Common

@@ -7,12 +7,6 @@ using System.Reflection;
 using System.Threading;
 using System.Runtime.InteropServices;
 	
-using BRATEZA.ModelData;
-using BRATEZA.CommonTypes;
-using BRATEZA.Security;
-using BRATEZA.MessageDisplay;
-using BRATEZA.RuleEngine;
-using BRATEZA.PanelConfig.Engine;
 
 
 namespace BRATEZA.PanelConfig.Common 

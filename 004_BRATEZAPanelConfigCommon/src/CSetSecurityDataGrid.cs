@@ -380,7 +380,7 @@ namespace BRATEZA.PanelConfig.Common
 				// Shown when an unlocked row has Read above Edit. Nothing is saved in that case.
 				string sValidationMessage	= m_oEnv.GetResource(10404);
 				string sCaption				= m_oEnv.GetResource(40137);
-				CMessageBox.Show(sValidationMessage, sCaption,
+				BRATEZA.UTIL.CMessageBox.Show(sValidationMessage, sCaption,
 					MessageBoxButtons.OK ,
 					MessageBoxIcon.Error );
                 bResult						= false;

@@ -2030,7 +2030,10 @@ namespace BRATEZA.PanelConfig.Common
 			string sDir;
 			CXMLHeader oHeader=null;
 			oHeader = (CXMLHeader)m_oEnv.GetObject(CEnvironmentClassKeys.ConfigHeaderObject);
-			sDir = m_oEnv.GetResource(90052) + ((FileInfo) m_oEnv.m_oSavedXMLFileInfo).LastWriteTime;
+			// A tree never read from or saved to a file (Save as XML of a new tree) has no file
+			// time yet; the time of writing stands for it.
+			DateTime oLastWriteTime = (m_oEnv.m_oSavedXMLFileInfo != null) ? m_oEnv.m_oSavedXMLFileInfo.LastWriteTime : DateTime.Now;
+			sDir = m_oEnv.GetResource(90052) + oLastWriteTime;
 			((CGenericFrmPanelView)m_oEnv.GetObject(CEnvironmentClassKeys.PanelViewKey)).m_oDetailsListBox.Items[0] = sDir;
 			FillUpEncodingInformation(m_oWriter);
 			WriteRootNode();
@@ -2052,7 +2055,7 @@ namespace BRATEZA.PanelConfig.Common
 				m_oWriter.WriteLine(sWriteString);
 				//10-04-2004
 				//changed to use configfile details..
-				oHeader.LastModifiedDateTime = ((FileInfo)m_oEnv.m_oSavedXMLFileInfo).LastWriteTime.ToString(m_oHelperClass.DateTimeFormat(DateTimeFormatsToBeUsed.ForConfiguration));
+				oHeader.LastModifiedDateTime = oLastWriteTime.ToString(m_oHelperClass.DateTimeFormat(DateTimeFormatsToBeUsed.ForConfiguration));
 				sWriteString = "<" + oHeader.DateTime_Tag + ">" + oHeader.LastModifiedDateTime + 
 					"</" + oHeader.DateTime_Tag + ">";
 				m_oWriter.WriteLine(sWriteString);

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 namespace BRATEZA.PanelConfig.Common
 {
@@ -514,7 +515,7 @@ namespace BRATEZA.PanelConfig.Common
 		{
 			get
 			{
-				return "RU";
+				return "SV";
 			}
 		}
 		public static string RU
@@ -1087,6 +1088,11 @@ namespace BRATEZA.PanelConfig.Common
 				return "Checkdate";
 			}
 		}
+		/// <summary>
+		/// Resource ids of the caption and comment properties (read by the reports).
+		/// </summary>
+		public static int spDialogCaption = 20013;
+		public static int spComment = 20014;
 		public static string FillUpWithFirstAvailable
 		{
 			get
@@ -1781,85 +1787,19 @@ namespace BRATEZA.PanelConfig.Common
 	{
 		/// <summary>
 		/// The same prefixes as ControlNameFormats without the leading "m_", for names that have
-		/// already been split.
+		/// already been split. Constants, as the node dialog uses them as case labels.
 		/// </summary>
-		public static string TextBox
-		{
-			get
-			{
-				return "otxt";
-			}
-		}
-		public static string ReadOnlyTextBox
-		{
-			get
-			{
-				return "otxtr";
-			}
-		}
-		public static string IntegerTextBox
-		{
-			get
-			{
-				return "otxti";
-			}
-		}
-		public static string Label
-		{
-			get
-			{
-				return "olbl";
-			}
-		}
-		public static string Button
-		{
-			get
-			{
-				return "obtn";
-			}
-		}
-		public static string GroupBox
-		{
-			get
-			{
-				return "ogrp";
-			}
-		}
-		public static string ComboBox
-		{
-			get
-			{
-				return "ocmb";
-			}
-		}
-		public static string ReadOnlyComboBox
-		{
-			get
-			{
-				return "ocmbr";
-			}
-		}
-		public static string CheckBox
-		{
-			get
-			{
-				return "ochk";
-			}
-		}
-		public static string ReadOnlyCheckBox
-		{
-			get
-			{
-				return "ochkr";
-			}
-		}
-		public static string ListBox
-		{
-			get
-			{
-				return "olst";
-			}
-		}
+		public const string TextBox = "otxt";
+		public const string ReadOnlyTextBox = "otxtr";
+		public const string IntegerTextBox = "otxti";
+		public const string Label = "olbl";
+		public const string Button = "obtn";
+		public const string GroupBox = "ogrp";
+		public const string ComboBox = "ocmb";
+		public const string ReadOnlyComboBox = "ocmbr";
+		public const string CheckBox = "ochk";
+		public const string ReadOnlyCheckBox = "ochkr";
+		public const string ListBox = "olst";
 	}
 	public class CNodeDialogButtonTags
 	{
@@ -1892,4 +1832,364 @@ namespace BRATEZA.PanelConfig.Common
 			}
 		}
 	}
+
+	#region Defined Delegates
+	public enum Delegates
+	{
+		/// <summary>
+		/// Delegate identifiers start at 100 and the others are offsets from it, so changing this
+		/// base moves all three together.
+		/// </summary>
+		OnExitDelegate = 100,
+		ViewHistoryDelegate = OnExitDelegate + 1,
+		SelectionDelegate = OnExitDelegate + 2,
+	}
+	#endregion
+
+	#region Data Length and Position
+	public enum DataPositions
+	{
+		LastSavedDate,
+		LastConnectedDate,
+		DefaultXMLFileName,
+	}
+	#endregion
+	
+	#region General Enums
+
+	public enum PanelConfigurationModeOfOperation		
+	{				
+		/// <summary>
+		/// Starting at 1 leaves zero unnamed; the remaining modes follow as 2, 3 and 4.
+		/// </summary>
+		Normal = 1,	
+		NormalButUseTemplateForCreation,				
+		Template,							
+		ReportAdapter
+	}			
+	
+	public enum TypeOfOperationPerformed
+	{
+		Addition =1,
+		Deletion =2,
+		DoubleClick =3,
+		DragAndDrop =4
+	}
+
+	public enum BuildInformation
+	{
+		Text,
+		Date
+	}
+
+	public enum SensorCountryType
+	{
+		/// <summary>
+		/// NotDefined is -1 and None is 1, so zero is not a named sensor type.
+		/// </summary>
+		NotDefined = -1,
+		None = 1,
+		ENSensor = 2,
+		ULSensor = 3,
+		ENandULSensor = 4,
+		eNorthAmerica = ULSensor,
+		NoCountry = NotDefined
+	}
+	#endregion
+
+	#region Security Related
+	public enum SecurityValues
+	{
+		/// <summary>
+		/// Administrator is the sum of four bit values, 15, so it equals all four flags combined.
+		/// </summary>
+		Administrator		= 1 + 2 + 4 + 8
+	}
+
+	#endregion
+
+
+	public enum OperationState
+	{
+		Developer = 0,
+		Developer1 = 1,
+		Developer2 = 2,
+		Developer3 = 3,
+		Normal = 4
+	}
+
+	public enum GeneralEnums
+	{
+		LengthOfPP = 2,
+		LengthOfRR = 3,
+		LengthOfSimpleRR = 2,
+		LengthOfQuote = 2,
+		PositionAfterPP = 2,
+		PositionAfterRR = 3,
+		PositionAfterQuote = 1,
+		/// <summary>
+		/// This is int.MinValue; Error shares the same value, so the two cannot be told apart by
+		/// value.
+		/// </summary>
+		NoRestriction = -2147483648,
+		Error = NoRestriction,
+		NotFound = -1
+	}
+
+	public enum InitialSize
+	{ 
+		InitialSizeOne = 1, 
+		InitialSizeFive = 5 
+	}
+
+	public enum DateTimeFormatsToBeUsed
+	{
+		General,
+		ForConfiguration,
+		DTF_TIME24_HOURS,
+		ErrorDateTimeFormat,
+		UTCErrorDateTimeFormat,
+		MagicPanel
+	}
+
+	public enum GUIRelated
+	{
+		MaxDetailsInContextMenu = 5, /// If a drop down is needed to type the facility name, it must be visible. It can accomodate MaxDetail entries.
+		ActionPosition = 0,						// Position of action in Action List
+		ActionOnStart = 1,						// Action that causes start
+		ToShowProgressBarFor = 5				// To Show Progressbar when number of nodes in a file is greater than this 
+	}
+
+	public enum CMessageBoxModeOfCreation
+	{
+		Ok = 1,
+		OkCancel,
+		AbortRetryIgnore,
+		YesNo,
+		YesNoCancel
+	}
+
+	public enum CMessageBoxIconToUse
+	{
+		NoneSpecified,
+		Information,
+		Error,
+		Saved,
+		Critical = Error,
+		MB_ICONEXCLAMATION
+	}
+
+	#region Predefined property modifiers
+	public enum PropertyModifiers: byte
+	{
+		CurrentNode = 1,
+		ParentReferenceSet,
+		AnotherNodeReferenceSet,		
+		/// <summary>
+		/// Property types start at 10, leaving room after the reference-set modifiers 1 to 3; later
+		/// members run 11 to 16.
+		/// </summary>
+		PropertyType_Dollar = 10,				
+		PropertyType_Percentage,
+		PropertyType_Direct_rr,
+		PropertyType_Direct_rr_or_Percentage,
+		PropertyType_Quote,
+		PropertyType_NN,
+		PropertyType_NTM,
+		/// <summary>
+		/// Stored in a byte, so the range for undefined types is 200 to 255.
+		/// </summary>
+		PropertyType_UnDefined = 200, //any value greater than 200 or equal to 200
+		/// <summary>
+		/// A "$" entry names the property whose value is assigned.
+		/// </summary>
+		Assign = PropertyType_Dollar
+	}
+
+	#endregion
+	public enum ReadWriteOptions: short
+	{
+		All =0,
+		ReadOnly=1,
+		Modify=2		
+	}
+
+	public enum ErrorType
+	{
+		[Description("Severe")]
+		Severe= 1,
+		[Description("Moderate")]
+		Moderate=2,
+		Critical = Severe,
+		Error,
+		ProgrammerMistakeException,
+		enumGUIError
+	}
+
+	public enum AdditionType
+	{
+		NotDefined = 0,
+		DirectlyViaCode =1,
+		InsertDialog =2,
+		DragAndDrop =3,
+		ContextMenu =4,
+		RequiredDefaultElseBranch =5
+	}
+
+	public enum AdditionOptions
+	{
+		/// <summary>
+		/// Values repeat across the DragAndDrop, InsertDialog and ContextMenu groups, so a value
+		/// alone does not tell which group it came from; compare only within one group.
+		/// </summary>
+		DargAndDrop_InsertBeforeCurrentNode =1,
+		DargAndDrop_InsertAfterCurrentNode =2,
+		/// <summary>
+		/// Starts at 11 so top and bottom insertion never equal the before/after values 1 and 2;
+		/// the next member is 12.
+		/// </summary>
+		DargAndDrop_InsertAtTopOfTree =11, //This is added because only a faulty setting of DargAndDrop_InsertAfterCurrentNode will cause a wrong flow
+		DargAndDrop_InsertAtBottomOfTree,
+		InsertDialog_InsertAtTopOfTree =1,
+		InsertDialog_InsertAtBottomOfTree,
+		InsertDialog_InsertBeforeCurrentPosition,
+		InsertDialog_InsertAfterCurrentPosition,
+		ContextMenu_InsertAtTopOfTree=1,
+		ContextMenu_InsertAtBottomOfTree,
+		pbInsertBefore = InsertDialog_InsertBeforeCurrentPosition,
+		pbInsertAfter = InsertDialog_InsertAfterCurrentPosition
+	}
+
+	#region Other
+
+	public enum CompareConditions:byte
+	{
+		Equal=1,
+		NotEqual
+	}
+	#endregion
+
+	#region Message codes
+	// The int codes CDisplayMessages takes (operation, modifier, error, control), under the names
+	// the callers use; the values are those of the enums in DisplayMessageOptions.
+
+	public class CDisplayMessageClassOperations
+	{
+		public const int NODE_ADDITION			= (int)DisplayMessageOptions.OperationPerformed.Addition;
+		public const int NODE_DELETION			= (int)DisplayMessageOptions.OperationPerformed.Deletion;
+		public const int NODE_MOVE				= (int)DisplayMessageOptions.OperationPerformed.Move;
+		public const int NODE_COPY				= (int)DisplayMessageOptions.OperationPerformed.Copy;
+		public const int NODE_DRAGGING			= (int)DisplayMessageOptions.OperationPerformed.DragDropFromListView;
+		public const int DEPENDENCY_PROPAGATION	= (int)DisplayMessageOptions.OperationPerformed.DependencyExecution;
+		public const int NODE_UNIQUENESS		= (int)DisplayMessageOptions.OperationPerformed.PropertiesUpdated;
+		public const int PANEL_VIEW				= (int)DisplayMessageOptions.OperationPerformed.PanelView;
+		public const int FILE_READ_WRITE		= (int)DisplayMessageOptions.OperationPerformed.FileReadingWriting;
+		public const int GENERAL				= (int)DisplayMessageOptions.OperationPerformed.General;
+		public const int EXCEPTION				= (int)DisplayMessageOptions.OperationPerformed.Exception;
+	}
+
+	public class CDisplayStore
+	{
+		public const int DIALOGBOX		= (int)DisplayMessageOptions.DisplayMessageControl.FormMessage;
+		public const int LIST			= (int)DisplayMessageOptions.DisplayMessageControl.GetMessageFromEnvironmentClass;
+		public const int DISPLAY_ALL	= (int)DisplayMessageOptions.DisplayMessageControl.SaveMessageToEnvironmentClass;
+	}
+
+	public class CDependencyKeys
+	{
+		public const int NodeDeletion = CDisplayMessageClassOperations.NODE_DELETION;
+	}
+
+	public class SpecialMessageImportance
+	{
+		public const int SM_OPENING_PROJECT					= (int)DisplayMessageOptions.SpecialMessages.PleaseWait;
+		public const int SM_CUSTOM_CONFIG_FILE_WRITEBACK	= (int)DisplayMessageOptions.SpecialMessages.SavingConfigurationFiles;
+		public const int SM_ConfigFileChanged				= 4;
+		public const int SM_LOADING_PANEL_BACKGROUNDS		= 5;
+	}
+
+	public class SpecialMessages
+	{
+		public const int PasteOnMove = (int)DisplayMessageOptions.SpecialMessages.MoveOperation;
+		public const int PasteOnCopy = (int)DisplayMessageOptions.SpecialMessages.CopyOperation;
+	}
+
+	public class DisplayMessagesType
+	{
+		public const int MessageOnMoveAddition = CDisplayMessageClassOperations.NODE_MOVE;
+		public const int MessageOnCopyAddition = CDisplayMessageClassOperations.NODE_COPY;
+	}
+
+	public class ControlType
+	{
+		/// <summary>
+		/// Error code of a paste refused because the target holds its maximum of such nodes.
+		/// </summary>
+		public const int MessageBox = (int)DisplayMessageOptions.OperationErrorType.MaxLimitReached;
+	}
+
+	public class MessageModifiers
+	{
+		public const int Value_errorneous = CDisplayMessageClassOperations.NODE_UNIQUENESS;
+	}
+
+	public class MessageOperations
+	{
+		public const int Verification = (int)DisplayMessageOptions.Modifier.None;
+	}
+
+	public class MessageErrors
+	{
+		public const int Value_already_present_Verify				= (int)DisplayMessageOptions.OperationErrorType.ValueNotUnique;
+		public const int Value_breaches_the_lower_limit				= (int)DisplayMessageOptions.OperationErrorType.LowerBoundBreach;
+		public const int Value_breaches_the_upper_limit				= (int)DisplayMessageOptions.OperationErrorType.UpperBoundBreach;
+		public const int Value_not_specified_in_specified_scope		= (int)DisplayMessageOptions.OperationErrorType.ValueNotPresent;
+		public const int Value_not_falling_in_desired_range			= (int)DisplayMessageOptions.OperationErrorType.ValueSameAsCurrentNodesProperty;
+	}
+
+	public class MessagePriorities
+	{
+		public const int Normal = CDisplayStore.DIALOGBOX;
+	}
+
+	public class MessageIndexes
+	{
+		public const int VALIDATION_ERRORS = CDisplayMessageClassOperations.NODE_ADDITION;
+	}
+
+	public class ValidationMessages
+	{
+		public const int ERROR_SUB_NODE_MAX_COUNT_EXCEEDED = (int)DisplayMessageOptions.OperationErrorType.MaxLimitReached;
+	}
+
+	public class MessageType
+	{
+		/// <summary>Shown at once from the texts built for the call.</summary>
+		public const int Critical	= CDisplayStore.DIALOGBOX;
+		/// <summary>Shows the texts attached to the environment under CKeys.GeneratedErrorMessage.</summary>
+		public const int Error		= CDisplayStore.LIST;
+	}
+
+	/// <summary>
+	/// Operation codes checked by CEnvironmentClass.GetReadWritePermission.
+	/// </summary>
+	public class PanelConfigModelActions
+	{
+		public const int EditDelete = (int)DisplayMessageOptions.OperationPerformed.PropertiesUpdated;
+	}
+
+	public class UserLevel
+	{
+		public const int ARTIST = (int)DisplayMessageOptions.OperationPerformed.Addition;
+	}
+
+	public enum CMessageBoxSpecification
+	{
+		OkWithIcon				= CMessageBoxModeOfCreation.Ok,
+		OkCancelWithIcon		= CMessageBoxModeOfCreation.OkCancel,
+		YesNoCancelWithIcon		= CMessageBoxModeOfCreation.AbortRetryIgnore,
+		YesNoWithIcon			= CMessageBoxModeOfCreation.YesNo,
+		YesNoCancelHorizontal	= CMessageBoxModeOfCreation.YesNoCancel
+	}
+	#endregion
 }

@@ -188,6 +188,15 @@ namespace BRATEZA.PanelConfig.Common
                     // general "G" pattern of the current culture.
                     sDateTimeFormat = "yyyy-MM-dd HH:mm:ss zzz";
                     break;
+                case DateTimeFormatsToBeUsed.DTF_TIME24_HOURS:
+                    sDateTimeFormat = "HH:mm:ss";
+                    break;
+                case DateTimeFormatsToBeUsed.ErrorDateTimeFormat:
+                    sDateTimeFormat = "yyyy-MM-dd HH:mm:ss";
+                    break;
+                case DateTimeFormatsToBeUsed.UTCErrorDateTimeFormat:
+                    sDateTimeFormat = "yyyy-MM-dd HH:mm:ss 'UTC'";
+                    break;
                 default:
                     sDateTimeFormat = "G";
                     break;
@@ -353,6 +362,19 @@ namespace BRATEZA.PanelConfig.Common
             // Same as the full overload, with no holder collecting CPropertyRelated results.
             return GetFormatValueForCompare(sProperty, ref sActualValue, ref sConvertedValue, oTreeNode, cPropertySeperator, 
                 cConvertedValueSeperator, oEnv, null);
+        }
+
+        /// <summary>
+        /// Selects the treenode, with no CPropertyRelated to fill.
+        /// </summary>
+        public CTreeNode SetSelectedTreeNode(CTreeNode oCurrentNode, string sSearchParameters)
+        {
+            return SetSelectedTreeNode(oCurrentNode, sSearchParameters, (CPropertyRelated)null);
+        }
+
+        public CTreeNode SetSelectedTreeNode(CTreeNode oCurrentNode, String[] oSearchParameters)
+        {
+            return SetSelectedTreeNode(oCurrentNode, oSearchParameters, (CPropertyRelated)null);
         }
 
         /// <summary>

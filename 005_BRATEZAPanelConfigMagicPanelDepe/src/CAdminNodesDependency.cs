@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using BRATEZA.Drivers.CMSIntegration;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 
-using UTIL;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

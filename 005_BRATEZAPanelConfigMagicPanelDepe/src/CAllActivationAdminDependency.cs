@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using UTIL;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

@@ -6,8 +6,8 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
-using UTIL;
 using BRATEZA.PanelConfig.Common;
+using ConsistencyCheck = BRATEZA.PanelConfig.Common.ConsistencyCheck;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.CMSIntegration;
 

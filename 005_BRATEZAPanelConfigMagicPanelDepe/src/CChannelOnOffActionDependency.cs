@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
-using UTIL;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 

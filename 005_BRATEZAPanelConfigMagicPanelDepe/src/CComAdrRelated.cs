@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.PanelConfig.UTIL;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

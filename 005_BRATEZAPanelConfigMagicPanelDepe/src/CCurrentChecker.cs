@@ -2,9 +2,9 @@ using System;
 using System.Drawing;
 
 using BRATEZA.PanelConfig.Common;
+using CultureRelated = BRATEZA.PanelConfig.Common.CultureRelated;
 using BRATEZA.PanelConfig.Common.CultureRelated;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using UTIL.ColorPatchLog;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

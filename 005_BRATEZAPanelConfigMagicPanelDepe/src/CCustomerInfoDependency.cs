@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
+using ConsistencyCheck = BRATEZA.PanelConfig.Common.ConsistencyCheck;
 using System.Collections;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.CMSIntegration;
-using UTIL.ColorPatchLog;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

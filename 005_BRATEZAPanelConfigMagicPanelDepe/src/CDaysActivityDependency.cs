@@ -1,5 +1,6 @@
 using System.Collections;
 using BRATEZA.PanelConfig.Common;
+using ConsistencyCheck = BRATEZA.PanelConfig.Common.ConsistencyCheck;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 

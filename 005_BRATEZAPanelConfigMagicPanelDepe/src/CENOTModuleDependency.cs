@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using CMSIntegration;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

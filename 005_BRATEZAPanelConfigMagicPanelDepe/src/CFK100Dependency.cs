@@ -1,7 +1,6 @@
 using System.Collections;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.PanelConfig.UTIL;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

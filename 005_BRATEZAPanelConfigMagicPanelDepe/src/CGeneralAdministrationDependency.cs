@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.PanelConfig.UTIL;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 using System.Collections;
 
-using BRATEZA.PanelConfig.ComVal;
-using BRATEZA.PanelConfig.UTIL;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.PanelConfig.DialogHandler;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

@@ -1,8 +1,6 @@
 using System.Collections;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.PanelConfig.ComVal;
-using BRATEZA.PanelConfig.DialogHandler;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

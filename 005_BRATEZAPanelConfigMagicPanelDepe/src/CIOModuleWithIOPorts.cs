@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
-using BRATEZA.PanelConfig.UTIL;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency

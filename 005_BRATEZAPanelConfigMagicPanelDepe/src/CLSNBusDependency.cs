@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.PanelConfig.DialogHandler;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

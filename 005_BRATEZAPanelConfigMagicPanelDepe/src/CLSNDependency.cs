@@ -4,7 +4,6 @@ using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 using System.Windows.Forms;
 using System.Collections;
-using UTIL;
 
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
@@ -901,7 +900,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
                 // Try to save in the default format
                 aSC = CBasicHelperClass.ConvertToInt(m_sActualShortCircuit);
             }
-			string sMod =	oCurrentNode.m_oDefaultNode.GetDefaultPropertyModifier(m_oEnv.GetResource(20082));
+			CPropertyModifiers sMod =	oCurrentNode.m_oDefaultNode.GetDefaultPropertyModifier(m_oEnv.GetResource(20082));
             
 			// On load the stored short circuit is reduced by the stored current and the current is
 			// zeroed, so the sensor loop below can add each sensor's consumption again without

@@ -1,7 +1,6 @@
 using System.Collections;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using BRATEZA.PanelConfig.DialogHandler;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

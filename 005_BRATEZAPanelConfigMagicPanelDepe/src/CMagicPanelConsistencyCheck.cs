@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.UTIL;
-using BRATEZA.CMS.Integration.CommonInterface;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {
@@ -65,6 +65,9 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 				m_ConsistencyCheckToBeDoneFor.Add(tmpNode);
 
 				tmpNode=(CDefaultNode)(m_oEnv.m_oDefaultNodesTable[CMagicPanelNodeNames.Panel]);
+				m_ConsistencyCheckToBeDoneFor.Add(tmpNode);
+
+				tmpNode=(CDefaultNode)(m_oEnv.m_oDefaultNodesTable[CMagicPanelNodeNames.Panel_Communication]);
 				m_ConsistencyCheckToBeDoneFor.Add(tmpNode);
 
 				tmpNode=(CDefaultNode)(m_oEnv.m_oDefaultNodesTable[CMagicPanelNodeNames.Activity]);

@@ -8,6 +8,7 @@ using BRATEZA.UTIL;
 
 
 using BRATEZA.PanelConfig.Common;
+using ConsistencyCheck = BRATEZA.PanelConfig.Common.ConsistencyCheck;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

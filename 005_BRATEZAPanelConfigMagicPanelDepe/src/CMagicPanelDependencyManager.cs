@@ -126,8 +126,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
         {
             CNSBRelaySpecificDependencies	oSBSensorDependency     = new CNSBRelaySpecificDependencies(Env);            
             CNetworkPanelDependency         oNWPanelDependency      = new CNetworkPanelDependency(Env);
-            // Created for its constructor's effect only; no reference is kept here.
-            new CSpecialSensorType1Dependency(Env);
+            CSpecialSensorType1Dependency   oSpecialSensorDependency = new CSpecialSensorType1Dependency(Env);
             CSensorDependency               oSensorDependency       = new CSensorDependency(Env);
 
 			// Kept in a field so that Dispose can release it.
@@ -139,6 +138,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
             // Tree-Nodes.
 
             this.m_oDependencyObject.Add(CMagicPanelNodeNames.Panel_Cluster,        new CPanelClusterDependency(Env));
+            this.m_oDependencyObject.Add(CMagicPanelNodeNames.Panel_Communication,  new CPanelCommunicationDependency(Env));
 
 
             // Network and Panel nodes share one handler instance.
@@ -188,6 +188,27 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
             // Call element only (Teeting only)
             this.m_oDependencyObject.Add("ENOT",									new CENOTModuleDependency(Env));
             this.m_oDependencyObject.Add(CMagicPanelNodeNames.AllSensors,                               oSensorDependency );
+            // The LSN detectors and modules edited in CSpecialSensorType1Dialog share the special
+            // sensor handler; every other sensor keeps the shared sensor handler.
+            foreach (string sSpecialSensor in new string[] {
+                ConstantClass.DOW1171_TYPE, ConstantClass.DS240_TYPE, ConstantClass.NIM100_TYPE, ConstantClass.NOM100_TYPE,
+                ConstantClass.NTM100_TYPE, ConstantClass.OM200_TYPE, ConstantClass.TM200_TYPE, ConstantClass.OT200_TYPE,
+                ConstantClass.S410_TYPE, ConstantClass.S500_TYPE, ConstantClass.SC410_TYPE, ConstantClass.SC500_TYPE,
+                ConstantClass.ST410_TYPE, ConstantClass.STC410_TYPE, ConstantClass.T410_TYPE, ConstantClass.S410I_TYPE,
+                ConstantClass.ST410I_TYPE, ConstantClass.SC410I_TYPE, ConstantClass.STC410I_TYPE, ConstantClass.T410I_TYPE,
+                ConstantClass.S500I_TYPE, "O500IUS", ConstantClass.SC500I_TYPE, "OC500IUS", ConstantClass.S220IUS_TYPE,
+                ConstantClass.ST220IUS_TYPE, ConstantClass.STC220IUS_TYPE, ConstantClass.T220IUS_TYPE,
+                ConstantClass.DOW1171NAK100_TYPE, ConstantClass.DS240NAK100_TYPE, ConstantClass.NIM100NAK100_TYPE,
+                ConstantClass.NOM100NAK100_TYPE, ConstantClass.NTM100NAK100_TYPE, ConstantClass.TM200NAK100_TYPE,
+                ConstantClass.OT200NAK100_TYPE, ConstantClass.S410NAK100_TYPE, ConstantClass.S500NAK100_TYPE,
+                ConstantClass.SC410NAK100_TYPE, ConstantClass.SC500NAK100_TYPE, ConstantClass.ST410NAK100_TYPE,
+                ConstantClass.STC410NAK100_TYPE, ConstantClass.T410NAK100_TYPE, ConstantClass.S410ING_TYPE,
+                ConstantClass.ST410NAK100ING_TYPE, ConstantClass.SC410NAK100ING_TYPE, ConstantClass.STC410NG_TYPE,
+                ConstantClass.T410NAK100ING_TYPE, ConstantClass.S500ING_TYPE, ConstantClass.S500IUSNAK100_TYPE,
+                ConstantClass.SC500NAK100ING_TYPE, ConstantClass.SC500IUSNAK100_TYPE })
+            {
+                this.m_oDependencyObject.Add(sSpecialSensor, oSpecialSensorDependency);
+            }
             
 
             // Uses the m_oEnv field rather than the Env argument; both refer to whatever the base

@@ -5,11 +5,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using BRATEZA.PanelConfig.Common;
-using MagicPanelConstants=BRATEZA.PanelConfig.MagicPanelConstants.CMagicPanelNodeNames;
 
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {
+	using MagicPanelConstants=BRATEZA.PanelConfig.MagicPanelConstants.CMagicPanelNodeNames;
 	/// <summary>
 	/// Summary description for CMagicPanelOptions.
 	/// </summary>

@@ -8,6 +8,7 @@ using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.CMSIntegration;
 
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using BRATEZA.PanelConfig.Common;
+using ConsistencyCheck = BRATEZA.PanelConfig.Common.ConsistencyCheck;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency

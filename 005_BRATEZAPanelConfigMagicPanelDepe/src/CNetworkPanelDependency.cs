@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 
 using BRATEZA.PanelConfig.Common;
+using ConsistencyCheck = BRATEZA.PanelConfig.Common.ConsistencyCheck;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency

@@ -3,7 +3,6 @@ using System.Collections;
 using BRATEZA.PanelConfig.Common;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.MagicPanelConstants;
-using UTIL.ColorPatchLog;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency
 {

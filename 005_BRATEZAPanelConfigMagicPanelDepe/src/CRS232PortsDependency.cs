@@ -2,9 +2,7 @@ using System ;
 using System.Collections ;
 using System.Windows.Forms ;
 using BRATEZA.PanelConfig.Common ;
-using BRATEZA.PanelConfig.DependencyController;
 using BRATEZA.PanelConfig.MagicPanelConstants ;
-using BRATEZA.PanelConfig.MagicPanelDevice;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 
 namespace BRATEZA.PanelConfig.MagicPanelDependency

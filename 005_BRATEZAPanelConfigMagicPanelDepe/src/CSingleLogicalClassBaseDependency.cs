@@ -4,7 +4,6 @@ using System.Security.Permissions;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
-using UTIL;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 

@@ -48,7 +48,15 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
         /// <summary>
         /// Node is not present int taregt
         /// </summary>
-        NodeNotPresentInTarget
+        NodeNotPresentInTarget,
+
+        /// <summary>
+        /// The names the compare dialog tests, one for each kind produced above.
+        /// </summary>
+        SameName_DifferentValue = PropertyMismatch,
+        SameNodePresentInSourceNotInTarget = NodeNotPresentInTarget,
+        SameNodePresentInTargetNotInSource = NodeNotPresentInSource,
+        DifferentNodeNamesButSameChildNodes = SameNodeNameButDifferentLocation
 
     }
 }

@@ -103,5 +103,10 @@ namespace BRATEZA.PanelConfig.MagicPanelConstants
         public static string MP_SI_INVALID_MP_ST_RAS { get { return "MP_SI_INVALID.MP_ST_RAS"; } }
         public static string MP_SI_INVALID_MP_ST_NONE { get { return "MP_SI_INVALID.MP_ST_NONE"; } }
         #endregion used in our system
+        /// <summary>
+        /// Node numbers of the pseudo users (the SMM user and the general user).
+        /// </summary>
+        public const int PseudoNodeNumberSMMUser = 10008;
+        public const int PseudoNodeNumberGeneral = 10001;
     }
 }

@@ -1571,5 +1571,11 @@ namespace BRATEZA.PanelConfig.MagicPanelConstants
         {
             get { return "MP_ST_RAS"; }
         }
+        /// <summary>
+        /// Resource ids of the "not connected" texts of the city tie and RS232 connection combos.
+        /// </summary>
+        public const int NotConnectedCityResourceID = 94610;
+        public const int DoNotTransmitResourceID = 94611;
+        public const int NoConnectionResourceID = 94612;
     }
 }

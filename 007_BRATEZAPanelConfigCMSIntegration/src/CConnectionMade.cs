@@ -28,11 +28,11 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 			string sWorkAtt = "";
 
 			iItemLoc = ReplyDataOffset();
-			iItemLoc = oMessageRules.GetString(out sWorkAtt, iItemLoc);
+			iItemLoc = oMessageRules.GetString(ref sWorkAtt, iItemLoc);
 			((CMagicPanelCMSHandler)this.ConnectionTypeProcessor.CommunicationHandler).RPSStartMessage.UserName = sWorkAtt;
-			iItemLoc = oMessageRules.GetString(out sWorkAtt, iItemLoc);
+			iItemLoc = oMessageRules.GetString(ref sWorkAtt, iItemLoc);
 			((CMagicPanelCMSHandler)this.ConnectionTypeProcessor.CommunicationHandler).RPSStartMessage.Password = sWorkAtt;
-			iItemLoc = oMessageRules.GetString(out sWorkAtt, iItemLoc);
+			iItemLoc = oMessageRules.GetString(ref sWorkAtt, iItemLoc);
 			((CMagicPanelCMSHandler)this.ConnectionTypeProcessor.CommunicationHandler).RPSStartMessage.LinkIdentifier = sWorkAtt;
 			((CMagicPanelCMSHandler)this.ConnectionTypeProcessor.CommunicationHandler).RPSStartMessage.CMSAlreadyConnected = true;
 

@@ -204,8 +204,8 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 						if(iQuote != -1 && iQuote != sString.Length-1)
 						{
 							sAttribute = sString.Substring(0, iQuote);
-							// The value keeps its surrounding quotes, so SetOption receives for
-							// example "\"1234\"" rather than 1234.
+							// The value starts at its opening quote; the quotes are dropped when it
+							// is handed to SetOption.
 							sString = sString.Remove(0, iQuote);
 							sString = sString.Trim();
 							sAttribute = sAttribute.Trim();
@@ -223,7 +223,7 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 							if(bCompleteStringProcessed)
 							{
 								bCompleteStringProcessed = true;
-								SetOption(sAttribute, sString);
+								SetOption(sAttribute, sString.Trim('"'));
 							}
 							else
 							{

@@ -33,7 +33,7 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 			// The sequence number is released straight after sending because a reboot is send-only
 			// and no reply is awaited for it.
 			byte btSequenceNum = 0;
-			m_oConnectionTypeProcessor.GetFreeSequenceNumber(out btSequenceNum);
+			m_oConnectionTypeProcessor.GetFreeSequenceNumber(ref btSequenceNum);
 			SendMessage(null,false,btSequenceNum);
 			m_oConnectionTypeProcessor.RemoveSentMessage(MessageType, btSequenceNum);
 			try

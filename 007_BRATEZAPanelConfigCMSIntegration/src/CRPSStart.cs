@@ -112,17 +112,17 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 				// The reply is read as a fixed sequence of strings, each read returning the next
 				// offset. The field order must match the sender exactly, and the log text is read
 				// only to move past it.
-				iOffset = oMessageRules.GetString(out sString, iOffset);
+				iOffset = oMessageRules.GetString(ref sString, iOffset);
 				m_sUserName = sString;
-				iOffset = oMessageRules.GetString(out sString, iOffset);
+				iOffset = oMessageRules.GetString(ref sString, iOffset);
 				m_sPassword = sString;
-				iOffset = oMessageRules.GetString(out sString, iOffset);
+				iOffset = oMessageRules.GetString(ref sString, iOffset);
 				m_sLinkIdentifier = sString;
-				iOffset = oMessageRules.GetString(out sContractNum, iOffset);
-				iOffset = oMessageRules.GetString(out sCMSAddr, iOffset);
-				iOffset = oMessageRules.GetString(out sEmailID, iOffset);
-				iOffset = oMessageRules.GetString(out sLogText, iOffset);
-				iOffset = oMessageRules.GetString(out sCallBackNum, iOffset);
+				iOffset = oMessageRules.GetString(ref sContractNum, iOffset);
+				iOffset = oMessageRules.GetString(ref sCMSAddr, iOffset);
+				iOffset = oMessageRules.GetString(ref sEmailID, iOffset);
+				iOffset = oMessageRules.GetString(ref sLogText, iOffset);
+				iOffset = oMessageRules.GetString(ref sCallBackNum, iOffset);
 				if(((CMagicPanelCMSHandler)ConnectionTypeProcessor.CommunicationHandler).OptionsFileParser != null)
 				{
 					try

@@ -506,7 +506,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 						m_oErrorMessages.Add(sCP + ":" + m_oEnv.GetResource(10377));
 						// Each warning only upgrades a clean success; an existing warning or error
 						// status is never lowered.
-						if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCESSFULLY_COMPLETED)
+						if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED)
 						{
 							m_oMsgProcessor.Status = MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED_WITH_WARNING;
 						}
@@ -515,7 +515,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 						// short loop
 						m_oErrorData.Rows.Add(new object[] { "--", sCP, m_oEnv.GetResource(10378) } );
 						m_oErrorMessages.Add(sCP + ":" + m_oEnv.GetResource(10378));
-						if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCESSFULLY_COMPLETED)
+						if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED)
 						{
 							m_oMsgProcessor.Status = MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED_WITH_WARNING;
 						}
@@ -524,7 +524,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 						// shorted and grounded
 						m_oErrorData.Rows.Add(new object[] { "--", sCP, m_oEnv.GetResource(10379) } );
 						m_oErrorMessages.Add(sCP + ":" + m_oEnv.GetResource(10379));
-						if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCESSFULLY_COMPLETED)
+						if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED)
 						{
 							m_oMsgProcessor.Status = MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED_WITH_WARNING;
 						}
@@ -535,7 +535,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 					// internal error
 					m_oErrorData.Rows.Add(new object[] { "--", sCP, m_oEnv.GetResource(10385) } );
 					m_oErrorMessages.Add(sCP + ":" + m_oEnv.GetResource(10385));
-					if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCESSFULLY_COMPLETED)
+					if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED)
 					{
 						m_oMsgProcessor.Status = MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED_WITH_WARNING;
 					}
@@ -543,7 +543,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 					default :
 						m_oErrorData.Rows.Add(new object[] { "--", sCP, m_oEnv.GetResource(10385) } );
 						m_oErrorMessages.Add(sCP + ":" + m_oEnv.GetResource(10385));
-						if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCESSFULLY_COMPLETED)
+						if(m_oMsgProcessor.Status == MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED)
 						{
 							m_oMsgProcessor.Status = MessageProcessorCompletionStatus.SUCCESSFULLY_COMPLETED_WITH_WARNING;
 						}

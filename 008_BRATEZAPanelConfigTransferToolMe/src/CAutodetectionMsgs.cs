@@ -3,7 +3,8 @@ using System.Windows.Forms;
 
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.CommunicationCommon;
-using BRATEZA.UTIL;
+using BRATEZA.PanelConfig.MagicPanelConstants;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.TransferToolMessages
 {

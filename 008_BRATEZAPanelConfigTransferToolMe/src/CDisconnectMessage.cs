@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.CommunicationCommon;
 using BRATEZA.PanelConfig.MagicPanelDependency;
-using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.TransferToolMessages
 {

@@ -87,10 +87,10 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 				  // then total size. These are cast to int, so values above int.MaxValue turn
 				  // negative.
 				  iOffset = ReplyDataOffsetAfterLucaError(oMessageRules);
-				  iOffset = oMessageRules.GetUnSignedLong(out iSent, iOffset);
-				  iOffset = oMessageRules.GetUnSignedLong(out iTotalSize, iOffset);
+				  iOffset = oMessageRules.GetUnSignedLong(ref iSent, iOffset);
+				  iOffset = oMessageRules.GetUnSignedLong(ref iTotalSize, iOffset);
 
-				  oParameters = new object[2] {(int)iSent, (int)iTotalSize};
+				  oParameters = new object[2] {(int)iTotalSize, (int)iSent};
               if (OnSuccessDelegate != null)
               {
 					  OnSuccessDelegate(this, oParameters);

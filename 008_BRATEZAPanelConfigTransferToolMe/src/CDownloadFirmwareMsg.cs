@@ -56,10 +56,10 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 					// Progress data: bytes sent and total size as unsigned longs after the error
 					// block, cast to int.
 					iOffSet = ReplyDataOffsetAfterLucaError(oMessageRules);
-					iOffSet = oMessageRules.GetUnSignedLong(out iSent, iOffSet);
-					iOffSet = oMessageRules.GetUnSignedLong(out iTotalSize, iOffSet);
+					iOffSet = oMessageRules.GetUnSignedLong(ref iSent, iOffSet);
+					iOffSet = oMessageRules.GetUnSignedLong(ref iTotalSize, iOffSet);
 
-					oParameters = new object[2] {(int)iSent, (int)iTotalSize};
+					oParameters = new object[2] {(int)iTotalSize, (int)iSent};
 					if (OnSuccessDelegate != null)
 					{
 						OnSuccessDelegate(this, oParameters);

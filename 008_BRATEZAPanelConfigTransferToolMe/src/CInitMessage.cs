@@ -95,7 +95,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
                 bReturn = base.ProcessREPLY(oMessageRules);
                 if (bReturn)
                 {
-                    if (oMessageRules.MessageObject.StatusType != (byte)Common.PublicConstants.HeaderStatus.STATUS_LUCA_CAN)
+                    if (oMessageRules.MessageObject.StatusType != (byte)HeaderStatus.STATUS_LUCA_CAN)
                     {
                         byte byVersion = 0;
 						

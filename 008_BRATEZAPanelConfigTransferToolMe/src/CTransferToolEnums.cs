@@ -7,6 +7,46 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 	/// </summary>
 	public class CTransferToolEnums : CEnums
 	{
+		/// <summary>
+		/// The TransferTool message ids (EnumDefinitions.cs) under the names of the processors.
+		/// </summary>
+		public enum MessageTypes : byte
+		{
+			eInitSession = (byte)TransferToolMessages.MessageTypes.Init,
+			eConnect = (byte)TransferToolMessages.MessageTypes.Connect,
+			eDisconnect = (byte)TransferToolMessages.MessageTypes.Disconnect,
+			eLogin = (byte)TransferToolMessages.MessageTypes.Login,
+			eLogout = (byte)TransferToolMessages.MessageTypes.Logout,
+			eGetXCHANGETopology = (byte)TransferToolMessages.MessageTypes.GetTopology,
+			eGetXCHANGEModuleList = (byte)TransferToolMessages.MessageTypes.GetModuleList,
+			eGetXCHANGEModulePassport = (byte)TransferToolMessages.MessageTypes.GetModulePassport,
+			eGetConfigInfo = (byte)TransferToolMessages.MessageTypes.GetConfigInfo,
+			eUpLoadConfig = (byte)TransferToolMessages.MessageTypes.UploadConfig,
+			eDownloadConfig = (byte)TransferToolMessages.MessageTypes.DownloadConfig,
+			eReboot = (byte)TransferToolMessages.MessageTypes.Reboot,
+			eSwitchConfig = (byte)TransferToolMessages.MessageTypes.SwitchConfig,
+			eTopologyReq = (byte)TransferToolMessages.MessageTypes.StartAutodetection,
+			eTopologyReqFTM = (byte)TransferToolMessages.MessageTypes.CancelAutodetection,
+			eFK100Login = (byte)TransferToolMessages.MessageTypes.InitFK100,
+			eFK100End = (byte)TransferToolMessages.MessageTypes.AddDOW1171,
+			eXchangeDOW1171 = (byte)TransferToolMessages.MessageTypes.ExchangeDOW1171,
+			eDownloadFirmware = (byte)TransferToolMessages.MessageTypes.DownloadFirmware,
+			eSwitchFirmware = (byte)TransferToolMessages.MessageTypes.SwitchFirmware,
+			eGetFirmware = (byte)TransferToolMessages.MessageTypes.GetFirmwareInfo,
+			eAbortOperation = (byte)TransferToolMessages.MessageTypes.AbortCommand
+		}
+
+		/// <summary>
+		/// Reply statuses: acknowledged (CMR_OK), interim reply (CMR_IN_PROGRESS) and last reply
+		/// that keeps the link (CMR_OK_STAY_CONNECTED).
+		/// </summary>
+		public enum ReplyType : byte
+		{
+			eAcknowledge = (byte)StatusTypeEnums.CMR_OK,
+			eReply = (byte)StatusTypeEnums.CMR_IN_PROGRESS,
+			eReplyEnd = (byte)StatusTypeEnums.CMR_OK_STAY_CONNECTED
+		}
+
 		public CTransferToolEnums()
 		{
 		}

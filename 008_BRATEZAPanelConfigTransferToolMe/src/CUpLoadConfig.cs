@@ -4,7 +4,6 @@ using System.Collections;
 
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.CommunicationCommon;
-using BRATEZA.PanelConfig.CommunicationCommon.MessageClasses.StructureMessages;
 
 namespace BRATEZA.PanelConfig.TransferToolMessages
 {

@@ -1,5 +1,4 @@
 using BRATEZA.PanelConfig.CommunicationCommon;
-using BRATEZA.PanelConfig.CommunicationCommon.MessageClasses.StructureMessages;
 using BRATEZA.PanelConfig.Common;
 
 namespace BRATEZA.PanelConfig.TransferToolMessages

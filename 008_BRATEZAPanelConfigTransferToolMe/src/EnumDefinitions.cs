@@ -5,7 +5,43 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
         SUCCESSFULLY_COMPLETED = 0,
         SUCCESSFULLY_COMPLETED_WITH_WARNING = 1,
         UNSUCESSFULL_WITH_ERRORS = 2,
+        Fatal = 3,
     }
+	public enum TransferToolInterfaceMessageIDs : byte
+	{
+		ConnectREQ = (byte)MessageTypes.Connect
+	}
+	/// <summary>
+	/// Reply statuses: a final OK, and the interim status the TransferTool sends while it is still
+	/// working (CMR_IN_PROGRESS).
+	/// </summary>
+	public enum HeaderStatus : byte
+	{
+		STATUS_OK = (byte)StatusTypeEnums.CMR_OK,
+		STATUS_LUCA_CAN = (byte)StatusTypeEnums.CMR_IN_PROGRESS
+	}
+	public enum EErrorMessageID : byte
+	{
+		MESSAGE_SUCCESS = (byte)StatusTypeEnums.CMR_OK,
+		MESSAGE_UNEXPECTED_ERROR = (byte)StatusTypeEnums.CMR_LUCA_ERROR,
+		MESSAGE_UNDEFINED_STATUS = 0xFC
+	}
+	/// <summary>
+	/// Resource numbers of the message names and of the node properties the replies fill in.
+	/// </summary>
+	public enum ResourceIdentifiers
+	{
+		InitMessageResourceID = 10329,
+		GetTopologyMsgsResourceID = 10345,
+		GetModulelistMsgsResourceID = 10346,
+		GetModulePassportID = 10347,
+		GetTopologyMsgsDataTableName = 10358,
+		GetTopologyMsgsPanelIDColumn = 10359,
+		GetTopologyMsgsNetIDColumn = 10360,
+		PanelID = 20005,
+		SlotNumber = 20005,
+		CanID = 20008
+	}
 	/// <summary>
 	/// Values follow on from Init = 0, so inserting a member shifts every later code; AbortCommand
 	/// is pinned to 26.

@@ -1,3 +1,4 @@
+using BRATEZA.PanelConfig.CommunicationCommon;
 namespace BRATEZA.PanelConfig.TransferToolMessages
 {
     /// <summary>

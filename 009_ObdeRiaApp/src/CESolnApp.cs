@@ -20,8 +20,8 @@ namespace ObdeRiaApp
 		public CESolnApp()
 		{
 			InitializeComponent();
-			string sSplashGraphicNameAndPath = BRATEZA.GlobalSettings.CGlobalSettings.GetResourcesFolder()
-				+ @"\BRATEZA_ES_Splash.png";
+			string sSplashGraphicNameAndPath = System.IO.Path.Combine(BRATEZA.GlobalSettings.CGlobalSettings.GetResourcesFolder()
+				, "BRATEZA_ES_Splash.png");
 			// The image file is read when the form is constructed; if it is missing, the
 			// constructor throws before any window appears.
 			this.BackgroundImage = System.Drawing.Image.FromFile(  sSplashGraphicNameAndPath );

@@ -28,4 +28,13 @@ namespace BRATEZA.PanelConfig.TransformerToolMessages
 		ToBinary,
 		ToXML
 	}
+
+	/// <summary>
+	/// The message types under the names the toolbar uses.
+	/// </summary>
+	public enum TransformerToolMessageTypes : byte
+	{
+		TransformerToolInit = (byte)MessageTypes.Init,
+		TransformToBinary = (byte)MessageTypes.ToBinary
+	}
 }

@@ -11,8 +11,10 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 	using BRATEZA.PanelConfig.CommunicationCommon;
 	using BRATEZA.PanelConfig.TransferToolMessages;
 	using BRATEZA.UTIL;
+	using CMessageBox = BRATEZA.UTIL.CMessageBox;
 	using BRATEZA.PanelConfig.MagicPanelConstants;
 	using BRATEZA.PanelConfig.MagicPanelDependency;
+	using GeneralEnums = BRATEZA.PanelConfig.MagicPanelDependency.GeneralEnums;
 
 	/// <summary>
 	/// Summary description for CAutoDetection.

@@ -11,6 +11,7 @@ using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.MagicPanelCommunication
 {
@@ -177,7 +178,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 					// Every access fetches the processor again. Failures, including a missing
 					// transfer tool processor, return null.
 					oReturnValue= (BRATEZA.PanelConfig.TransferToolMessages.CLoginMessageProcessor) 
-						TransferToolMessagesProcessors.GetMessageProcessor ( ((byte) BRATEZA.PanelConfig.TransferToolMessages.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Login ).ToString () );
+						TransferToolMessagesProcessors.GetMessageProcessor ( ((byte) BRATEZA.PanelConfig.CommunicationCommon.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Login ).ToString () );
 				}
 				catch (Exception )
 				{
@@ -198,7 +199,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
                 BRATEZA.PanelConfig.TransferToolMessages.CConnectMessageProcessor oReturnValue;
                 try 
 				{
-					oReturnValue= (BRATEZA.PanelConfig.TransferToolMessages.CConnectMessageProcessor) TransferToolMessagesProcessors.GetMessageProcessor ( ((byte) BRATEZA.PanelConfig.TransferToolMessages.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Connect) .ToString () );
+					oReturnValue= (BRATEZA.PanelConfig.TransferToolMessages.CConnectMessageProcessor) TransferToolMessagesProcessors.GetMessageProcessor ( ((byte) BRATEZA.PanelConfig.CommunicationCommon.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Connect) .ToString () );
 				}
 				catch (Exception )
 				{
@@ -219,7 +220,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
                 BRATEZA.PanelConfig.TransferToolMessages.CDisconnectMessage oReturnValue;
                 try 
 				{
-					oReturnValue= (BRATEZA.PanelConfig.TransferToolMessages.CDisconnectMessage) TransferToolMessagesProcessors.GetMessageProcessor ( ((byte) BRATEZA.PanelConfig.TransferToolMessages.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Disconnect).ToString () );
+					oReturnValue= (BRATEZA.PanelConfig.TransferToolMessages.CDisconnectMessage) TransferToolMessagesProcessors.GetMessageProcessor ( ((byte) BRATEZA.PanelConfig.CommunicationCommon.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Disconnect).ToString () );
 				}
 				catch (Exception )
 				{
@@ -931,7 +932,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			// A wrong passcode or user code leaves the link open. Connect is re-enabled with the
 			// re-login Tag, so the next click resends only the login. Any other failure closes the
 			// dialog with the cancel Tag set, so communication is torn down.
-			if ( iRecievedData == (byte)TransferToolMessages.CMessageProcessor.LoginMessageResponse.InvalidPasscode || iRecievedData == (byte)TransferToolMessages.CMessageProcessor.LoginMessageResponse.InvalidUserCode )
+			if ( iRecievedData == (byte)CommunicationCommon.CMessageProcessor.LoginMessageResponse.InvalidPasscode || iRecievedData == (byte)CommunicationCommon.CMessageProcessor.LoginMessageResponse.InvalidUserCode )
 			{
 				this.m_obtn_connect.Enabled = true;
 				this.m_obtn_cancel.Tag = this.ReLoginProcessing ;
@@ -1019,7 +1020,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			// In callback mode the steps arrive in this order: login success (switches the bar to
 			// the callback scale and drops the link), connect success (resends the login through
 			// the re-login path), and disconnect success (finishes).
-			if ( oMessageProcessor.MessageType.MessageType == ((byte) TransferToolMessages.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Login ) )
+			if ( oMessageProcessor.MessageType.MessageType == ((byte) CommunicationCommon.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Login ) )
 			{
 				// The flag makes sure the bar is set up for callback only once, even if the timer
 				// or a second login success also gets here.
@@ -1031,7 +1032,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 				}
 				this.m_oStatus.Increment ( 1 ) ;
 			}
-			else if ( oMessageProcessor.MessageType.MessageType == ((byte) TransferToolMessages.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Connect ) )
+			else if ( oMessageProcessor.MessageType.MessageType == ((byte) CommunicationCommon.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Connect ) )
 			{
 				this.m_oStatus.Increment ( 1 ) ;
 				this.m_obtn_cancel.Tag = this.ReLoginProcessing ;
@@ -1041,7 +1042,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 				this.m_obtn_connect_Click ( null , null ) ;
 				this.m_oStatus.Increment ( 1 ) ;
 			}
-			else if ( oMessageProcessor.MessageType.MessageType == ((byte) TransferToolMessages.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Disconnect ) )
+			else if ( oMessageProcessor.MessageType.MessageType == ((byte) CommunicationCommon.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Disconnect ) )
 			{
 				// ProgressBar.Increment clamps at Maximum, so adding Maximum always fills the bar.
 				this.m_oStatus.Increment ( (int) this.m_oStatus.Maximum ) ;
@@ -1173,7 +1174,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
                                                                     = (TransferToolMessages.CConnectionTypeProcessorTransferTool)
                                                                         this.CommunicationHandler.GetConnectionTypeProcessor
                                                                             (MessageHandlerTypes.TransferTool);
-                    ((BRATEZA.PanelConfig.TransferToolMessages.CConnectMessageProcessor)oTransferToolMessageProcessor.GetMessageProcessor(((byte)BRATEZA.PanelConfig.TransferToolMessages.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Connect).ToString())).SetConnectString(this.LinkIdentifier);
+                    ((BRATEZA.PanelConfig.TransferToolMessages.CConnectMessageProcessor)oTransferToolMessageProcessor.GetMessageProcessor(((byte)BRATEZA.PanelConfig.CommunicationCommon.CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Connect).ToString())).SetConnectString(this.LinkIdentifier);
                     this.CommunicationHandler.LinkIdentifier = m_sLinkIdentifier;
 
                     if (sLogin == this.m_sDirectConnection)
@@ -1366,9 +1367,9 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
                                 this.m_oPleaseWaitLabel.Text = m_oEnv.GetResource(m_iStartResourceNumber);
                             }
                             m_iLastNumeralValue = iCurrentStatus;
-                            // When the status reaches Connected without a callback, the session is
+                            // When the login has succeeded without a callback, the session is
                             // done. With a callback, the dialog stays open for the callback steps.
-                            if (oConnection.PhysicalConnectionStatus == PhysicalConnectionErrorCodes.Connected)
+                            if (oConnection.PhysicalConnectionStatus == PhysicalConnectionErrorCodes.ConnectionSuccessful)
                             {
                                 m_oStatus.Increment((int)m_oStatus.Maximum);
                                 if (m_bCallBackRequired)

@@ -2,9 +2,10 @@ using System;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.CommunicationCommon;
-using BRATEZA.PanelConfig.CommunicationCommon.CCommunicationDelegates;
+using static BRATEZA.PanelConfig.CommunicationCommon.CCommunicationDelegates;
 using BRATEZA.PanelConfig.TransferToolMessages;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.MagicPanelCommunication
 {
@@ -159,7 +160,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			m_oFailure = new OnError(this.Failure);
 
 			this.LogOutMessageProcessor.OnSuccessDelegate = new OnSuccess(this.ExternLogOutSuccess);
-			this.DisconnectMessageProcessor.OnSuccessDelegate = new OnSuccess(this.DisconnectSuccess);
+			this.DisconnectMessageProcessor.OnSuccessDelegate = new OnSuccess(this.ExternDisconnectSuccess);
 			this.LogOutMessageProcessor.OnErrorDelegate = new OnError(this.ExternFailure);
 			this.DisconnectMessageProcessor.OnErrorDelegate = new OnError(this.ExternFailure);
 
@@ -300,7 +301,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			{
 				//the other panel stays connected
 				TransferToolMessagesProcessors.PhysicalConnection.PhysicalConnectionStatus = PhysicalConnectionErrorCodes.CannotConnect;
-				TransferToolMessagesProcessors.InitMessageProcessor.Reset();
+				((CInitMessage)TransferToolMessagesProcessors.InitMessageProcessor).Reset();
 			}
 			else
 			{

@@ -6,6 +6,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 	using BRATEZA.PanelConfig.TransformerToolMessages;		
 	using BRATEZA.PanelConfig.TransferToolMessages;		
 	using BRATEZA.UTIL;	
+	using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 	/// <summary>
 	/// Progress form that runs one transfer with the panel: a configuration download (a binary

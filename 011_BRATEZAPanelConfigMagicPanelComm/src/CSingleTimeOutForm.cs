@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.TransferToolMessages;
 using BRATEZA.PanelConfig.CommunicationCommon;

@@ -1589,17 +1589,17 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 				if (m_oMessageProcessorUsed.MessageType.MessageType == 
 					CMessages.CONFIG_INFO_MESSAGE_TYPE)
 				{
-					m_oInfo = new CConfigFirmwareInfo(m_oEnv, false, m_oDataTable);
-					this.m_oMainTabControl.TabPages.Remove(this.m_oConfigInfoTabControl);
-					m_oInfo.FillData(this.m_oMainTabControl, this.m_oFirmWareInfoTabControl, 
-									m_oDataTable);
-				}
-				else
-				{
 					m_oInfo = new CConfigFirmwareInfo(m_oEnv, true, m_oDataTable);
 					this.m_oMainTabControl.TabPages.Remove(this.m_oFirmWareInfoTabControl);
 					m_oInfo.FillData(this.m_oMainTabControl, this.m_oConfigInfoTabControl, 
 									 m_oDataTable);
+				}
+				else
+				{
+					m_oInfo = new CConfigFirmwareInfo(m_oEnv, false, m_oDataTable);
+					this.m_oMainTabControl.TabPages.Remove(this.m_oConfigInfoTabControl);
+					m_oInfo.FillData(this.m_oMainTabControl, this.m_oFirmWareInfoTabControl, 
+									m_oDataTable);
 				}
 				m_oInfo.SetGroupBoxSize(this.m_oMainGroupBox, this);
 				m_oInfo.FillUpComboBox(this.m_oSwitchToComboBox);

@@ -6,6 +6,7 @@ using BRATEZA.PanelConfig.Common;
 using System.Threading;
 
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 using BRATEZA.PanelConfig.CommunicationCommon;
 using BRATEZA.PanelConfig.TransferToolMessages;
@@ -233,7 +234,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			//Changed the connection Status to Valid 
 			CConnectionTypeProcessorTransferTool oConProcessor=(CConnectionTypeProcessorTransferTool)
 				m_oCommunicationHandler.GetConnectionTypeProcessor(MessageHandlerTypes.TransferTool);
-			((CConnectMessageProcessor)oConProcessor.GetMessageProcessor(((byte)CConnectionTypeProcessorTransferTool.MessageProcessorsIndices.Connect).ToString())).SetConnectString(m_sCOMConfigInfo);
+			((CConnectMessageProcessor)oConProcessor.GetMessageProcessor(((byte)CMessageProcessor.MessageProcessors.TransferToolMessageProcessors.Connect).ToString())).SetConnectString(m_sCOMConfigInfo);
 			//Connection String Assigned
 
 			m_oCommunicationHandler.LinkIdentifier = m_sCOMConfigInfo;

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 
 namespace BRATEZA.PanelConfig.ConfigControl
@@ -470,11 +471,11 @@ private void InitializeComponent()
             {
                 // The Tag holds the default node's name, which Load sets before the user can press
                 // OK.
-                oConfigTemplateInfoForNewTemplate = new CConfigTemplateInfo(sTemplateName, ConfigurationTemplates.ApplicableFor.NodeName, m_otxt_NodeName.Tag.ToString(), "", sDescription, false);
+                oConfigTemplateInfoForNewTemplate = new CConfigTemplateInfo(sTemplateName, Common.ConfigurationTemplates.ApplicableFor.NodeName, m_otxt_NodeName.Tag.ToString(), "", sDescription, false);
             }
             else
             {
-                oConfigTemplateInfoForNewTemplate = new CConfigTemplateInfo(sTemplateName, ConfigurationTemplates.ApplicableFor.AllPossiblePlacesIfApplicable, "", "", sDescription, false);
+                oConfigTemplateInfoForNewTemplate = new CConfigTemplateInfo(sTemplateName, Common.ConfigurationTemplates.ApplicableFor.AllPossiblePlacesIfApplicable, "", "", sDescription, false);
             }
 
             //Checking to see if template name is already present

@@ -96,7 +96,7 @@ namespace BRATEZA.PanelConfig.ConfigControl
 			int iPosition;
 			bool bSortTypeIsName;
 			ArrayList oTestModuleAndAffectedModules = new ArrayList();
-			CTreeNode oTestModule = oAddedNode.m_oDefaultNode;
+			CTreeNode oTestModule = oAddedNode;
 
 			// A sensor dropped on a sensor whose child list covers the requested position goes
 			// before the first sensor child, or to Count if there is none; e.g. children [module,

@@ -4,6 +4,7 @@ using System.ComponentModel;
 
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelDependency;
+using GeneralEnums = BRATEZA.PanelConfig.MagicPanelDependency.GeneralEnums;
 
 namespace BRATEZA.PanelConfig.ConfigControl
 {

@@ -10,6 +10,7 @@ using System.Text;
  
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 
@@ -569,11 +570,11 @@ namespace BRATEZA.PanelConfig.ConfigControl
 				// loads.
 				if (oTemplate.InternalUSeOnly == false)
 				{
-					if (oTemplate.ApplicableFor == ConfigurationTemplates.ApplicableFor.APF_ALL)
+					if (oTemplate.ApplicableFor == Common.ConfigurationTemplates.ApplicableFor.APF_ALL)
 					{
 						bItemChanged = true;
 					}
-					else if (oTemplate.ApplicableFor == ConfigurationTemplates.ApplicableFor.APF_PANEL_SPECIFIC)
+					else if (oTemplate.ApplicableFor == Common.ConfigurationTemplates.ApplicableFor.APF_PANEL_SPECIFIC)
 					{
 						if (oTemplate.NodeNameOrNodeType == this.MainTreeNode.GetNodeName()  || oTemplate.NodeNameOrNodeType == this.MainTreeNode.m_oParent.GetNodeName())
 						{

@@ -11,6 +11,7 @@ using BRATEZA.PanelConfig.CommunicationCommon;
 using BRATEZA.PanelConfig.MagicPanelCommunication;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
+using GeneralEnums = BRATEZA.PanelConfig.MagicPanelDependency.GeneralEnums;
 using BRATEZA.PanelConfig.MagicPanelGUI;
 using BRATEZA.PanelConfig.MagicPanelToolbar;
 

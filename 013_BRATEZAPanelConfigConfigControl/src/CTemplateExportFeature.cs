@@ -10,9 +10,9 @@ using System.Globalization;
 
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.CommunicationCommon;
-using BRATEZA.PanelConfig.CommunicationProtocol;
 
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 
 namespace BRATEZA.PanelConfig.ConfigControl

@@ -888,10 +888,8 @@ namespace BRATEZA.ObdeRia
 					case PANELS:
 						BRATEZA.GlobalSettings.CGlobalSettings.ObdeRiaHelp.SetHelpKeyword(tvwEnterprise, this.m_oResourceManger.GetResourceString("R5M_HELP_42","Panel"));
 						// The node text is put into the SQL with single quotes doubled. The
-						// literal ends with a space before the closing quote, so the match depends
-						// on how the database compares trailing spaces. The enterprise ID comes
-						// from the grandparent node's Tag.
-						oPanelData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.PANEL," WHERE Panel.Name= '" + e.Node.Text.Replace("'","''") + " ' AND EntID = "+ oTreeView.SelectedNode.Parent.Parent.Tag.ToString() + " AND Category = 'U'"); 
+						// enterprise ID comes from the grandparent node's Tag.
+						oPanelData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.PANEL," WHERE Panel.Name= '" + e.Node.Text.Replace("'","''") + "' AND EntID = "+ oTreeView.SelectedNode.Parent.Parent.Tag.ToString() + " AND Category = 'U'"); 
 						m_oPDV.HostNode = oTreeView.SelectedNode;
 						m_oPDV.Data =oPanelData;
 						m_oPDV.DisplayDialog();
@@ -904,7 +902,7 @@ namespace BRATEZA.ObdeRia
 					case AVAILABLE_PANELS:
 						BRATEZA.GlobalSettings.CGlobalSettings.ObdeRiaHelp.SetHelpKeyword(tvwEnterprise, this.m_oResourceManger.GetResourceString("R5M_HELP_43","To add Available Panels to an Enterprise"));
 						// Unassigned panels are matched by name with EntID 0.
-						oAvailPanelData =(CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.PANEL," WHERE Panel.Name= '" + e.Node.Text.Replace("'","''") + " ' AND EntID = 0 AND Category = 'U'"); 
+						oAvailPanelData =(CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.PANEL," WHERE Panel.Name= '" + e.Node.Text.Replace("'","''") + "' AND EntID = 0 AND Category = 'U'"); 
 						m_oPDV.HostNode = oTreeView.SelectedNode;
 						m_oPDV.Data =oAvailPanelData;
 						m_oPDV.DisplayDialog();
@@ -1188,6 +1186,13 @@ namespace BRATEZA.ObdeRia
 			// Clearing the flag makes later save prompts resolve the category from the parent node
 			// again.
 			this.m_bNewEntry= false;
+		}
+
+		// A view's Cancel drops the pending new entry, so the next save prompt resolves the
+		// category from the parent node again.
+		public void CancelNewEntry()
+		{
+			this.m_bNewEntry = false;
 		}
 
 		private void CEnterpriseMgmt_Closing(object sender, System.ComponentModel.CancelEventArgs oCancelEventArgs)

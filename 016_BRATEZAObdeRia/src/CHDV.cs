@@ -569,7 +569,7 @@ namespace BRATEZA.ObdeRia
 			// holding unsaved changes.
 			Saved = true;
 			Hide();
-			
+			m_oEnterpriseMgmt.CancelNewEntry();
 		}
 
 		private void CHDV_HelpRequested(object sender, HelpEventArgs hlpevent)

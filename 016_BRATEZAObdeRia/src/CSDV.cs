@@ -1545,6 +1545,7 @@ namespace BRATEZA.ObdeRia
                 // not treated as pending changes.
                 this.Saved = true;
                 Hide();
+                m_oEnterpriseMgmt.CancelNewEntry();
             }
             catch (System.Exception exp)
             {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using BRATEZA.DataBaseManager;
-using BRATEZA.DataMasters;
 using BRATEZA.DataStorage;
 using BRATEZA.GlobalSettings;
 
@@ -568,7 +567,7 @@ namespace BRATEZA.ObdeRia
 			{
 				// Group names are looked up by name within the enterprise; single quotes are
 				// doubled so a name containing a quote stays inside the SQL string literal.
-				userGroupData = (CUserGroupData)CDatabaseManager.GetInstance().GetRecord(DataType.USERS_USER_GRP_RELATION_D,"WHERE Name= '" + usergrp.ToString().Replace("'","''") + "' AND EntId = " + m_iEntID.ToString()) ; 
+				userGroupData = (CUserGroupData)CDatabaseManager.GetInstance().GetRecord(DataType.ID_USERGROUP,"WHERE Name= '" + usergrp.ToString().Replace("'","''") + "' AND EntId = " + m_iEntID.ToString()) ; 
 				PKeyList.Clear(); 
 				PKeyList.Add(userGroupData.UserGroupID.ToString ());
 				PKeyList.Add(m_iUserID.ToString());
@@ -822,6 +821,7 @@ namespace BRATEZA.ObdeRia
 			// is being abandoned.
 			Saved=true;
 			Hide();
+			m_oEnterpriseMgmt.CancelNewEntry();
 		}
 
         private void lstAvailableUserGroups_DoubleClick(object sender, System.EventArgs e)

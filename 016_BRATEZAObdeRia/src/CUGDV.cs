@@ -1560,7 +1560,7 @@ namespace BRATEZA.ObdeRia
 			{
 				this.Saved = true;
 				this.Hide();
-	
+				m_oEnterpriseMgmt.CancelNewEntry();
 			}
 
 			private void lstAvailableUsers_DoubleClick(object sender, System.EventArgs e)

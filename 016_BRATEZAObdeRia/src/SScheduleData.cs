@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using System.Data.Common;
 
-using GlobalSettings;
-using DataStorage;
-using ResourceHandler;
 
 namespace BRATEZA.ObdeRia
 {

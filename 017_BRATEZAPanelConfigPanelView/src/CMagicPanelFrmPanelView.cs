@@ -8,16 +8,13 @@ using System.Timers;
 using System.IO;
 using System.Runtime.Remoting;
 using System.Globalization;
-using BRATEZA.PanelConfig.ActionHandling;
 using BRATEZA.PanelConfig.CommunicationCommon;
 using BRATEZA.PanelConfig.CMSIntegration;
-using BRATEZA.PanelConfig.DiagnosticsCommon;
 using BRATEZA.PanelConfig.ConfigControl;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 using BRATEZA.PanelConfig.MagicPanel.GeneralImages;
-using BRATEZA.PanelConfig.MagicPanel.Generic;
 using BRATEZA.GlobalSettings;
 using BRATEZA.ConfigurationSettings;
 

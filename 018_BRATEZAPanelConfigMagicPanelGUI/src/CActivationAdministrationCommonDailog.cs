@@ -614,7 +614,6 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI{
 				sVerifyName = DefaultProperties.ppVerify + "_rr" + (68602).ToString();
 			}
 			SortedList arrVerifyPositions = new SortedList();
-			CDisplayMessage oMsgObj;
 
 			int iValue;
 			iValue = int.MinValue;
@@ -640,7 +639,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI{
 						hss1.Add(CKeys.NodeUnderConsideration, WorkNode);
 						hss1.Add(CKeys.PropertyNumberThatProducedAnError, WorkNode.GetPropertyPosition(m_oEnv.GetResource(CResourceStrings.StrRR20093)).ToString());
 						hss1.Add(CKeys.LowerBound, start.ToString());
-						oMsgObj = m_oDisplayMessages.GetMessage(7, 0, 5, 1, hss1, oErrorMsg);
+						m_oDisplayMessages.GetMessage(7, 0, 5, 1, hss1, oErrorMsg);
 
 						ret = false;
 					}
@@ -649,7 +648,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI{
 						hss1.Add(CKeys.NodeUnderConsideration, WorkNode);
 						hss1.Add(CKeys.PropertyNumberThatProducedAnError, WorkNode.GetPropertyPosition(m_oEnv.GetResource(CResourceStrings.StrRR20093)).ToString());
 						hss1.Add(CKeys.UpperBound, end.ToString());
-						oMsgObj = m_oDisplayMessages.GetMessage(7, 0, 6 , 1, hss1, oErrorMsg);
+						m_oDisplayMessages.GetMessage(7, 0, 6 , 1, hss1, oErrorMsg);
 
 						ret = false;
 					}

@@ -42,7 +42,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
             string sAction = m_oTreeNode.GetPropertyValue(m_oEnv.GetResource((UInt32)EPanelConfigProperties.eChannelOrActivity));
             CChannelActtivityRel oActivityRel = new CChannelActtivityRel();
 
-            m_oSpecificHelperClass.BreakUpConnectedWith(sFullType, ref sType, ref sNAC, ref sAAC);
+            m_oSpecificHelperClass.BreakUpConnectedWith(sFullType, ref sType, ref sNAC, ref sAAC, '.');
 
 
             // The base load runs after the node values are read, and the combo boxes are looked up

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 

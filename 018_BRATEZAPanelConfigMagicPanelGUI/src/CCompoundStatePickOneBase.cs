@@ -10,6 +10,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 	using BRATEZA.PanelConfig.MagicPanelDependency;
 
 	using BRATEZA.UTIL;
+	using CMessageBox = BRATEZA.UTIL.CMessageBox;
 	
 	/// <summary>
 	/// Base dialog that edits an old and a new compound state, each stored on the node as

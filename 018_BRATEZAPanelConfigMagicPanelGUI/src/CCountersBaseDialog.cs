@@ -18,7 +18,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
     {
         #region variables
 
-        protected CDerivedCounters m_oDerivedCounterDependency;
+        protected MagicPanelDependency.CDerivedCounters m_oDerivedCounterDependency;
 
         protected string m_sSiNumber;
         /// <summary>
@@ -44,13 +44,13 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
         /// Fetched from the dependency manager on first access and cached; the constructor nulls
         /// the field so that first access does the fetch.
         /// </summary>
-        public CDerivedCounters DerivedCounterDependency
+        public MagicPanelDependency.CDerivedCounters DerivedCounterDependency
         {
             get 
             {
                 if (m_oDerivedCounterDependency == null)
                 {
-                    m_oDerivedCounterDependency = (CDerivedCounters) base.GUIManager.DependencyManager.GetDependencyObject(CMagicPanelNodeNames.DerivedCounter);                       
+                    m_oDerivedCounterDependency = (MagicPanelDependency.CDerivedCounters) base.GUIManager.DependencyManager.GetDependencyObject(CMagicPanelNodeNames.DerivedCounter);                       
                 }
                 return m_oDerivedCounterDependency;
             }

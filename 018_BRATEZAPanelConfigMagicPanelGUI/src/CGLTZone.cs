@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 namespace BRATEZA.PanelConfig.MagicPanelGUI

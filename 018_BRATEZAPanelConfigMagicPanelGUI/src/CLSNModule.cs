@@ -9,7 +9,9 @@ using System.Collections;
 #region Application Namespaces
 
 using BRATEZA.PanelConfig.Common;
+using CultureRelated = BRATEZA.PanelConfig.Common.CultureRelated;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 

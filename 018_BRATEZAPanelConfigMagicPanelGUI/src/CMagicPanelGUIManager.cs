@@ -1,6 +1,5 @@
 #define SERIL_RELEASE_WITH_COMMON
 using System.Windows.Forms;
-using UTIL;
 
 using System.Data.SqlClient;
 using System.Data.OleDb;

@@ -98,7 +98,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				oNode = (CTreeNode)(oTmp);
 				iType2 = (NACGroupType)(m_oSpecificHelperClass.GetNACType(oNode, m_oEnv));
 				//Add onto Zone
-				if((iType2 == NACGroupType.ZONE) && (iType == NACGroupType.ZONE))
+				if((iType2 == NACGroupType.NACZone) && (iType == NACGroupType.NACZone))
 				{
 					// Two zones are compatible only when both resolve to the same AllLSNModules
 					// ancestor node.
@@ -114,7 +114,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					}
 				}
 				//Add onto Device
-				else if((iType2 == NACGroupType.DEVICE)  && (iType == NACGroupType.DEVICE))
+				else if((iType2 == NACGroupType.MSS40x)  && (iType == NACGroupType.MSS40x))
 				{
 					string sTempDeviceCtrol;
 					string sZoneDevCtrol;
@@ -131,7 +131,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 						}
 					}
 				}
-				else if((iType2 == NACGroupType.RELAY)  && (iType == NACGroupType.RELAY))
+				else if((iType2 == NACGroupType.Relays)  && (iType == NACGroupType.Relays))
 				{
 					if(m_oHelperClass.CompareProtocolForNACZones(m_oEnv ,oAssignedNode , oNode))
 					{
@@ -146,7 +146,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					m_oALstNewUnassigned.Add(oNode);
 				}
 					//Device into Relay
-				else if((iType2 == NACGroupType.DEVICE)  && (iType == NACGroupType.RELAY))
+				else if((iType2 == NACGroupType.MSS40x)  && (iType == NACGroupType.Relays))
 				{
 					string sDevCtrol1;
 					sDevCtrol1 = oNode.m_oParent.GetPropertyValue(m_sMasterSlotPropery);
@@ -161,7 +161,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					}
 				}
 					//Relay into Device
-				else if((iType == NACGroupType.DEVICE) && (iType2 == NACGroupType.RELAY))
+				else if((iType == NACGroupType.MSS40x) && (iType2 == NACGroupType.Relays))
 				{
 					bool bFlag =true;
 					string sDevCtrol="";
@@ -215,7 +215,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					// again.
 					m_ALstOriginalUnassigned.Remove(oTmp);
 					m_olst_Assigned.SelectedIndex = m_olst_Assigned.Items.Count - 1;
-					if((i==NACGroupType.DEVICE) || (i==NACGroupType.RELAY))
+					if((i==NACGroupType.MSS40x) || (i==NACGroupType.Relays))
 					{
 						bRepopulate = true;
 					}
@@ -257,7 +257,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					m_oALstNewUnassigned.Add(oNode);
 					// Removed nodes go back to the pool as well as the view.
 					m_ALstOriginalUnassigned.Add(oNode);
-					if(m_oSpecificHelperClass.GetNACType(oNode, m_oEnv) == NACGroupType.DEVICE)
+					if(m_oSpecificHelperClass.GetNACType(oNode, m_oEnv) == NACGroupType.MSS40x)
 					{
 						bFlag = true; 
 					}

@@ -7,10 +7,11 @@ using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.MagicPanelGUI
 {
-	public class CNacSubNodesBaseDialog : BRATEZA.PanelConfig.Common.CDefaultDialog
+	public class CNacSubNodesBaseDialog : CDefaultDialog
 	{
 		protected System.Windows.Forms.CheckBox m_oBatterySaver;
 

@@ -6,9 +6,11 @@ using System.Collections;
 using Microsoft.Win32;
 
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
+using CMagicPanelConstants = BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 
 namespace BRATEZA.PanelConfig.MagicPanelGUI
@@ -17,7 +19,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 	/// Dialog for a notification zone; after a successful OK with a synchronization protocol set,
 	/// it sets the parent's method to US and reworks related NAC actions.
 	/// </summary>
-	public class CNACZoneDlg : BRATEZA.PanelConfig.Common.CDefaultDialog
+	public class CNACZoneDlg : CDefaultDialog
 	{
 		/// <summary>
 		/// Required designer variable.

@@ -6,9 +6,11 @@ using System.Collections;
 using Microsoft.Win32;
 
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelConstants;
+using CMagicPanelConstants = BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 
 namespace BRATEZA.PanelConfig.MagicPanelGUI
@@ -18,7 +20,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 	/// synchronization method and rail use, and on OK keeps linked slave modules and power-node
 	/// logical addresses in step.
 	/// </summary>
-	public class CNacModuleDlg : BRATEZA.PanelConfig.Common.CDefaultDialog
+	public class CNacModuleDlg : CDefaultDialog
 	{
 		/// <summary>
 		/// Required designer variable.

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using BRATEZA.PanelConfig.Common;
-using BRATEZA.PanelConfig.Dependency.PropGrid;
 
 namespace BRATEZA.PanelConfig.MagicPanelGUI
 {

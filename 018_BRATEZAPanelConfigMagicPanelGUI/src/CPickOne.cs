@@ -200,6 +200,20 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		}
 
 		/// <summary>
+		/// As above, with the node name filter of the first constructor. The SiType can be changed
+		/// among oAllSiTypes when that list is not empty.
+		/// </summary>
+		public CPickOne(BRATEZA.PanelConfig.Common.CEnvironmentClass oEnv, string sSiType, bool bNodeName, string[] oNodeNames, bool bSameNetwork, bool bSamePanel, BRATEZA.PanelConfig.Common.CTreeNode oCurrent, bool bShowUnassignedNodesOnly, string[] oAllSiTypes) : this(oEnv, sSiType, bSameNetwork, bSamePanel, oCurrent, bShowUnassignedNodesOnly, oAllSiTypes.Length > 0, oAllSiTypes)
+		{
+			m_bNodeName = bNodeName;
+			if(oNodeNames != null)
+			{
+				m_oNodeNames = new string[oNodeNames.Length];
+				oNodeNames.CopyTo(m_oNodeNames, 0);
+			}//else nothing
+		}
+
+		/// <summary>
 		/// This constructor is used by the .NET framework. It should not be deleted.
 		/// </summary>
 		public CPickOne() 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections;
 using BRATEZA.PanelConfig.MagicPanelSetSecurity;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using BRATEZA.PanelConfig.Common;
 
 public class CProgramOnOffDialog : CDefaultDialog

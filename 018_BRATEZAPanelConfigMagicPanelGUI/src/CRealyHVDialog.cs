@@ -3,6 +3,7 @@ using System;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 

@@ -116,19 +116,19 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		{
 			m_ogrp_Command.Visible					           = false;			
 			m_ogrp_CounterSetting.Visible			       	   = false;			
-			m_oControlList["m_olbl_rr64567"].Visible						   = false;
-			m_oControlList["m_ocmb_rr64567"].Visible						   = false;
+			((Control)m_oControlList["m_olbl_rr64567"]).Visible						   = false;
+			((Control)m_oControlList["m_ocmb_rr64567"]).Visible						   = false;
 		
 		}		
 		private void SetDialogForTriggerCounter()
 		{			
 			m_ogrp_Command.Visible			         	= false;
 	
-			m_oControlList["m_olbl_rr64557"].Visible		         	    = false;
-			m_oControlList["m_otxti_rr64557"].Visible		                = false;
+			((Control)m_oControlList["m_olbl_rr64557"]).Visible		         	    = false;
+			((Control)m_oControlList["m_otxti_rr64557"]).Visible		                = false;
 
-			m_oControlList["m_olbl_rr64567"].Visible						    = false;
-			m_oControlList["m_ocmb_rr64567"].Visible						    = false;
+			((Control)m_oControlList["m_olbl_rr64567"]).Visible						    = false;
+			((Control)m_oControlList["m_ocmb_rr64567"]).Visible						    = false;
 			
 			m_ogrp_FromState.Enabled			           				= false;
 			m_ogrp_FromState.Visible			           				= false;	
@@ -199,13 +199,13 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			m_ogrp_CounterSetting.Enabled        	        			= false;			
 			m_ogrp_CounterSetting.Visible					         	= false;
 			
-			m_oControlList["m_ocmb_rr64562"].Visible					     = true;
+			((Control)m_oControlList["m_ocmb_rr64562"]).Visible					     = true;
 			
-			m_oControlList["m_olbl_rr64564"].Visible						    = false;
-			m_oControlList["m_otxti_rr64564"].Visible					    	= false;
+			((Control)m_oControlList["m_olbl_rr64564"]).Visible						    = false;
+			((Control)m_oControlList["m_otxti_rr64564"]).Visible					    	= false;
 		
-			m_oControlList["m_olbl_rr64567"].Visible					    	= false;			
-			m_oControlList["m_ocmb_rr64567"].Visible						    = false;
+			((Control)m_oControlList["m_olbl_rr64567"]).Visible					    	= false;			
+			((Control)m_oControlList["m_ocmb_rr64567"]).Visible						    = false;
 			
 			// Admin triggers move the activation group up to where the hidden counter-setting
 			// group sits.
@@ -244,11 +244,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		private void  SetDialogForTriggerDownload()
 		{
 			m_ogrp_Command.Visible					    = false;
-			m_oControlList["m_olbl_rr64556"].Visible			= false;
-			m_oControlList["m_otxti_rr64556"].Visible	    	= false;
+			((Control)m_oControlList["m_olbl_rr64556"]).Visible			= false;
+			((Control)m_oControlList["m_otxti_rr64556"]).Visible	    	= false;
 			
-			m_oControlList["m_olbl_rr64557"].Visible			= false;
-			m_oControlList["m_otxti_rr64557"].Visible  	    	= false;
+			((Control)m_oControlList["m_olbl_rr64557"]).Visible			= false;
+			((Control)m_oControlList["m_otxti_rr64557"]).Visible  	    	= false;
 
 			m_ogrp_ActivatingElt.Text                           = m_oEnv.GetResource(84571);
 			m_olbl_EltType.Text	                       		    = m_oEnv.GetResource(84566);
@@ -284,9 +284,9 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		private void SetDialogForTriggerUser()
 		{
 			SetDialogForTriggerAdmin();
-			m_oControlList["m_ocmb_rr64562"].Visible						 = false;
-			m_oControlList["m_olbl_rr64564"].Visible						 = true;
-			m_oControlList["m_otxti_rr64564"].Visible						 = true;
+			((Control)m_oControlList["m_ocmb_rr64562"]).Visible						 = false;
+			((Control)m_oControlList["m_olbl_rr64564"]).Visible						 = true;
+			((Control)m_oControlList["m_otxti_rr64564"]).Visible						 = true;
 		}
 
 
@@ -294,15 +294,15 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		{
 			m_ogrp_Command.Visible		          				= true;			
 			m_ogrp_CounterSetting.Visible			         	= true;
-			m_oControlList["m_olbl_rr64567"].Visible					    = true;
-			m_oControlList["m_ocmb_rr64567"].Visible						= true;
+			((Control)m_oControlList["m_olbl_rr64567"]).Visible					    = true;
+			((Control)m_oControlList["m_ocmb_rr64567"]).Visible						= true;
 		}
 		private void ClearDialogForTriggerCounter()
 		{
 			m_ogrp_Command.Visible					    = true;
 	
-			m_oControlList["m_olbl_rr64557"].Visible		    	= true;
-			m_oControlList["m_otxti_rr64557"].Visible	    		= true;
+			((Control)m_oControlList["m_olbl_rr64557"]).Visible		    	= true;
+			((Control)m_oControlList["m_otxti_rr64557"]).Visible	    		= true;
 
 			m_ogrp_FromState.Enabled					= true;
 			m_ogrp_ToState.Enabled		        		= true;
@@ -310,8 +310,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			m_ogrp_FromState.Visible			        = true;
 			m_ogrp_ToState.Visible				    	= true;
 		
-			m_oControlList["m_olbl_rr64567"].Visible				    = true;
-			m_oControlList["m_ocmb_rr64567"].Visible					= true;
+			((Control)m_oControlList["m_olbl_rr64567"]).Visible				    = true;
+			((Control)m_oControlList["m_ocmb_rr64567"]).Visible					= true;
 			
 			m_ogrp_Activation.Location	 = new Point(m_oOldActivationLocation.X,m_oOldActivationLocation.Y);
 
@@ -326,11 +326,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			m_ogrp_CounterSetting.Enabled				        	= true;			
 			m_ogrp_CounterSetting.Visible					        = true;
 			
-			m_oControlList["m_olbl_rr64564"].Visible				    	= true;
-			m_oControlList["m_otxti_rr64564"].Visible						    = true;			
+			((Control)m_oControlList["m_olbl_rr64564"]).Visible				    	= true;
+			((Control)m_oControlList["m_otxti_rr64564"]).Visible						    = true;			
 			
-			m_oControlList["m_olbl_rr64567"].Visible						    = true;
-			m_oControlList["m_ocmb_rr64567"].Visible						    = true;
+			((Control)m_oControlList["m_olbl_rr64567"]).Visible						    = true;
+			((Control)m_oControlList["m_ocmb_rr64567"]).Visible						    = true;
 			
 			m_ogrp_Activation.Location	 = new Point(m_oOldActivationLocation.X,m_oOldActivationLocation.Y);
 			
@@ -345,10 +345,10 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			m_ogrp_CounterSetting.Enabled				       			= true;			
 			m_ogrp_CounterSetting.Visible					       		= true;
 			
-			m_oControlList["m_olbl_rr64564"].Visible					   		= true;
-			m_oControlList["m_otxti_rr64564"].Visible						    = true;			
+			((Control)m_oControlList["m_olbl_rr64564"]).Visible					   		= true;
+			((Control)m_oControlList["m_otxti_rr64564"]).Visible						    = true;			
 			
-			m_oControlList["m_ocmb_rr64562"].Visible					    	= true;
+			((Control)m_oControlList["m_ocmb_rr64562"]).Visible					    	= true;
 
 		}
 
@@ -356,11 +356,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		{
 			m_ogrp_Command.Visible					    = true;
 
-			m_oControlList["m_olbl_rr64556"].Visible			= true;
-			m_oControlList["m_otxti_rr64556"].Visible	    	= true;
+			((Control)m_oControlList["m_olbl_rr64556"]).Visible			= true;
+			((Control)m_oControlList["m_otxti_rr64556"]).Visible	    	= true;
 			
-			m_oControlList["m_olbl_rr64557"].Visible			= true;
-			m_oControlList["m_otxti_rr64557"].Visible  	    	= true;
+			((Control)m_oControlList["m_olbl_rr64557"]).Visible			= true;
+			((Control)m_oControlList["m_otxti_rr64557"]).Visible  	    	= true;
 
 			m_ogrp_ActivatingElt.Text                           = m_sGrpOrgActEltText;
 			m_olbl_EltType.Text	                       		    = m_sLblOrgActEltText ;

@@ -10,6 +10,7 @@ using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.MagicPanelGUI
 {
@@ -366,7 +367,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
             // are removed from m_oALstNewUnassigned itself, which keeps list box index i equal to
             // list index i.
             m_olst_NotAssigned.Items.Clear();
-            if ((m_sNewUsageType == m_sEmptyGroup) || (m_sNewUsageType == m_oEnumList.GetDisplayValue((int)COtherEnums.MP_UT_TROUBLE)))
+            if ((m_sNewUsageType == m_sEmptyGroup) || (m_sNewUsageType == m_oEnumList.GetDisplayValue(COtherEnums.MP_UT_TROUBLE)))
             {
                 for (int i = 0; i < m_oALstNewUnassigned.Count; i++)
                 {
@@ -385,8 +386,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                 CTreeNode oNode = (CTreeNode)m_oALstNewUnassigned[iPos];
                 string sNodeUsage = oNode.GetPropertyValue(m_sUsageTypeProperty);
 
-                if ((m_sNewUsageType == m_oEnumList.GetDisplayValue((int)COtherEnums.MP_UT_TROUBLE)) ||
-                    (sNodeUsage == m_oEnumList.GetDisplayValue((int)COtherEnums.MP_UT_TROUBLE)))
+                if ((m_sNewUsageType == m_oEnumList.GetDisplayValue(COtherEnums.MP_UT_TROUBLE)) ||
+                    (sNodeUsage == m_oEnumList.GetDisplayValue(COtherEnums.MP_UT_TROUBLE)))
                 {
                     m_olst_NotAssigned.Items.Add(this.GetDisplayName(oNode));
                     iPos++;
@@ -546,12 +547,12 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
             if (m_oALstNewAssigned.Count == 0)
                 return m_sEmptyGroup;
             CTreeNode oNode;
-            string sType = m_oEnumList.GetDisplayValue((int)COtherEnums.MP_UT_TROUBLE);
+            string sType = m_oEnumList.GetDisplayValue(COtherEnums.MP_UT_TROUBLE);
             foreach (object oObj in m_oALstNewAssigned)
             {
                 oNode = (CTreeNode)oObj;
                 sType = oNode.GetPropertyValue(m_sUsageTypeProperty);
-                if (sType != m_oEnumList.GetDisplayValue((int)COtherEnums.MP_UT_TROUBLE))
+                if (sType != m_oEnumList.GetDisplayValue(COtherEnums.MP_UT_TROUBLE))
                     break;
             }
             return sType;
@@ -566,7 +567,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
         {
             if (m_oChk_DayMode != null)
             {
-                if (m_sNewUsageType == m_oEnumList.GetDisplayValue((int)COtherEnums.MP_UT_FIRE_INT))
+                if (m_sNewUsageType == m_oEnumList.GetDisplayValue(COtherEnums.MP_UT_FIRE_INT))
                 {
                     if (m_oChk_DayMode.Enabled == true)
                     {

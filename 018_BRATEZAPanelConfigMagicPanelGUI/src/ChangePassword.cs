@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.UTIL;
+using CMessageBox = BRATEZA.UTIL.CMessageBox;
 
 namespace BRATEZA.PanelConfig.MagicPanelGUI
 {

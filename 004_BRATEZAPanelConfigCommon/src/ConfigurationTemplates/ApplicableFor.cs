@@ -9,7 +9,13 @@ namespace BRATEZA.PanelConfig.Common.ConfigurationTemplates
 		/// </summary>
 		NotSpecific,
 		NodeNameOnly,
-		NodeTypeOnly
+		NodeTypeOnly,
+		AllPossiblePlacesIfApplicable,
+		// The template dialogs name the same values so: a template tied to one node name, or one
+		// offered everywhere.
+		NodeName = NodeNameOnly,
+		APF_PANEL_SPECIFIC = NodeNameOnly,
+		APF_ALL = AllPossiblePlacesIfApplicable
 	}
 
 	#endregion

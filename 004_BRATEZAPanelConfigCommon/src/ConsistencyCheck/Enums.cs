@@ -10,7 +10,20 @@ namespace BRATEZA.PanelConfig.Common.ConsistencyCheck
 		/// </summary>
 		NoError = 0,	
 		Error,			
-		Warning
+		Warning,
+		// Other names the dependency classes use: one of the three above, or plain information.
+		Info,
+		Information = Info,
+		ERROR = Error,
+		INVALID_NODE = Error,
+		INVALID_CONFIG = Error,
+		Inconsistent = Error,
+		Unresolvable = Error,
+		Failure = Error,
+		ERROR_RULE_NO_ACTION = Error,
+		AnInconsistencyHasBeenDetected = Error,
+		WARNING = Warning,
+		WARN = Warning
 	}
 
 	/// <summary>
@@ -20,6 +33,22 @@ namespace BRATEZA.PanelConfig.Common.ConsistencyCheck
 	{
 		Possible = 1,	
 		NotPossible,	
+		// Other names: the results dialog offers a correction only for AutoCorrect (Possible).
+		AutoCorrect = Possible,
+		PROVIDES_AUTO_CORRECTION = Possible,
+		DELETE_NODE = Possible,
+		DELETE = Possible,
+		DELETE_AUTOMATICALLY = Possible,
+		WithReference = Possible,
+		WithoutReference = Possible,
+		Addressed = Possible,
+		NoAutoCorrection = NotPossible,
+		AutoCorrectionNotPossible = NotPossible,
+		None = NotPossible,
+		USER_INTERVENTION_REQUIRED_OK = NotPossible,
+		ADD_NODES_REQUIRED = NotPossible,
+		Server_NotInitialised = NotPossible,
+		NoClusterLocElemCouldBeFound = NotPossible,
 	}
 
 	/// <summary>
@@ -33,6 +62,22 @@ namespace BRATEZA.PanelConfig.Common.ConsistencyCheck
 		/// NodeSpecific is int.MaxValue, well above the consecutive values 0 and 1, so new types
 		/// can sit between them.
 		/// </summary>
-		NodeSpecific = int.MaxValue	
+		NodeSpecific = int.MaxValue,
+		// Other names: Delete removes the node, NodeSpecific calls the dependency's AutoCorrectError.
+		AutoCorrectionByDeletion = Delete,
+		ERROR = Delete,
+		REVERSING = Delete,
+		CheckQForAdditionsWithAutoCorrection = Delete,
+		NoAutoCorrectionByDeletion = NodeSpecific,
+		AutoCorrectionVisibleToUser = NodeSpecific,
+		AutoCorrectionInvisibleToUser = NodeSpecific,
+		Unknown = NodeSpecific,
+		NoAutoCorrection = None,
+		Common = None,
+		INTERNAL_CONSISTENCY_CHECK = None,
+		ADDTIONAL_NODES_REQUIRED = None,
+		NotFixable = None,
+		NotValid = None,
+		NotApplicable = None
 	}
 }
