@@ -171,12 +171,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PanelViewShowsAreasOfAPanel()
+		public void PanelViewShowsAreasGroupsAndSchedules()
 		{
 			Enterprise();
 			Sql("INSERT INTO Panel (GUID, Name, EntID, Type, NoOfAreas) VALUES ('g1', 'Door', 1, 'MagicPanel', 3)");
 			Sql("INSERT INTO UserGroup (UserGrpId, EntId, Name, Authority) VALUES (2, 1, 'Guards', 5)");
 			Sql("INSERT INTO UserGrp_PnlActs (UsergrpPnlAcctsId, UserGrpId, PanelID, AreaNumber, Enable) VALUES (8, 2, 'g1', '1', 1)");
+			Sql("INSERT INTO Schedule (SkdId, EntId, Name) VALUES (4, 1, 'Night')");
+			Sql("INSERT INTO UserGrp_PnlActs_Skd (UsergrpPnlAcctsId, SkdId) VALUES (8, 4)");
 			Open();
 			Select("Enterprises", "Acme", "Panels", "Door");
 			object oPDV = Field(m_oMgmt, "m_oPDV");
@@ -185,6 +187,8 @@ namespace Tests
 			Assert.Equal(3, ((ListBox)Field(oPDV, "lstAreas")).Items.Count);
 			((ListBox)Field(oPDV, "lstAreas")).SelectedIndex = 0;
 			Assert.Equal("Guards", ((ListBox)Field(oPDV, "lstUserGroups")).Items[0].ToString());
+			((ListBox)Field(oPDV, "lstUserGroups")).SelectedIndex = 0;
+			Assert.Equal("Night", ((ListBox)Field(oPDV, "lstSchedules")).Items[0].ToString());
 		}
 
 		[Fact]
