@@ -15,9 +15,9 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar
 	public class CMessageIdentifiers
 	{
 		/// <summary>
-		/// Special message shown while a firmware file is prepared for download.
+		/// Special message (please wait) shown while a firmware file is prepared for download.
 		/// </summary>
-		public const int SPMsgTypeWaiDownload = 100;
+		public const int SPMsgTypeWaiDownload = (int)Common.DisplayMessageOptions.SpecialMessages.PleaseWait;
 	}
 
 	public class ToolbarResource
@@ -27,13 +27,13 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar
 		/// </summary>
 		public enum RESOURCE
 		{
-			PLEASEWAIT = 93700,
-			RETRIEVING_INFORMATION = 93701,
-			CONVERTING_FILE = 93702,
-			ERROR_STARTING_JAVATOOL = 93703,
-			IMAGE_GENERATED = 93704,
-			IMAGE_GENERATED_WITH_ERRORS = 93705,
-			IMAGE_NOT_GENERATED = 93706
+			PLEASEWAIT = 93710,
+			RETRIEVING_INFORMATION = 93711,
+			CONVERTING_FILE = 93712,
+			ERROR_STARTING_JAVATOOL = 93713,
+			IMAGE_GENERATED = 93714,
+			IMAGE_GENERATED_WITH_ERRORS = 93715,
+			IMAGE_NOT_GENERATED = 93716
 		}
 	}
 }

@@ -184,7 +184,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			this.m_ogrp_RemoteAccess.Size = new System.Drawing.Size(392, 56);
 			this.m_ogrp_RemoteAccess.TabIndex = 3;
 			this.m_ogrp_RemoteAccess.TabStop = false;
-			this.m_ogrp_RemoteAccess.Text = "%rr90817";
+			this.m_ogrp_RemoteAccess.Text = "%rr90822";
 			this.m_olbl_NoToDial.Location = new System.Drawing.Point(8, 26);
 			this.m_olbl_NoToDial.Name = "m_olbl_NoToDial";
 			this.m_olbl_NoToDial.Size = new System.Drawing.Size(96, 16);
@@ -257,7 +257,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			this.m_oConnectionAttempt.Size = new System.Drawing.Size(408, 72);
 			this.m_oConnectionAttempt.TabIndex = 3;
 			this.m_oConnectionAttempt.TabStop = false;
-			this.m_oConnectionAttempt.Text = "%rr90818";
+			this.m_oConnectionAttempt.Text = "%rr90823";
 			this.m_oConnectionAttempt.Visible = false;
 			this.m_oPleaseWaitLabel.Location = new System.Drawing.Point(8, 18);
 			this.m_oPleaseWaitLabel.Name = "m_oPleaseWaitLabel";

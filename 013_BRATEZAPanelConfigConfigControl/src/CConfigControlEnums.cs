@@ -16,6 +16,6 @@ namespace BRATEZA.PanelConfig.ConfigControl
 		/// <summary>
 		/// Special message shown during a long template operation.
 		/// </summary>
-		public const int MESSAGE_PLEASE_WAIT = 101;
+		public const int MESSAGE_PLEASE_WAIT = (int)Common.DisplayMessageOptions.SpecialMessages.PleaseWait;
 	}
 }
