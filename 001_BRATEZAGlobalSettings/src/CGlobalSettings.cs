@@ -41,6 +41,14 @@ namespace BRATEZA.GlobalSettings
 			{
 				return oPath.ToString();
 			}
+			return GetShippedDataFolder();
+		}
+
+		//
+		// The data folder that ships beside the binaries: the first <folder>/data above them.
+		//
+		public static string GetShippedDataFolder()
+		{
 			DirectoryInfo oDir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
 			while(oDir != null && !Directory.Exists(Path.Combine(oDir.FullName, "data")))
 			{
