@@ -32,6 +32,7 @@ namespace MagicPanelStart
 			}
 			Application.EnableVisualStyles();
 			FillRegistry();
+			StartTransferTool();
 			CMagicPanelFrmPanelView oView = OpenView(GetAccount(args[0]), new CMagicPanelStart(), args);
 			if(oView == null)
 				return 2;
@@ -62,6 +63,32 @@ namespace MagicPanelStart
 			SetMissing(sComm, "MagicPanelTransformerToolSocket", "5102");
 			SetMissing(sComm, "BRATEZACommProtocolVersion", "1.0");
 			SetMissing(sComm, "TimeOutValue", "30");
+		}
+
+		/// <summary>
+		/// Starts the TransferTool, as the installed service would run, and waits until it listens
+		/// on its port (the editor starts another one on each connect attempt while none does).
+		/// </summary>
+		public static void StartTransferTool()
+		{
+			using(RegistryKey oKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Ixdalin\RPS\Communications"))
+			{
+				int iPort = Convert.ToInt32(oKey.GetValue("MagicPanelTransferToolSocket"));
+				for(int i = 0; i < 50; i++)
+				{
+					try
+					{
+						using(System.Net.Sockets.TcpClient oClient = new System.Net.Sockets.TcpClient("127.0.0.1", iPort))
+							return;
+					}
+					catch(System.Net.Sockets.SocketException)
+					{
+						if(i == 0)
+							System.Diagnostics.Process.Start(oKey.GetValue("ToolExe").ToString(), "-install");
+						System.Threading.Thread.Sleep(200);
+					}
+				}
+			}
 		}
 
 		private static void SetMissing(string sKey, string sName, string sValue)
@@ -101,6 +128,7 @@ namespace MagicPanelStart
 			oAttributes["CallbackBrateZaMain"] = oCallBack;
 			oAttributes["ACCOUNT_INFORMATION"] = oAccount;
 			oAttributes["READ_WRITE_MODE_OF_OPERATION"] = (short)0;
+			oAttributes["ABOUT_BOX"] = new MenuItem("About", new EventHandler(ShowAbout));
 			foreach(string sOption in sOptions)
 			{
 				if(sOption.StartsWith("CMSAddr=") || sOption.StartsWith("CMSDataDirectory="))
@@ -113,6 +141,19 @@ namespace MagicPanelStart
 				return oView;
 			oView.Dispose();
 			return null;
+		}
+
+		/// <summary>
+		/// The main application's Help > About, which the editor's About clicks: the names and
+		/// versions of the program's parts.
+		/// </summary>
+		private static void ShowAbout(object sender, EventArgs e)
+		{
+			string sText = "";
+			foreach(System.Reflection.Assembly oPart in AppDomain.CurrentDomain.GetAssemblies())
+				if(oPart.GetName().Name.StartsWith("BRATEZA") || oPart.GetName().Name == "MagicPanelStart")
+					sText += oPart.GetName().Name + " " + oPart.GetName().Version + "\n";
+			MessageBox.Show(sText, ((MenuItem)sender).Text);
 		}
 
 		/// <summary>

@@ -1,0 +1,478 @@
+// Stand-in for the TransferTool: one client session. Framing as 003 CMessageHeader: [type, 0x80 in
+// a reply][sequence][u16 body length], big-endian fields, strings as a u16 byte count plus
+// UTF-16BE. The session starts with the magic 29 06 19 70 both ways, then Init, Connect, Login;
+// every request after that is carried out on the emulated panel (communication.md 2.3-2.4). A
+// session whose Init names no temp folder is a remote terminal (012): its replies carry the
+// error block before the data, and it gets the panel's real-time data (terminal.md 2).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace TransferTool
+{
+	internal class CSession
+	{
+		#region Message types and status codes
+		private const byte INIT = 0, CONNECT = 1, DISCONNECT = 2, LOGIN = 3, LOGOUT = 4, TOPOLOGY = 5,
+			MODULELIST = 6, PASSPORT = 7, GETCONFIGINFO = 8, UPLOADCONFIG = 9, DOWNLOADCONFIG = 10, REBOOT = 11,
+			SWITCHCONFIG = 12, LSN_AD_START = 14, LSN_AD_STOP = 15, FK100_CONFIG = 16, FK100_PROG = 17,
+			DOW1171 = 18, REQUEST_RTDATA = 0x13, RTDATA = 0x14, DOWNLOADFIRMWARE = 22, SWITCHFIRMWARE = 23,
+			GETFIRMWARE = 24, ABORT = 26;
+		internal const byte OK = 0, TEMPPATH_INVALID = 2, IN_PROGRESS = 5, OPERATOR_UNKNOWN = 8, PANEL_UNKNOWN = 10,
+			HANDLE_INVALID = 11, MODULE_NUMBER_INVALID = 12, FILE_ERROR = 13, NOT_CONNECTED = 15, NOT_INIT = 17,
+			FORMAT_ERROR = 18, LSN_ERROR = 36;
+		private static readonly byte[] MAGIC = { 0x29, 0x06, 0x19, 0x70 };
+		private const byte TT_MAJOR = 1, TT_MINOR = 0;
+		#endregion
+
+		private readonly CTransferToolServer m_oServer;
+		private readonly TcpClient m_oClient;
+		private readonly NetworkStream m_oStream;
+		private readonly CPanel m_oPanel;
+		private readonly string m_sPeer;
+		private bool m_bInit, m_bConnected, m_bLoggedIn, m_bTerminal, m_bRtEnabled, m_bCallingBack;
+		private string m_sTempPath = "", m_sLogin = "", m_sLink = "";
+		private uint m_iDataVersion;
+		private byte m_iCommandSequence;
+
+		public CSession(CTransferToolServer oServer, TcpClient oClient)
+		{
+			m_oServer = oServer;
+			m_oClient = oClient;
+			m_oStream = oClient.GetStream();
+			m_oPanel = oServer.Panel;
+			m_sPeer = oClient.Client.RemoteEndPoint.ToString();
+		}
+
+		public void Close()
+		{
+			m_oClient.Close();
+		}
+
+		public void Run()
+		{
+			try
+			{
+				byte[] oMagic = Read(4);
+				if (oMagic == null || oMagic[0] != MAGIC[0] || oMagic[1] != MAGIC[1] || oMagic[2] != MAGIC[2] || oMagic[3] != MAGIC[3])
+					return;
+				Write(MAGIC);
+				byte[] oHeader;
+				while ((oHeader = Read(4)) != null)
+				{
+					byte[] oBody = Read((oHeader[2] << 8) | oHeader[3]);
+					if (oBody == null)
+						break;
+					Trace("<-", oHeader, oBody);
+					// Replies of a terminal to the panel's real-time data need no answer.
+					if ((oHeader[0] & 0x80) != 0)
+						continue;
+					try
+					{
+						Process(oHeader[0], oHeader[1], new CReader(oBody));
+					}
+					catch (IndexOutOfRangeException)
+					{
+						Reply(oHeader[0], oHeader[1], Status(FORMAT_ERROR));
+					}
+				}
+			}
+			catch (IOException) {}
+			catch (ObjectDisposedException) {}
+			finally
+			{
+				m_oServer.Remove(this);
+				m_oClient.Close();
+			}
+		}
+
+		#region Requests
+		private void Process(byte iType, byte iSeq, CReader oIn)
+		{
+			switch (iType)
+			{
+				case INIT:
+				{
+					byte iXmlMajor = oIn.Byte(), iXmlMinor = oIn.Byte();
+					oIn.Byte(); oIn.Byte(); oIn.Byte();			// protocol version, timeout
+					m_sTempPath = oIn.String();
+					m_bTerminal = m_sTempPath.Length == 0;
+					if (!m_bTerminal && !Directory.Exists(Local(m_sTempPath)))
+					{
+						Reply(iType, iSeq, Status(TEMPPATH_INVALID));
+						return;
+					}
+					m_bInit = true;
+					m_iDataVersion = (uint)((iXmlMajor << 8) | iXmlMinor);
+					// The editor reads the TransferTool version right after the status, the
+					// terminal after the error block.
+					Reply(iType, iSeq, (m_bTerminal ? Status(OK) : new CData().B(OK)).B(TT_MAJOR).B(TT_MINOR));
+					return;
+				}
+				case CONNECT:
+					m_sLink = oIn.String();				// the emulated panel is on every link
+					m_bConnected = m_bInit;
+					Reply(iType, iSeq, Status(m_bInit ? OK : NOT_INIT));
+					return;
+				case LOGIN:
+				{
+					byte iPanel = oIn.Byte(), iNet = oIn.Byte();
+					string sLogin = oIn.String();
+					oIn.String();						// passcode
+					string sCallback = oIn.String();
+					byte iStatus = !m_bConnected ? NOT_CONNECTED : !m_oPanel.IsAddressed(iPanel, iNet) ? PANEL_UNKNOWN
+						: sLogin.Length == 0 ? OPERATOR_UNKNOWN : OK;
+					m_bLoggedIn = iStatus == OK;
+					m_sLogin = sLogin;
+					CData oReply = Status(iStatus);
+					if (m_bLoggedIn)
+						oReply.B(m_oPanel.PanelNumber).B(m_oPanel.NetNumber);
+					Reply(iType, iSeq, oReply);
+					// With a callback number the panel calls back (the client then logs in again
+					// without one); after that login the first call is released.
+					if (m_bLoggedIn && sCallback.Length > 0 && !m_bCallingBack)
+					{
+						m_bCallingBack = true;
+						SendCommand(CONNECT, new CData().String(m_sLink));
+					}
+					else if (m_bLoggedIn && m_bCallingBack)
+					{
+						m_bCallingBack = false;
+						SendCommand(DISCONNECT, new CData());
+					}
+					return;
+				}
+				case DISCONNECT:
+					m_bConnected = m_bLoggedIn = m_bRtEnabled = false;
+					Reply(iType, iSeq, new CData().B(OK));
+					return;
+				case ABORT:
+					Reply(iType, iSeq, Status(OK));
+					return;
+			}
+			if (!m_bLoggedIn)
+			{
+				Reply(iType, iSeq, Status(HANDLE_INVALID));
+				return;
+			}
+			if (!m_oPanel.IsAddressed(oIn.Byte(), oIn.Byte()))
+			{
+				Reply(iType, iSeq, Status(PANEL_UNKNOWN));
+				return;
+			}
+			switch (iType)
+			{
+				case LOGOUT:
+					m_bLoggedIn = m_bRtEnabled = false;
+					Reply(iType, iSeq, Status(OK));
+					break;
+				case GETCONFIGINFO:
+					Reply(iType, iSeq, Status(OK).Raw(m_oPanel.GetConfigRecords()));
+					break;
+				case GETFIRMWARE:
+					Reply(iType, iSeq, Status(OK).Raw(m_oPanel.GetFirmwareRecords()));
+					break;
+				case SWITCHCONFIG:
+					Reply(iType, iSeq, Status(m_oPanel.SwitchConfig(oIn.Byte()) ? OK : MODULE_NUMBER_INVALID));
+					break;
+				case SWITCHFIRMWARE:
+					Reply(iType, iSeq, Status(m_oPanel.SwitchFirmware(oIn.Byte()) ? OK : MODULE_NUMBER_INVALID));
+					break;
+				case REBOOT:
+					oIn.U16();							// the client's own wait
+					Reply(iType, iSeq, Status(IN_PROGRESS));
+					m_oPanel.Reboot();
+					// The panel drops every remote terminal session when it restarts.
+					foreach (CSession oSession in m_oServer.Sessions)
+						if (oSession.m_bRtEnabled)
+							oSession.SendLogout();
+					Reply(iType, iSeq, Status(OK));
+					// Over a modem the tool dials the restarted panel again and tells the client.
+					if (m_sLink.StartsWith("ATMODEM"))
+						SendCommand(CONNECT, new CData().String(m_sLink));
+					break;
+				case DOWNLOADCONFIG:
+				case DOWNLOADFIRMWARE:
+				{
+					string sName = oIn.String();
+					string sFile = TempFile(sName);
+					if (!File.Exists(sFile))
+					{
+						Reply(iType, iSeq, Status(FILE_ERROR));
+						break;
+					}
+					byte[] oData = File.ReadAllBytes(sFile);
+					SendProgress(iType, iSeq, oData.Length);
+					if (iType == DOWNLOADCONFIG)
+						m_oPanel.StoreConfig(sName, oData, m_iDataVersion, m_sLogin);
+					else
+						m_oPanel.StoreFirmware(sName, oData);
+					Reply(iType, iSeq, Status(OK));
+					break;
+				}
+				case UPLOADCONFIG:
+				{
+					string sFile = TempFile(oIn.String());
+					byte[] oData = m_oPanel.ActiveConfigData();
+					if (oData == null)
+					{
+						Reply(iType, iSeq, Status(FILE_ERROR));
+						break;
+					}
+					SendProgress(iType, iSeq, oData.Length);
+					File.WriteAllBytes(sFile, oData);
+					Reply(iType, iSeq, Status(OK));
+					break;
+				}
+				case TOPOLOGY:
+					Reply(iType, iSeq, Status(OK).B(m_oPanel.PanelNumber).B(m_oPanel.NetNumber));
+					break;
+				case MODULELIST:
+					Reply(iType, iSeq, Status(OK).Raw(m_oPanel.GetModuleRecords()));
+					break;
+				case PASSPORT:
+				{
+					byte[] oPassport = m_oPanel.GetPassport(oIn.Byte());
+					Reply(iType, iSeq, oPassport == null ? Status(MODULE_NUMBER_INVALID) : Status(OK).Raw(oPassport));
+					break;
+				}
+				case LSN_AD_START:
+					AutoDetect(iSeq, oIn.Byte());
+					break;
+				case LSN_AD_STOP:
+					oIn.Byte();
+					Reply(iType, iSeq, Status(OK));
+					break;
+				case FK100_CONFIG:
+				case FK100_PROG:
+				{
+					oIn.Byte();							// module type
+					byte iLsn = oIn.Byte(), iBase = oIn.Byte(), iCount = oIn.Byte();
+					Reply(iType, iSeq, Status(IN_PROGRESS));
+					int iProgrammed = m_oPanel.ProgramElements(iLsn, iBase, iCount, false);
+					Reply(iType, iSeq, iProgrammed < 0 ? Status(LSN_ERROR) : Status(OK).B((byte)iProgrammed));
+					break;
+				}
+				case DOW1171:
+				{
+					oIn.Byte();
+					byte iLsn = oIn.Byte(), iBase = oIn.Byte();
+					Reply(iType, iSeq, Status(m_oPanel.ProgramElements(iLsn, iBase, 0, true) < 0 ? LSN_ERROR : OK));
+					break;
+				}
+				case REQUEST_RTDATA:
+					m_bRtEnabled = oIn.Byte() != 0;
+					Reply(iType, iSeq, Status(OK));
+					if (m_bRtEnabled)
+						SendRtData(m_oPanel.GetScreen(true, CPanel.ACK_REPAINT));
+					break;
+				case RTDATA:
+				{
+					Reply(iType, iSeq, Status(OK));
+					byte iAck = m_oPanel.Input(oIn.Rest());
+					if (iAck == CPanel.ACK_NONE)
+						break;
+					// The screen changed for every terminal; only this one waits for its acknowledge.
+					foreach (CSession oSession in m_oServer.Sessions)
+						if (oSession.m_bRtEnabled)
+							oSession.SendRtData(m_oPanel.GetScreen(false, oSession == this ? iAck : CPanel.ACK_REPAINT));
+					break;
+				}
+				default:
+					Reply(iType, iSeq, Status(FORMAT_ERROR));
+					break;
+			}
+		}
+
+		/// <summary>
+		/// LSN auto-detection: the elements of the bus go out in interim replies of at most four
+		/// elements, each with the running counts; the final reply carries no element.
+		/// </summary>
+		private void AutoDetect(byte iSeq, byte iLsn)
+		{
+			List<byte[]> oElements = m_oPanel.GetLsnElements(iLsn);
+			if (oElements == null)
+			{
+				Reply(LSN_AD_START, iSeq, Status(LSN_ERROR));
+				return;
+			}
+			byte iHwType = m_oPanel.LsnHardwareType(iLsn);
+			byte iLast = oElements.Count == 0 ? (byte)0 : oElements[oElements.Count - 1][0];
+			int iSent = 0;
+			do
+			{
+				int iCount = Math.Min(4, oElements.Count - iSent);
+				CData oReply = Status(iCount > 0 ? IN_PROGRESS : OK).B((byte)iCount).B((byte)oElements.Count)
+					.B((byte)(iSent + iCount)).B(0).B(iHwType).B(iLast).B(0).B(0);
+				for (int i = 0; i < iCount; i++)
+					oReply.Raw(oElements[iSent + i]);
+				iSent += iCount;
+				Reply(LSN_AD_START, iSeq, oReply);
+				if (iCount == 0)
+					break;
+			}
+			while (true);
+		}
+
+		private void SendProgress(byte iType, byte iSeq, int iTotal)
+		{
+			int iStep = Math.Max(1024, iTotal / 4);
+			for (int iSent = 0; iSent < iTotal; iSent += iStep)
+			{
+				Reply(iType, iSeq, Status(IN_PROGRESS).U32((uint)iSent).U32((uint)iTotal));
+				Thread.Sleep(20);
+			}
+			Reply(iType, iSeq, Status(IN_PROGRESS).U32((uint)iTotal).U32((uint)iTotal));
+		}
+
+		/// <summary>
+		/// A file in the client's temp folder, joined as the client joins it (008 CUpLoadConfig).
+		/// </summary>
+		private string TempFile(string sName)
+		{
+			return Local(m_sTempPath.EndsWith("\\") ? m_sTempPath + sName : m_sTempPath + "\\" + sName);
+		}
+
+		/// <summary>
+		/// A client path as given, or with its backslashes as separators where only that exists
+		/// (a client under Mono that maps them).
+		/// </summary>
+		private static string Local(string sPath)
+		{
+			string sMapped = sPath.Replace('\\', Path.DirectorySeparatorChar);
+			return File.Exists(sPath) || Directory.Exists(sPath) || !(File.Exists(sMapped) || Directory.Exists(sMapped)) ? sPath : sMapped;
+		}
+		#endregion
+
+		#region Commands to the client
+		private void SendRtData(byte[] oPayload)
+		{
+			SendCommand(RTDATA, new CData().B(m_oPanel.PanelNumber).B(m_oPanel.NetNumber).Raw(oPayload));
+		}
+
+		private void SendLogout()
+		{
+			m_bRtEnabled = false;
+			SendCommand(LOGOUT, new CData().B(m_oPanel.PanelNumber).B(m_oPanel.NetNumber));
+		}
+
+		private void SendCommand(byte iType, CData oBody)
+		{
+			lock (this)
+			{
+				m_iCommandSequence++;
+				Send(iType, m_iCommandSequence, oBody);
+			}
+		}
+		#endregion
+
+		#region Framing
+		/// <summary>
+		/// The status byte and the error block (i16 code, string) that the replies carry.
+		/// </summary>
+		private static CData Status(byte iStatus)
+		{
+			return new CData().B(iStatus).U16(0).String("");
+		}
+
+		private void Reply(byte iType, byte iSeq, CData oBody)
+		{
+			Send((byte)(iType | 0x80), iSeq, oBody);
+		}
+
+		private void Send(byte iType, byte iSeq, CData oBody)
+		{
+			byte[] oData = oBody.ToArray();
+			byte[] oFrame = new byte[4 + oData.Length];
+			oFrame[0] = iType;
+			oFrame[1] = iSeq;
+			oFrame[2] = (byte)(oData.Length >> 8);
+			oFrame[3] = (byte)oData.Length;
+			oData.CopyTo(oFrame, 4);
+			Trace("->", oFrame, oData);
+			try
+			{
+				Write(oFrame);
+			}
+			catch (IOException) {}
+			catch (ObjectDisposedException) {}
+		}
+
+		/// <summary>
+		/// One line per frame on the server's log, if it has one: peer, direction, type, sequence, body.
+		/// </summary>
+		private void Trace(string sDirection, byte[] oHeader, byte[] oBody)
+		{
+			if (m_oServer.Log != null)
+				m_oServer.Log.WriteLine("{0} {1} {2:X2} seq {3}: {4}", m_sPeer, sDirection, oHeader[0], oHeader[1],
+				BitConverter.ToString(oBody, 0, Math.Min(oBody.Length, 48)));
+		}
+
+		private void Write(byte[] oBytes)
+		{
+			lock (m_oStream)
+				m_oStream.Write(oBytes, 0, oBytes.Length);
+		}
+
+		private byte[] Read(int iCount)
+		{
+			byte[] oBuffer = new byte[iCount];
+			for (int iRead = 0, n; iRead < iCount; iRead += n)
+				if ((n = m_oStream.Read(oBuffer, iRead, iCount - iRead)) <= 0)
+					return null;
+			return oBuffer;
+		}
+		#endregion
+	}
+
+	/// <summary>
+	/// A message body being built: big-endian numbers, strings as u16 byte count plus UTF-16BE.
+	/// </summary>
+	internal class CData
+	{
+		private readonly List<byte> m_oBytes = new List<byte>();
+
+		public CData B(byte i) { m_oBytes.Add(i); return this; }
+		public CData U16(int i) { m_oBytes.Add((byte)(i >> 8)); m_oBytes.Add((byte)i); return this; }
+		public CData U32(uint i) { U16((int)(i >> 16)); return U16((int)(i & 0xFFFF)); }
+		public CData Raw(byte[] o) { m_oBytes.AddRange(o); return this; }
+		public CData String(string s)
+		{
+			byte[] oText = Encoding.BigEndianUnicode.GetBytes(s);
+			return U16(oText.Length).Raw(oText);
+		}
+		public byte[] ToArray() { return m_oBytes.ToArray(); }
+	}
+
+	/// <summary>
+	/// Reads a received body; reading past its end throws IndexOutOfRangeException.
+	/// </summary>
+	internal class CReader
+	{
+		private readonly byte[] m_oData;
+		private int m_iPos;
+
+		public CReader(byte[] oData) { m_oData = oData; }
+		public byte Byte() { return m_oData[m_iPos++]; }
+		public int U16() { return (Byte() << 8) | Byte(); }
+		public string String()
+		{
+			int iLength = U16();
+			if (m_iPos + iLength > m_oData.Length)
+				throw new IndexOutOfRangeException();
+			string s = Encoding.BigEndianUnicode.GetString(m_oData, m_iPos, iLength);
+			m_iPos += iLength;
+			return s;
+		}
+		public byte[] Rest()
+		{
+			byte[] oRest = new byte[m_oData.Length - m_iPos];
+			Array.Copy(m_oData, m_iPos, oRest, 0, oRest.Length);
+			m_iPos = m_oData.Length;
+			return oRest;
+		}
+	}
+}
