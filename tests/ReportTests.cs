@@ -1,10 +1,14 @@
+using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
+using BRATEZA.PanelConfig.ConfigControl;
 using BRATEZA.PanelConfig.MagicPanelConstants;
 using BRATEZA.PanelConfig.MagicPanelDependency;
 using BRATEZA.PanelConfig.MagicPanelReports;
+using BRATEZA.PanelConfig.MagicPanelToolbar;
 using CrystalDecisions.Windows.Forms;
 using Xunit;
 
@@ -13,7 +17,8 @@ namespace Tests
 	/// <summary>
 	/// 015 reports, built by the first commit's report dialogs and shown in the (stand-in) report
 	/// viewer: the customizable report's comprehensive report, as its tree double-click shows it,
-	/// and the sensor checklist, as its Load shows it.
+	/// and the sensor checklist, as its Load shows it; the report manager, the overview, the
+	/// non-blockable items and the tabular display's report.
 	/// </summary>
 	public class ReportTests
 	{
@@ -33,6 +38,14 @@ namespace Tests
 					oWriter.AddResource("20003", "Text");
 					oWriter.AddResource("20045", "ModuleName");
 					oWriter.AddResource(Resources.CustomerDialogX400Property.ToString(), "X400");
+					oWriter.AddResource("20013", "Caption");
+					oWriter.AddResource("60508", "Systems");
+					oWriter.AddResource("20079", "Active");
+					oWriter.AddResource("40020", "Address line");
+					oWriter.AddResource("91007", "MP_SI_POINT;Point");
+					oWriter.AddResource("92800", "Overview");
+					oWriter.AddResource("92801", "Customizable report");
+					oWriter.AddResource("92803", "Sensor checklist");
 				}
 				m_oApplicationResourcesFile = new string[] { sResx };
 				m_sSiTypesFile = Path.Combine(Path.GetTempPath(), "ReportTestsSiTypes.resx");
@@ -73,6 +86,14 @@ namespace Tests
 				oModifier.PropertyName = sProperty;
 				oDefault.AddProperty(oModifier);
 			}
+		}
+
+		static string Shown(Form oDialog)
+		{
+			foreach (Control oControl in oDialog.Controls)
+				if (oControl is CrystalReportViewer)
+					return oControl.Controls[0].Text;
+			return null;
 		}
 
 		CTreeNode Node(CDefaultNode oDefault, string sDisplayName, CTreeNode oParent)
@@ -148,6 +169,144 @@ namespace Tests
 
 				Assert.Contains("SensorCheckList\r\nType\tAddress\tBus\tName\tGroup\tNumber\tText\r\n"
 					+ "Smoke detector\t3\tM1\tDetector\t2\t7\tHall\r\n\r\n", oViewer.Controls[0].Text);
+			}
+		}
+
+		[Fact]
+		public void ReportButtonOpensTheManagerWithTheFourReports()
+		{
+			string sItems = null;
+			Timer oTimer = new Timer();
+			oTimer.Interval = 200;
+			oTimer.Tick += delegate
+			{
+				foreach (Form oForm in Application.OpenForms)
+					foreach (Control oControl in oForm.Controls)
+						if (oForm is CReportManager && oControl is ListBox)
+						{
+							oTimer.Stop();
+							sItems = string.Join("|", new System.Collections.ArrayList(((ListBox)oControl).Items).ToArray());
+							oForm.Close();
+							return;
+						}
+			};
+			oTimer.Start();
+
+			Assert.True(new CReport(m_oEnv).ProcessButton("REPORT", null));
+			Assert.Equal("Overview|Sensor checklist|Non-blockable items|Customizable report", sItems);
+		}
+
+		[Fact]
+		public void OverviewNumbersModulesBusesAndSensorsAcrossPanels()
+		{
+			CDefaultNode oSensor = DefaultNode("SENSOR");
+			oSensor.AddDefaultNodeProperty(DefaultProperties.ppType, CMagicPanelNodeNames.AllSensors);
+			AddProperties(oSensor, "Address");
+			CDefaultNode oBus = DefaultNode(CMagicPanelNodeNames.LsnBus, oSensor);
+			oBus.m_sDefaultDisplayName = oSensor.m_sDefaultDisplayName = "LSN";
+			CDefaultNode oModule = DefaultNode("LSN_MODULE", oBus);
+			oModule.AddDefaultNodeProperty(DefaultProperties.ppType, CMagicPanelNodeNames.AllPanelModules + ";" + CMagicPanelNodeNames.AllLSNModules);
+			CDefaultNode oPanel = DefaultNode(CMagicPanelNodeNames.Panel, oModule);
+			AddProperties(oPanel, "Caption", "Systems");
+			CDefaultNode oNetwork = DefaultNode(CMagicPanelNodeNames.Network, oPanel);
+			AddProperties(oNetwork, "Caption");
+			CTreeNode oProject = Node(DefaultNode("PROJECT", oNetwork), "Project", null);
+			CTreeNode oNetworkNode = Node(oNetwork, "Network", oProject);
+			oNetworkNode.SetPropertyValue("Caption", "3");
+			// Neither panel has a logical grouping; the network has no check date.
+			foreach (string sPanel in new string[] { "A", "B" })
+			{
+				CTreeNode oPanelNode = Node(oPanel, "Panel " + sPanel, oNetworkNode);
+				oPanelNode.SetPropertyValue("Caption", "Panel " + sPanel);
+				oPanelNode.SetPropertyValue("Systems", "1,4");
+				CTreeNode oBusNode = Node(oBus, "Bus " + sPanel, Node(oModule, "Module " + sPanel, oPanelNode));
+				Node(oSensor, "S" + sPanel, oBusNode).SetPropertyValue("Address", "5");
+			}
+			m_oEnv.m_oSubNodes.Add(oProject);
+
+			using (COverviewReport oDialog = new COverviewReport(m_oEnv))
+			{
+				oDialog.Show();
+				string sShown = Shown(oDialog);
+
+				Assert.Contains("Network\r\nNetworkNo\tComment\tSupervised\tCheckDate\r\n3\t\t\t\r\n", sShown);
+				Assert.Contains("\r\nPanel A\t\t\t5\t3\r\nPanel B\t\t\t5\t3\r\n", sShown);
+				Assert.Contains("LSNBus\r\nBusId\tName\tModuleId\r\n1\tBus A\t1\r\n2\tBus B\t2\r\n", sShown);
+				Assert.Contains("\r\n1\t5\t\t\t\t\t\t1\r\n2\t5\t\t\t\t\t\t2\r\n", sShown);
+			}
+		}
+
+		[Fact]
+		public void NonBlockableItemsListOnlyInactivePoints()
+		{
+			CDefaultNode oSensor = DefaultNode("SENSOR");
+			oSensor.AddDefaultNodeProperty(DefaultProperties.ppType, CMagicPanelNodeNames.AllSensors);
+			AddProperties(oSensor, "Type", "Active", "Number", "Address", "Text");
+			CDefaultNode oBus = DefaultNode(CMagicPanelNodeNames.LsnBus, oSensor);
+			CDefaultNode oModule = DefaultNode("LSN_MODULE", oBus);
+			AddProperties(oModule, "ModuleName");
+			CTreeNode oProject = Node(DefaultNode("PROJECT", oModule), "Project", null);
+			CTreeNode oModuleNode = Node(oModule, "LSN module", oProject);
+			oModuleNode.SetPropertyValue("ModuleName", "M1");
+			CTreeNode oBusNode = Node(oBus, "Bus 1", oModuleNode);
+			foreach (string sActive in new string[] { COtherEnums.ST_NO, "ST_YES" })
+			{
+				CTreeNode oPoint = Node(oSensor, "Point " + sActive, oBusNode);
+				oPoint.SetPropertyValue("Type", CAllSiTypes.MP_SI_POINT);
+				oPoint.SetPropertyValue("Active", sActive);
+				oPoint.SetPropertyValue("Number", "4");
+				oPoint.SetPropertyValue("Address", "9");
+				oPoint.SetPropertyValue("Text", "Hall");
+			}
+			m_oEnv.m_oSubNodes.Add(oProject);
+
+			using (CNonBlobkableReportDlg oDialog = new CNonBlobkableReportDlg(m_oEnv))
+			{
+				oDialog.Show();
+
+				Assert.EndsWith("NonBlockablePoints\r\nName\tType\tNumber\tGroup\tAddress\tText\tPanel\tModule\r\n"
+					+ "Point ST_NO\tPoint\t4\t0\t9\tHall\tLSN module\tBus 1 - M1\r\n", Shown(oDialog));
+			}
+		}
+
+		[Fact]
+		public void ComprehensiveReportJoinsEveryCustomerAddressValue()
+		{
+			new CGUIManager(m_oEnv);
+			CDefaultNode oCustomer = DefaultNode(CMagicPanelNodeNames.CustomerInformation);
+			AddProperties(oCustomer, "X400");
+			CTreeNode oProject = Node(DefaultNode("PROJECT", oCustomer), "Project", null);
+			CTreeNode oCustomerNode = Node(oCustomer, "Customer", oProject);
+			oCustomerNode.SetPropertyValue("X400", "PD-O=ACME;PD-A1=Main St 1;PD-A4=Springfield;PD-PC=12345");
+			m_oEnv.m_oSubNodes.Add(oProject);
+
+			using (CCustomizableReport oDialog = new CCustomizableReport(m_oEnv))
+			{
+				oDialog.m_oReportViewer.ReportSource = oDialog.GetReport(oCustomerNode);
+
+				Assert.EndsWith("NodeProperty\r\nName1\tValue1\tName2\tValue2\tNodeId\r\n"
+					+ "Address line\t Main St 1, Springfield, ACME, 12345\t\t\t0\r\n", oDialog.m_oReportViewer.Controls[0].Text);
+			}
+		}
+
+		[Fact]
+		public void TabularDisplayReportsItsTableUnderItsCaption()
+		{
+			DataTable oTable = new DataTable("Modules");
+			oTable.Columns.Add("Slot");
+			oTable.Columns.Add("Module");
+			oTable.Rows.Add("1", "LSN 300");
+			m_oEnv.m_sAccountName = "Account 7";
+			m_oEnv.m_oSubNodes.Add(Node(DefaultNode("PROJECT"), "Project", null));
+
+			using (CTabularDisplayWithReport oDisplay = new CTabularDisplayWithReport(m_oEnv))
+			{
+				oDisplay.DialogCaption = "Module list";
+				oDisplay.DataGridDisp.DataSource = oTable;
+				typeof(CTabularDisplayWithReport).GetMethod("CreateReport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oDisplay, null);
+				Form oReport = (Form)typeof(CTabularDisplayWithReport).GetField("oReportDlg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDisplay);
+
+				Assert.Equal("Report_Name = Module list\r\nAccount_Name = Account 7\r\n\r\nModules\r\nSlot\tModule\r\n1\tLSN 300\r\n", Shown(oReport));
 			}
 		}
 	}

@@ -514,6 +514,9 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar
 
 		private void CFindResultsDialog_Resize(object sender, System.EventArgs e)
 		{
+			// Mono resizes the form while creating its window, before Load has stored the gap.
+			if (m_ogrp_Buttons.Tag == null)
+				return;
 			Size oGroupButtonSize = (Size)m_ogrp_Buttons.Tag;
 			// Keeps the gap stored in Load, so the height becomes the button group's Y minus that
 			// gap. For example, buttons moved to Y=400 with a gap of 12 give a height of 388.

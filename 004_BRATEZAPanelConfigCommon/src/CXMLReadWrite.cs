@@ -1613,6 +1613,8 @@ namespace BRATEZA.PanelConfig.Common
 			ArrayList oValuesToWrite = new ArrayList();
 
 			//actually CurrentNode(and its subnodes ) were being adjusted..
+			if (m_oDependencyManager == null)
+			{	m_oDependencyManager = (CDependencyManager)m_oEnv.GetObject(CEnvironmentClassKeys.DependencyManagerKey);		}
 			m_oDependencyManager.OnSave(CurrentNode,(TreeNode)null);
 
 			//save using the nodename ..if set to true 

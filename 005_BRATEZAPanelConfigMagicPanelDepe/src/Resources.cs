@@ -21,9 +21,9 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
         public const int Available                      = 65008;
         public const int Board                          = 65009;
         public const int CAMLinkID                      = 65010;
-        public const int ContactNumber                  = 65011;
-        public const int CustomerDialogX400Property     = 65012;
-        public const int CustomerEMailAddress           = 65013;
+        public const int ContactNumber                  = 60251;
+        public const int CustomerDialogX400Property     = 60253;
+        public const int CustomerEMailAddress           = 60252;
         public const int DefaultSubNumber               = 65014;
         public const int DeliberateSwitchPoint          = 65015;
         public const int Device                         = 65016;

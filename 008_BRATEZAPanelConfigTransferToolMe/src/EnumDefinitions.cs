@@ -39,8 +39,8 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 		GetTopologyMsgsPanelIDColumn = 10359,
 		GetTopologyMsgsNetIDColumn = 10360,
 		PanelID = 20005,
-		SlotNumber = 20005,
-		CanID = 20008
+		SlotNumber = 20008,
+		CanID = 20009
 	}
 	/// <summary>
 	/// Values follow on from Init = 0, so inserting a member shifts every later code; AbortCommand

@@ -1183,12 +1183,12 @@ namespace BRATEZA.PanelConfig.ConfigControl
 			{
 				NavigateTreeNodes(m_oEnv.m_oCurrentTreeNode,Selection);
 			}
-			else if (Selection == m_oEnv.GetResource(93569))
+			else if (Selection == m_oEnv.GetResource(93568))
 			{
 				CAddDays cAddDays = new CAddDays(m_oEnv,CMagicPanelNodeNames.Weekday,m_oEnv.m_oCurrentTreeNode);
 				cAddDays.ShowDialog();
 			}
-			else if (Selection == m_oEnv.GetResource(93568))
+			else if (Selection == m_oEnv.GetResource(93569))
 			{
 				CAddDays cAddHolidays = new CAddDays(m_oEnv,CMagicPanelNodeNames.Holiday,m_oEnv.m_oCurrentTreeNode);
 				cAddHolidays.ShowDialog();

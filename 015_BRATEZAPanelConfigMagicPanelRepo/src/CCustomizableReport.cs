@@ -283,10 +283,9 @@ namespace BRATEZA.PanelConfig.MagicPanelReports
 					CReportHelper.m_oHelperObj.GetCustomerDialogX400Information( oStartNode, sl );
 					string sTemp = "";
 					string sTemp1 = "";
-					// Takes only the values at even positions (0, 2, 4, …), stopping before the
-					// last entry. With values "A" and "B", sTemp becomes ", A, B" before the
-					// leading comma is removed.
-					for( int i=0;i<sl.Count-1;i=i+2 )
+					// Takes every non-empty value in key order. With values "A" and "B", sTemp
+					// becomes ", A, B" before the leading comma is removed.
+					for( int i=0;i<sl.Count;i++ )
 					{
 						sTemp1 = sl[ sl.GetKey( i ) ].ToString();
 						if( sTemp1 != "" && sTemp1 != null )

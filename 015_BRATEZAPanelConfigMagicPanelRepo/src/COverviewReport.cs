@@ -86,8 +86,8 @@ public class COverviewReport : CStandardReport {
       CReportHelper.GetProperties(sArrPropValues,oNetNode,m_iArrPropRequiredNetwork,m_oEnv);
       SortedList spProps = oNetNode.GetSpecialProperties();
       // The check date is a special property, not a regular one; an empty string is written when
-      // the panel has none.
-      if (spProps[DefaultProperties.spCheckDate] !=null){        
+      // the network has none (or no special properties at all).
+      if (spProps != null && spProps[DefaultProperties.spCheckDate] !=null){        
         oData.Network.AddNetworkRow(CBasicHelperClass.ConvertToInt(sArrPropValues[0]),sArrPropValues[1],sArrPropValues[2],spProps[DefaultProperties.spCheckDate].ToString());
       }else{
         oData.Network.AddNetworkRow(CBasicHelperClass.ConvertToInt(sArrPropValues[0]),sArrPropValues[1],sArrPropValues[2],"");
@@ -186,11 +186,12 @@ public class COverviewReport : CStandardReport {
     ArrayList alLogicalGrouping = new ArrayList();
     ArrayList alResultNode = new ArrayList();
     CReportHelper.m_oHelperObj.GetAllOfSpecificName(alLogicalGrouping,oPanel,CMagicPanelNodeNames.LogicalGrouping,false);
-    // Only the first logical grouping and its first areas admin node are used; an empty result
-    // here makes the index access throw.
+    // Only the first logical grouping and its first areas admin node are used; a panel without
+    // them adds no logical rows, one without areas admin no set rows.
+    if (alLogicalGrouping.Count == 0) return;
     CReportHelper.m_oHelperObj.GetAllOfSpecificName(alResultNode,(CTreeNode)alLogicalGrouping[0],CMagicPanelNodeNames.AreasAdmin,false);
-    CTreeNode oSetsNode = (CTreeNode)alResultNode[0];
-    LoadSetsDataTable(oData, oSetsNode, oPanel);
+    CTreeNode oSetsNode = alResultNode.Count > 0 ? (CTreeNode)alResultNode[0] : null;
+    if (oSetsNode != null) LoadSetsDataTable(oData, oSetsNode, oPanel);
     alResultNode.Clear();
     // Zones and status groups are gathered into one list, so both kinds appear in the Zones table
     // in that order.
@@ -320,11 +321,11 @@ public class COverviewReport : CStandardReport {
         string sDisplayName = oNode.m_oDefaultNode.m_sDefaultDisplayName + oNode.GetPropertyValue(m_oEnv.GetResource(69403));
         SortedList oPropNameDispNameList = new SortedList();
         ((CGUIManager)m_oEnv.GetObject(CEnvironmentClassKeys.GUIManagerKey)).GetTheDisplayNamePropertyNameMapping(oNode.GetNodeName(),oPropNameDispNameList);
-        // The labels come from the GUI manager mapping for this node type; ToString throws if a
-        // property has no entry in that mapping.
-        string sInfoText = oPropNameDispNameList[m_oEnv.GetResource(69404)].ToString()
+        // The labels come from the GUI manager mapping for this node type; a property with no
+        // entry in that mapping is labelled with its property name.
+        string sInfoText = (oPropNameDispNameList[m_oEnv.GetResource(69404)] ?? m_oEnv.GetResource(69404)).ToString()
         + " = " + oNode.GetPropertyValue(m_oEnv.GetResource(69404)) + "\n"
-        + oPropNameDispNameList[m_oEnv.GetResource(DefaultProperties.spComment)].ToString()
+        + (oPropNameDispNameList[m_oEnv.GetResource(DefaultProperties.spComment)] ?? m_oEnv.GetResource(DefaultProperties.spComment)).ToString()
         + " = " + oNode.GetPropertyValue(m_oEnv.GetResource(DefaultProperties.spComment));
         oData.SpecialLogicalNodes.AddSpecialLogicalNodesRow(
               sDisplayName, sInfoText, oNode.m_oParent.m_oDefaultNode.m_sDefaultDisplayName, 

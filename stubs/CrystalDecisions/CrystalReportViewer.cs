@@ -33,6 +33,7 @@ namespace CrystalDecisions.Windows.Forms
 			m_oText.ScrollBars = ScrollBars.Both;
 			m_oText.Dock = DockStyle.Fill;
 			m_oText.Font = new Font(FontFamily.GenericMonospace, 9);
+			m_oText.GotFocus += delegate { m_oText.Select(0, 0); };
 			Controls.Add(m_oText);
 		}
 
@@ -76,7 +77,10 @@ namespace CrystalDecisions.Windows.Forms
 			m_oText.Text = sb.ToString();
 		}
 
-		/// <summary>Prints the shown text on the printer the user picks.</summary>
+		/// <summary>
+		/// Prints the shown text on the printer the user picks; "Print to file" writes it to the
+		/// file the user picks, as ExportReport. A printer error is shown to the user.
+		/// </summary>
 		public void PrintReport()
 		{
 			string[] sLines = m_oText.Lines;
@@ -95,8 +99,21 @@ namespace CrystalDecisions.Windows.Forms
 			};
 			PrintDialog oDialog = new PrintDialog();
 			oDialog.Document = oDocument;
-			if (oDialog.ShowDialog() == DialogResult.OK)
+			if (oDialog.ShowDialog() != DialogResult.OK)
+				return;
+			if (oDocument.PrinterSettings.PrintToFile)
+			{
+				ExportReport();
+				return;
+			}
+			try
+			{
 				oDocument.Print();
+			}
+			catch (InvalidPrinterException oEx)
+			{
+				MessageBox.Show(oEx.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		/// <summary>Writes the shown text (tab-separated tables) to the file the user picks.</summary>
