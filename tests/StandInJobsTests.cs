@@ -228,7 +228,9 @@ namespace Tests
 
 				oHandler.StatusMessages.ConfigDownloaded();
 				oHandler.StatusMessages.ConfigSwitched("2");
+				// As 017 Exit does: the connection is closed right after RPS stop.
 				oHandler.RPSStopMessage.SendRPSStopMessage();
+				oHandler.StopCommunication();
 				string sReceived = "";
 				for (int i = 0; i < 100 && !sReceived.Contains("RPS_STOP"); i++)
 				{

@@ -54,6 +54,11 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 		protected CConnectionTypeProcessor	m_oConnectionTypeProcessor;
 		private	IPEndPoint					m_oIPEndPoint;
 		private Socket						m_oSocket;
+		/// <summary>
+		/// The last message send started (SendMessage with a message object); a subclass can wait
+		/// for it before the socket closes.
+		/// </summary>
+		protected IAsyncResult				m_oSendResult;
 		protected CMessageRules				m_oMessageRules;
 		protected bool						m_bErrorDisplayed;
 		protected CGenericFrmPanelView		m_oPanelView;
@@ -490,7 +495,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 					// MessageSent is called before BeginSend. If BeginSend throws, the message is
 					// still marked as sent.
 					oMessageObject.MessageSent();
-					m_oSocket.BeginSend(oStateObject.m_oBuffer, 0, oStateObject.ToSend, SocketFlags.None, new AsyncCallback(SendCallBackMethod), oStateObject);
+					m_oSendResult = m_oSocket.BeginSend(oStateObject.m_oBuffer, 0, oStateObject.ToSend, SocketFlags.None, new AsyncCallback(SendCallBackMethod), oStateObject);
 				}
 			}
 			catch(Exception oException)

@@ -21,5 +21,16 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 
             base.InitPhysicalConnection(iPortNumber, oIPAddress);
         }
+
+        /// <summary>
+        /// RPS stop is sent just before the connection is closed (exit): the send is let finish
+        /// first, because closing the socket drops a send that is still queued (Mono).
+        /// </summary>
+        public override void SocketDisposed()
+        {
+            if (m_oSendResult != null)
+                m_oSendResult.AsyncWaitHandle.WaitOne(5000);
+            base.SocketDisposed();
+        }
     }
 }

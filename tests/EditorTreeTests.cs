@@ -1,0 +1,343 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using BRATEZA.PanelConfig.Common;
+using BRATEZA.PanelConfig.MagicPanelDependency;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The editor's tree jobs, each started the way the tree view, its context menu, the keyboard
+	/// or the list view starts it, on an editor opened as MagicPanelStart opens it (CEditorRun):
+	/// add, delete, cut/copy/paste, Shift+arrow move, expand/collapse, the sensor-type filter,
+	/// split/merge and replace with.
+	/// </summary>
+	public class EditorTreeTests
+	{
+		/// <summary>
+		/// The address numbering is a per-process singleton that keeps the first editor's
+		/// environment; each test opens its own editor, so it starts without one.
+		/// </summary>
+		public EditorTreeTests()
+		{
+			CComAdrRelated.FinalDispose();
+		}
+
+		/// <summary>LSN 300 module with its bus and iSensors EN sensors; returns the bus.</summary>
+		private static CTreeNode Bus(CEditorRun oRun, int iSensors)
+		{
+			CTreeNode oBus = oRun.Add(oRun.Add(oRun.Node("NETWORK/PANEL/PANELMODULES"), "LSN300_MODULE", 1), "LSN_BUS", 1);
+			if(iSensors > 0)
+				oRun.Add(oBus, "EN_SENSOR", iSensors);
+			return oBus;
+		}
+
+		private static void Select(CEditorRun oRun, CTreeNode oNode)
+		{
+			oRun.View.m_otvMainTreeView.SelectedNode = oNode.LinkedTreeNode;
+			oRun.NodeControl.TreeViewSingleClick();
+		}
+
+		/// <summary>Clicks the item the node's context menu shows with that text (or a sub-item of it).</summary>
+		private static void ContextClick(CEditorRun oRun, CTreeNode oNode, string sText)
+		{
+			Select(oRun, oNode);
+			ContextMenu oMenu = new ContextMenu();
+			oRun.NodeControl.AddDetailsToContextMenu(oMenu);
+			MenuItem oItem = Find(oMenu.MenuItems, sText);
+			Assert.NotNull(oItem);
+			Assert.True(oItem.Enabled);
+			Click(oRun, oMenu, oItem);
+		}
+
+		private static MenuItem Find(Menu.MenuItemCollection oItems, string sText)
+		{
+			foreach(MenuItem oItem in oItems)
+			{
+				if(oItem.Text == sText)
+					return oItem;
+				MenuItem oSub = Find(oItem.MenuItems, sText);
+				if(oSub != null)
+					return oSub;
+			}
+			return null;
+		}
+
+		/// <summary>The cut/copy/paste entries the view appends to every context menu.</summary>
+		private static void EditClick(CEditorRun oRun, CTreeNode oNode, int iResource)
+		{
+			Select(oRun, oNode);
+			Click(oRun, new ContextMenu(), new MenuItem(oRun.Env.GetResource(iResource)));
+		}
+
+		/// <summary>The view's click handler, with the menu its mouse-down handler keeps open.</summary>
+		private static void Click(CEditorRun oRun, ContextMenu oMenu, MenuItem oItem)
+		{
+			typeof(CGenericFrmPanelView).GetField("m_oContextMenuToDisplay", CEditorRun.ANY).SetValue(oRun.View, oMenu);
+			oRun.View.m_oContextMenuToDisplay_click(oItem, EventArgs.Empty);
+		}
+
+		private static void Key(CEditorRun oRun, string sHandler, Keys eKeys)
+		{
+			typeof(CGenericFrmPanelView).GetMethod(sHandler, CEditorRun.ANY).Invoke(oRun.View, new object[] { null, new KeyEventArgs(eKeys) });
+		}
+
+		[Fact]
+		public void ContextMenuAddsAChildAndTheCountBoxAddsThatManySensors()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oModule = oRun.Add(oRun.Node("NETWORK/PANEL/PANELMODULES"), "LSN300_MODULE", 1);
+				ContextClick(oRun, oModule, oRun.Env.GetResource(90006) + " LSN BUS");
+				CTreeNode oBus = oModule.GetNode("LSN_BUS");
+				Assert.NotNull(oBus);
+
+				// Double-click on the list view's EN sensor with 3 in the count box.
+				Select(oRun, oBus);
+				ListView oList = (ListView)CEditorRun.Field(oRun.View, "m_olstMainListView");
+				foreach(ListViewItem oItem in oList.Items)
+					oItem.Selected = ((CDefaultNode)oItem.Tag).m_sNodeName == "EN_SENSOR";
+				((TextBox)CEditorRun.Field(oRun.View, "m_otxtNoOfTimes")).Text = "3";
+				CEditorRun.Call(oRun.View, "m_olstMainListView_DoubleClick");
+				Assert.Equal(3, oRun.Count(oBus, "EN_SENSOR"));
+				Assert.Equal(3, oBus.LinkedTreeNode.Nodes.Count);
+			}
+		}
+
+		[Fact]
+		public void DeleteTakesTheModuleWithItsBusAndSensorsButRefusesAFixedNode()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oModules = oRun.Node("NETWORK/PANEL/PANELMODULES");
+				CTreeNode oModule = Bus(oRun, 2).m_oParent;
+				ContextClick(oRun, oModule, oRun.Env.GetResource(90008) + " LSN300 Module");
+				Assert.Equal(0, oRun.Count(oModules, "LSN300_MODULE"));
+				Assert.Equal(0, oModules.LinkedTreeNode.Nodes.Count);
+
+				// The Del key on the panel's module folder: not deletable, so it stays.
+				Select(oRun, oModules);
+				Key(oRun, "m_otvMainTreeView_KeyDown", Keys.Delete);
+				Assert.Same(oModules, oRun.Node("NETWORK/PANEL/PANELMODULES"));
+				Assert.NotNull(oModules.LinkedTreeNode.TreeView);
+			}
+		}
+
+		[Fact]
+		public void CopyPasteAndCutPasteBetweenTwoBuses()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oBus1 = Bus(oRun, 3);
+				CTreeNode oBus2 = Bus(oRun, 0);
+				EditClick(oRun, oBus1.GetNode(0), 90146);
+				EditClick(oRun, oBus2, 90147);
+				Assert.Equal(3, oRun.Count(oBus1, "EN_SENSOR"));
+				Assert.Equal(1, oRun.Count(oBus2, "EN_SENSOR"));
+
+				CTreeNode oCut = oBus1.GetNode(2);
+				EditClick(oRun, oCut, 90145);
+				EditClick(oRun, oBus2, 90147);
+				Assert.Equal(2, oRun.Count(oBus1, "EN_SENSOR"));
+				Assert.Equal(2, oRun.Count(oBus2, "EN_SENSOR"));
+				Assert.Same(oBus2, oCut.m_oParent);
+			}
+		}
+
+		[Fact]
+		public void ShiftArrowPicksUpTheSensorAndReleasingShiftMovesIt()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oBus = Bus(oRun, 3);
+				CTreeNode oFirst = oBus.GetNode(0);
+				Select(oRun, oFirst);
+				Key(oRun, "m_otvMainTreeView_KeyDown", Keys.Shift | Keys.Down);
+				Select(oRun, oBus.GetNode(2));
+				Key(oRun, "m_otvMainTreeView_KeyUp", Keys.Down);
+				Assert.Equal(2, oBus.m_oSubNodes.IndexOf(oFirst));
+				Assert.Same(oFirst.LinkedTreeNode, oBus.LinkedTreeNode.Nodes[2]);
+			}
+		}
+
+		[Fact]
+		public void PlusAndMinusExpandAndCollapseTheNode()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oPanel = oRun.Node("NETWORK/PANEL");
+				Select(oRun, oPanel);
+				Key(oRun, "m_otvMainTreeView_KeyDown", Keys.Add);
+				Assert.True(oPanel.LinkedTreeNode.IsExpanded);
+				Key(oRun, "m_otvMainTreeView_KeyDown", Keys.Subtract);
+				Assert.False(oPanel.LinkedTreeNode.IsExpanded);
+			}
+		}
+
+		[Fact]
+		public void SensorTypeFilterShowsOnlyThatCountrysSensors()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				Select(oRun, Bus(oRun, 0));
+				ComboBox oFilter = (ComboBox)CEditorRun.Field(oRun.View, "m_ocmb_SensorType");
+				ListView oList = (ListView)CEditorRun.Field(oRun.View, "m_olstMainListView");
+				oFilter.SelectedIndex = 2;	// UL sensors
+				string sUL = Names(oList);
+				oFilter.SelectedIndex = 1;	// EN sensors
+				string sEN = Names(oList);
+				Assert.Contains("|UL_SENSOR|", sUL);
+				Assert.DoesNotContain("|EN_SENSOR|", sUL);
+				Assert.Contains("|EN_SENSOR|", sEN);
+				Assert.DoesNotContain("|UL_SENSOR|", sEN);
+			}
+		}
+
+		private static string Names(ListView oList)
+		{
+			string sNames = "|";
+			foreach(ListViewItem oItem in oList.Items)
+				sNames += ((CDefaultNode)oItem.Tag).m_sNodeName + "|";
+			return sNames;
+		}
+
+		[Fact]
+		public void SplitMakesASecondBusAndMergeJoinsThemAgain()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oBus = Bus(oRun, 4);
+				CTreeNode oModule = oBus.m_oParent;
+				ContextClick(oRun, oBus.GetNode(1), oRun.Env.GetResource(90338));
+				Assert.Equal(2, oRun.Count(oModule, "LSN_BUS"));
+				CTreeNode oNewBus = null;
+				for(int i = 0; i < oModule.m_iNoOfSubNodes; i++)
+					if(oModule.GetNode(i).GetNodeName() == "LSN_BUS" && oModule.GetNode(i) != oBus)
+						oNewBus = oModule.GetNode(i);
+				Assert.Equal("2+2", oBus.m_iNoOfSubNodes + "+" + oNewBus.m_iNoOfSubNodes);
+
+				// Split turned the loop into a stub, which offers merge only.
+				ContextClick(oRun, oNewBus.GetNode(0), oRun.Env.GetResource(90339));
+				Assert.Equal(1, oRun.Count(oModule, "LSN_BUS"));
+				Assert.Equal(4, oModule.GetNode("LSN_BUS").m_iNoOfSubNodes);
+			}
+		}
+
+		/// <summary>Runs fAct once on the first open form of that type (the modal dialogs a menu opens).</summary>
+		private static Timer When(string sForm, Action<Form> fAct)
+		{
+			Timer oTimer = new Timer();
+			oTimer.Interval = 100;
+			oTimer.Tick += delegate
+			{
+				foreach(Form oForm in Application.OpenForms)
+				{
+					if(oForm.GetType().Name == sForm && oForm.Visible)
+					{
+						oTimer.Stop();
+						fAct(oForm);
+						return;
+					}
+				}
+			};
+			oTimer.Start();
+			return oTimer;
+		}
+
+		[Fact]
+		public void InsertBeforeAddsTheDialogsSensorsAheadOfTheChosenOne()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oBus = Bus(oRun, 2);
+				CTreeNode oTarget = oBus.GetNode(1);
+				When("CMagicPanelInsertDialog", delegate(Form oForm)
+				{
+					ListBox oPossible = (ListBox)CEditorRun.Field(oForm, "m_olstPossibleNodes");
+					oPossible.SelectedIndex = oPossible.FindStringExact("Coupler");
+					((TextBox)CEditorRun.Field(oForm, "m_otxtNoOfTimes")).Text = "2";
+					((Button)CEditorRun.Field(oForm, "m_ocmdRight")).PerformClick();
+					((Button)CEditorRun.Field(oForm, "m_ocmdOK")).PerformClick();
+				});
+				ContextClick(oRun, oTarget, oRun.Env.GetResource(40151));
+				Assert.Equal(2, oRun.Count(oBus, "COUPLER"));
+				Assert.Equal("COUPLER", oBus.GetNode(1).GetNodeName());
+				Assert.Equal(3, oBus.m_oSubNodes.IndexOf(oTarget));
+			}
+		}
+
+		[Fact]
+		public void AddingRuleEventsAsksHowManyAndAddsThatMany()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oPAS = oRun.Add(oRun.Node("NETWORK/PANEL/Logical_Grouping"), "PAS", 1);
+				When("CSelectNumber", delegate(Form oForm)
+				{
+					((NumericUpDown)CEditorRun.Field(oForm, "m_oNumericSelect")).Value = 3;
+					((Button)CEditorRun.Field(oForm, "m_obtn_OK")).PerformClick();
+				});
+				ContextClick(oRun, oPAS, oRun.Env.GetResource(90006) + " " + ((CDefaultNode)oRun.Env.m_oDefaultNodesTable["RULE_EVENT"]).m_sDefaultDisplayName);
+				Assert.Equal(3, oRun.Count(oPAS, "RULE_EVENT"));
+			}
+		}
+
+		[Fact]
+		public void DaysMenuAddsTheTickedWeekdaysAndHolidays()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oDays = oRun.Add(oRun.Node("NETWORK/PANEL/SCHEDULER"), "DAYS", 1);
+				string sTicked = null;
+				Action<Form> fTickTwo = delegate(Form oForm)
+				{
+					CheckedListBox oList = (CheckedListBox)CEditorRun.Field(oForm, "m_ochklst_Days");
+					oList.SetItemChecked(0, true);
+					oList.SetItemChecked(1, true);
+					sTicked = oList.CheckedItems[0] + "|" + oList.CheckedItems[1];
+					((Button)CEditorRun.Field(oForm, "m_obtn_OK")).PerformClick();
+				};
+				When("CAddDays", fTickTwo);
+				ContextClick(oRun, oDays, oRun.Env.GetResource(93568));
+				Assert.Equal(2, oRun.Count(oDays, "WEEKDAY"));
+				Assert.Equal(sTicked, oDays.GetNode(0).GetPropertyValue(oRun.Env.GetResource(69704)) + "|" + oDays.GetNode(1).GetPropertyValue(oRun.Env.GetResource(69704)));
+
+				When("CAddDays", fTickTwo);
+				ContextClick(oRun, oDays, oRun.Env.GetResource(93569));
+				Assert.Equal(2, oRun.Count(oDays, "HOLIDAY"));
+				Assert.Equal(4, oDays.LinkedTreeNode.Nodes.Count);
+			}
+		}
+
+		[Fact]
+		public void MarkLastSensorOnATTapLoopStoresItsAddressOnTheModule()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oBus = Bus(oRun, 3);
+				CTreeNode oModule = oBus.m_oParent;
+				// The module's loop type set to T-tap, as its dialog does; the bus stays a loop.
+				oModule.SetPropertyValue(oRun.Env.GetResource(20080), "LSN_TTAP");
+				CTreeNode oSensor = oBus.GetNode(1);
+				ContextClick(oRun, oSensor, oRun.Env.GetResource(90266));
+				Assert.Equal(oSensor.GetPropertyValue(oRun.Env.GetResource(20011)), oModule.GetPropertyValue(oRun.Env.GetResource(20085)));
+				Assert.Equal("2", oModule.GetPropertyValue(oRun.Env.GetResource(20085)));
+				Assert.Equal(1, oSensor.LinkedTreeNode.ImageIndex);
+			}
+		}
+
+		[Fact]
+		public void ReplaceWithPutsTheChosenSensorTypeInThePlace()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oBus = Bus(oRun, 3);
+				ContextClick(oRun, oBus.GetNode(1), "Coupler");
+				Assert.Equal("COUPLER", oBus.GetNode(1).GetNodeName());
+				Assert.Equal(2, oRun.Count(oBus, "EN_SENSOR"));
+				Assert.Same(oBus.GetNode(1).LinkedTreeNode, oBus.LinkedTreeNode.Nodes[1]);
+			}
+		}
+	}
+}
