@@ -5,4 +5,8 @@ cd "$(dirname "$0")/.."
 dotnet build Panels.slnx -nologo -v q
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe | head -1)
 export MONO_IOMAP=all
+# The tests write the registry values an installer would (the editor's start does): keep them in a
+# registry of the test run's own, so that neither the machine's values nor another run's are used.
+export MONO_REGISTRY_PATH="$PWD/tests/bin/registry"
+rm -rf "$MONO_REGISTRY_PATH"
 xvfb-run -a mono "$runner" tests/bin/Tests.dll -parallel none "$@"

@@ -1304,6 +1304,10 @@ namespace BRATEZA.PanelConfig.Common
 		{
 			int	i=0;
 
+			// A node is reached again through every parent that can contain it and through the
+			// environment's table; it is released the first time only.
+			if(this.m_oPossibleParents==null)
+				return;
 			this.m_oDependencyManager=null;
 			this.m_oPossibleParents.Clear();
 			this.m_oDefaultProperties.Clear();
