@@ -76,7 +76,11 @@ namespace Tests
 				oRun.View.m_otvMainTreeView.SelectedNode = oGrouping.LinkedTreeNode;
 				CEditorRun.Click(oRun.View, "mnuEdit_Paste");
 				Assert.Equal(2, oRun.Count(oGrouping, "PAS"));
-				Assert.Equal(1, oRun.Count(oGrouping.GetNode(oGrouping.m_iNoOfSubNodes - 1), "RULE_EVENT"));
+				CTreeNode oPasted = null;
+				for(int i = 0; i < oGrouping.m_iNoOfSubNodes; i++)
+					if(oGrouping.GetNode(i).GetNodeName() == "PAS" && oGrouping.GetNode(i) != oFire)
+						oPasted = oGrouping.GetNode(i);
+				Assert.Equal(1, oRun.Count(oPasted, "RULE_EVENT"));
 			}
 		}
 

@@ -102,8 +102,9 @@ namespace Tests
 		public CTreeNode Add(CTreeNode oBelow, string sNodeName, int iCount)
 		{
 			CAddition oAddition = (CAddition)Env.GetObject(CEnvironmentClassKeys.AdditionObject);
-			Assert.True(oAddition.AddNodes(oBelow, oBelow.LinkedTreeNode, (CDefaultNode)Env.m_oDefaultNodesTable[sNodeName], iCount, true, oBelow.m_iNoOfSubNodes, true));
-			return oBelow.GetNode(oBelow.m_iNoOfSubNodes - 1);
+			ArrayList oAdded = new ArrayList();
+			Assert.True(oAddition.AddNodes(oBelow, oBelow.LinkedTreeNode, (CDefaultNode)Env.m_oDefaultNodesTable[sNodeName], iCount, true, oBelow.m_iNoOfSubNodes, true, oAdded));
+			return (CTreeNode)oAdded[oAdded.Count - 1];
 		}
 
 		public int Count(CTreeNode oBelow, string sNodeName)

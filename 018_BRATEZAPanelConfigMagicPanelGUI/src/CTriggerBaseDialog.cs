@@ -69,6 +69,47 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		/// Begin CDialog mmethods
 		/// </summary>
 
+		/// <summary>
+		/// Names the address controls the base load reads (SI type 64553, number 64556, sub number
+		/// 64557), takes the groups and buttons from the layout, keeps the sizes and texts the
+		/// clear functions restore, and applies the layout of this trigger's type.
+		/// </summary>
+		protected override void CNodeDialog_Load(object sender, System.EventArgs e)
+		{
+			m_sSubjectTypeControlName	= "m_ocmb_rr64553";
+			m_sNumberControlName		= "m_otxti_rr64556";
+			m_sSubNumberControlName		= "m_otxti_rr64557";
+			m_oLblSiNumber				= (Label)m_oControlList["m_olbl_rr64556"];
+			m_oLblSubNumber				= (Label)m_oControlList["m_olbl_rr64557"];
+			base.CNodeDialog_Load(sender, e);
+
+			m_ogrp_Command			= (GroupBox)m_oControlList["m_ogrp_Command"];
+			m_ogrp_ActivatingElt	= (GroupBox)m_oControlList["m_ogrp_ActivatingElt"];
+			m_ogrp_ToState			= (GroupBox)m_oControlList["m_ogrp_ToState"];
+			m_ogrp_FromState		= (GroupBox)m_oControlList["m_ogrp_FromState"];
+			m_ogrp_Activation		= (GroupBox)m_oControlList["m_ogrp_Activation"];
+			m_ogrp_CounterSetting	= (GroupBox)m_oControlList["m_ogrp_CounterSetting"];
+			m_olbl_EltType			= (Label)m_oControlList["m_olbl_EltType"];
+			m_obtn_OK				= (Button)m_oControlList["m_obtn_ok"];
+			m_obtn_Cancel			= (Button)m_oControlList["m_obtn_cancel"];
+			m_obtn_Help				= (Button)m_oControlList["m_obtn_help"];
+			m_obtn_SetSecurity		= (Button)m_oControlList["m_obtn_security"];
+			m_oUserId				= (TextBox)m_oControlList["m_otxti_rr64564"];
+			m_ocmb_triggerFor		= (ComboBox)m_oControlList["m_ocmb_triggerFor"];
+			m_oOldActivationLocation = m_ogrp_Activation.Location;
+			m_oOrigActiveEltSize	= new Point(m_ogrp_ActivatingElt.Size.Width, m_ogrp_ActivatingElt.Size.Height);
+			m_sGrpOrgActEltText		= m_ogrp_ActivatingElt.Text;
+			m_sLblOrgActEltText		= m_olbl_EltType.Text;
+			m_oUserId.KeyPress		+= new System.Windows.Forms.KeyPressEventHandler(WildCardTest);
+
+			m_ocmb_triggerFor.Items.Clear();
+			m_oEnumTranslator.PopulateComboBox(m_ocmb_triggerFor, m_oEnv.GetResource(91124));
+			FilterTriggerForCombo();
+			m_ocmb_triggerFor.SelectedItem = m_oEnumTranslator.TranslateEnums(m_oTreeNode.GetNodeName(), m_oEnv.GetResource(91124), true);
+			m_ocmb_triggerFor.SelectionChangeCommitted += new EventHandler(m_ocmb_triggerFor_SelectionChangeCommitted);
+			m_ocmb_triggerFor_SelectionChangeCommitted(null, null);
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if( disposing )

@@ -1,0 +1,220 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using BRATEZA.DataBaseManager;
+using BRATEZA.PanelConfig.Common;
+using BRATEZA.PanelConfig.MagicPanelCommunication;
+using BRATEZA.PanelConfig.MagicPanelDependency;
+using BRATEZA.PanelConfig.PanelView;
+using BRATEZA.PanelConfig.TransferToolMessages;
+using MagicPanelStart;
+using TransferTool;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The editor's communication jobs as its menu runs them (002 CCommunication through the
+	/// operations manager, the 011 dialogs) on an editor opened by the start, logged in to the
+	/// TransferTool stand-in running in-process on a port of its own.
+	/// </summary>
+	public class EditorCommunicationJobTests : IDisposable
+	{
+		readonly string m_sFolder = Path.Combine(Path.GetTempPath(), "EditorCommunicationJobTests" + Guid.NewGuid().ToString("N"));
+		readonly CTransferToolServer m_oServer;
+		readonly CMagicPanelFrmPanelView m_oView;
+		readonly CEnvironmentClass m_oEnv;
+		readonly CMagicPanelCommunicationHandler m_oHandler;
+
+		static object Field(object oObject, string sName)
+		{
+			return oObject.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oObject);
+		}
+
+		static CTreeNode FindNode(TreeNodeCollection oNodes, string sName)
+		{
+			foreach (TreeNode oNode in oNodes)
+			{
+				CTreeNode oFound = oNode.Tag is CTreeNode && ((CTreeNode)oNode.Tag).GetNodeName() == sName ? (CTreeNode)oNode.Tag : FindNode(oNode.Nodes, sName);
+				if (oFound != null)
+					return oFound;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// A new panel opened as the start opens it, then what Connect does: the handler made and
+		/// its objects created by CCommunication, the link, login and panel set as CConnect sets
+		/// them for a direct link, and the TransferTool connection started on the stand-in's port.
+		/// </summary>
+		public EditorCommunicationJobTests()
+		{
+			m_oServer = new CTransferToolServer(Path.Combine(m_sFolder, "panel"));
+			Assert.True(m_oServer.Start(0));
+			CDatabaseManager.DatabasePath = Path.Combine(m_sFolder, "ObdeRia.db");
+			CMagicPanelStart.FillRegistry();
+			m_oView = CMagicPanelStart.OpenView(CMagicPanelStart.GetAccount("Jobs" + DateTime.Now.Ticks), new CMagicPanelStart());
+			m_oEnv = (CEnvironmentClass)typeof(CGenericFrmPanelView).GetField("m_oEnv", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_oView);
+			m_oView.Show();
+
+			m_oHandler = new CMagicPanelCommunicationHandler(m_oEnv, 300, CEnvironmentClassKeys.CommunicationObject);
+			m_oHandler.CreateAllObjects();
+			CConnectionTypeProcessorTransferTool oProcessors = (CConnectionTypeProcessorTransferTool)m_oHandler.GetConnectionTypeProcessor(MessageHandlerTypes.TransferTool);
+			((CConnectMessageProcessor)oProcessors.GetMessageProcessor("1")).SetConnectString("ASYNC/COM:1,speed=115200,frame=8N1,flow=None,dtr=ON,rts=ON");
+			CLoginMessageProcessor oLogin = (CLoginMessageProcessor)oProcessors.GetMessageProcessor("3");
+			oLogin.LoginID = CTransferToolUserNodeHelperClass.DefaultIDDirect.ToString();
+			oLogin.Passcode = "1234";
+			oLogin.CallBackNo = "";
+			CMagicPanelCommunicationHandler.DirectConnection = true;
+			m_oHandler.PanelConnectedTo = FindNode(m_oView.m_otvMainTreeView.Nodes, "PANEL");
+			m_oHandler.GetPhysicalConnection(MessageHandlerTypes.TransferTool).InitPhysicalConnection(m_oServer.Port, IPAddress.Loopback);
+			m_oHandler.StartTimer();
+			for (int i = 0; i < 200 && !m_oHandler.LoggedIn; i++)
+				System.Threading.Thread.Sleep(50);
+			Assert.True(m_oHandler.LoggedIn);
+			// The quiet GetConfigInfo that follows the login comes back before a job starts.
+			System.Threading.Thread.Sleep(1000);
+		}
+
+		public void Dispose()
+		{
+			m_oHandler.StopCommunication();
+			m_oView.Dispose();
+			m_oServer.Stop();
+			CDatabaseManager.DatabasePath = null;
+			Directory.Delete(m_sFolder, true);
+		}
+
+		/// <summary>
+		/// Presses the job's button; while its dialogs are open, oAct is called on each open form
+		/// until it returns true (it closes or answers the dialog the job waits on); message boxes
+		/// after that are acknowledged.
+		/// </summary>
+		void RunJob(string sTag, Func<Form, bool> oAct)
+		{
+			bool bDone = false;
+			Timer oWatch = new Timer();
+			DateTime oGiveUp = DateTime.Now.AddSeconds(60);
+			oWatch.Interval = 200;
+			oWatch.Tick += delegate
+			{
+				if (DateTime.Now > oGiveUp)
+				{
+					foreach (Form oForm in Application.OpenForms.Cast<Form>().Where(f => f != m_oView).ToArray())
+						oForm.Close();
+					return;
+				}
+				foreach (Form oForm in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					if (!oForm.Visible || oForm == m_oView)
+						continue;
+					if (!bDone)
+						bDone = oAct(oForm);
+					else if (oForm.GetType().Name == "MessageBoxForm")
+						oForm.DialogResult = DialogResult.OK;
+				}
+			};
+			oWatch.Start();
+			((CGenericNodeControl)m_oEnv.GetObject(CEnvironmentClassKeys.NodeControl)).ProcessToolBarButtonPress(sTag, m_oView.Menu, (ToolBar)Field(m_oView, "m_oToolBar"));
+			oWatch.Stop();
+			Assert.True(bDone, sTag + ": the job did not come to its end");
+		}
+
+		/// <summary>
+		/// Get config info: the reply's table of the panel's configurations is shown in the
+		/// information dialog (the connected panel's hidden ConfigInfo node takes the active one).
+		/// </summary>
+		[Fact]
+		public void GetConfigInfoShowsTheConfigurationsOfThePanel()
+		{
+			DataTable oShown = null;
+			RunJob(MagicPanelSpecificButtonTags.GetConfig, oForm =>
+			{
+				if (!(oForm is CConfigFirmwareInfo))
+					return false;
+				oShown = (DataTable)Field(oForm, "m_oDataTable");
+				oForm.Close();
+				return true;
+			});
+			Assert.Single(oShown.Rows.Cast<DataRow>());
+			Assert.Contains("Factory default", oShown.Rows[0].ItemArray);
+		}
+
+		/// <summary>
+		/// Full auto-detection: topology, module list, a passport per module and LSN detection per
+		/// LSN module; OK puts the panel's modules into the tree.
+		/// </summary>
+		[Fact]
+		public void FullAutoDetectionPutsThePanelsModulesIntoTheTree()
+		{
+			int iPassports = 0;
+			RunJob(MagicPanelSpecificButtonTags.FullAutoDet_With_Redunt_LSN, oForm =>
+			{
+				if (oForm.GetType().Name == "MessageBoxForm")
+				{
+					oForm.DialogResult = DialogResult.OK;
+					return false;
+				}
+				// Done when the form shows the end of the run: every LED green, nothing in progress.
+				if (!(oForm is CAutoDetection) || ((Panel)Field(oForm, "m_oREDLED1")).BackColor != System.Drawing.Color.Green
+					|| ((Panel)Field(oForm, "m_oREDLED4")).BackColor != System.Drawing.Color.Green || ((StatusBarPanel)Field(oForm, "m_oCurrentlyProcessing")).Text != "")
+					return false;
+				iPassports = ((System.Collections.ArrayList)Field(oForm, "m_oModulesWithPassport")).Count;
+				((Button)Field(oForm, "m_oOk")).PerformClick();
+				return true;
+			});
+			Assert.Equal(3, iPassports);
+			Assert.NotNull(FindNode(m_oView.m_otvMainTreeView.Nodes, "LSN300_MODULE"));
+			Assert.NotNull(FindNode(m_oView.m_otvMainTreeView.Nodes, "LSN1500_MODULE"));
+		}
+		/// <summary>
+		/// Switch config: the chooser lists the panel's configurations; the one picked is active
+		/// after the next reboot (no reboot asked for here).
+		/// </summary>
+		[Fact]
+		public void SwitchConfigChoosesAmongThePanelsConfigurations()
+		{
+			m_oServer.Panel.StoreConfig("Site.bin", new byte[] { 1, 2, 3 }, 2, "op");
+			int iChoices = 0;
+			RunJob(MagicPanelSpecificButtonTags.SwitchConfig, oForm =>
+			{
+				if (oForm is CSwitchConfigFirmware)
+				{
+					ComboBox oSwitchTo = (ComboBox)Field(oForm, "m_oSwitchToComboBox");
+					iChoices = oSwitchTo.Items.Count;
+					oSwitchTo.SelectedIndex = oSwitchTo.Items.Count - 1;
+					((CheckBox)Field(oForm, "m_oRebootPanel")).Checked = false;
+					((Button)Field(oForm, "m_oOk")).PerformClick();
+					return false;
+				}
+				// The success message ends the job.
+				if (oForm.GetType().Name != "MessageBoxForm")
+					return false;
+				oForm.DialogResult = DialogResult.OK;
+				return true;
+			});
+			Assert.Equal(2, iChoices);
+			Assert.Equal("1", File.ReadAllLines(Path.Combine(Path.Combine(m_sFolder, "panel"), "panel.txt"))[0].Split('|')[4]);
+		}
+
+		/// <summary>
+		/// Disconnect, confirmed: Logout and Disconnect go out and the editor is no longer logged in.
+		/// </summary>
+		[Fact]
+		public void DisconnectLogsOutOfThePanel()
+		{
+			RunJob(MagicPanelSpecificButtonTags.Disconnect, oForm =>
+			{
+				if (oForm.GetType().Name != "MessageBoxForm")
+					return false;
+				oForm.DialogResult = DialogResult.Yes;
+				return !m_oHandler.LoggedIn;
+			});
+			Assert.False(m_oHandler.LoggedIn);
+		}
+	}
+}

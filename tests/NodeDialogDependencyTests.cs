@@ -1,0 +1,47 @@
+using System.Collections;
+using System.Windows.Forms;
+using BRATEZA.PanelConfig.Common;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// OK on an IO module input's dialog: the usage type chosen in the dialog decides the input's
+	/// SI type (CIOModuleInput.cmdOK_Click, then CIOModuleInputDependency on the update).
+	/// </summary>
+	public class NodeDialogDependencyTests
+	{
+		[Fact]
+		public void OkWithUsageTypeInputMakesTheIoInputAnInput()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oIoModule = oRun.Add(oRun.Node("NETWORK/PANEL/PANELMODULES"), "IO_MODULE_IOPORTS", 1);
+				CTreeNode oInput = oIoModule.GetNode("IO_MODULE_INPUT");
+				string sSiType = oRun.Env.GetResource(20010);
+				Timer oUser = new Timer();
+				oUser.Interval = 200;
+				oUser.Tick += delegate
+				{
+					foreach(Form oForm in Application.OpenForms)
+					{
+						if(oForm is CNodeDialog && oForm.Visible)
+						{
+							oUser.Stop();
+							((ComboBox)((SortedList)CEditorRun.Field(oForm, "m_oControlList"))["m_ocmb_rr20059"]).SelectedItem = "Input";
+							((Button)oForm.AcceptButton).PerformClick();
+							return;
+						}
+					}
+				};
+				Assert.Equal("MP_SI_POINT", oInput.GetPropertyValue(sSiType));
+				oUser.Start();
+				DialogResult oResult = oRun.NodeControl.ShowDialogFor(oInput);
+				oUser.Stop();
+
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal("MP_SI_INPUT", oInput.GetPropertyValue(sSiType));
+			}
+		}
+	}
+}
