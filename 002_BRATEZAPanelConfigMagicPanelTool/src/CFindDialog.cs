@@ -827,8 +827,9 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar {
 					oNode = (CTreeNode)obj;
 
 					// The progress bar advances once per visited node. Its Maximum was set to the
-					// size of m_oSearchIn, so it reaches full exactly at the end of the loop.
-					m_oProgressBar.Increment(1);
+					// size of m_oSearchIn, so it reaches full exactly at the end of the loop. The bar
+					// belongs to the dialog's thread, so the step is made there.
+					m_oProgressBar.Invoke((MethodInvoker)delegate { m_oProgressBar.Increment(1); });
 
 					Match Mat = oRegex.Match(oNode.m_sDisplayName);
 					if(Mat.Success)
@@ -958,7 +959,7 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar {
 				{
 					bool _vDataFound = false;
 					oNode = (CTreeNode)obj;
-					m_oProgressBar.Increment(1);
+					m_oProgressBar.Invoke((MethodInvoker)delegate { m_oProgressBar.Increment(1); });
 					
 					_verSaveVal = m_oHelperClass.GetSaveValue(_sSaveValueKey, oNode);
 
