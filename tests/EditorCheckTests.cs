@@ -52,7 +52,7 @@ namespace Tests
 		/// <summary>LSN module, bus and two EN sensors below the panel; returns the bus.</summary>
 		private static CTreeNode AddSensors(CEditorRun oRun)
 		{
-			CTreeNode oBus = oRun.Add(oRun.Add(oRun.Node("NETWORK/PANEL/PANELMODULES"), "LSN1500_MODULE", 1), "LSN_BUS", 1);
+			CTreeNode oBus = oRun.Add(oRun.Add(oRun.Node("NETWORK/PANEL"), "LSN1500_MODULE", 1), "LSN_BUS", 1);
 			oRun.Add(oBus, "EN_SENSOR", 2);
 			return oBus;
 		}

@@ -27,7 +27,7 @@ namespace Tests
 		/// <summary>LSN 300 module with its bus and iSensors EN sensors; returns the bus.</summary>
 		private static CTreeNode Bus(CEditorRun oRun, int iSensors)
 		{
-			CTreeNode oBus = oRun.Add(oRun.Add(oRun.Node("NETWORK/PANEL/PANELMODULES"), "LSN300_MODULE", 1), "LSN_BUS", 1);
+			CTreeNode oBus = oRun.Add(oRun.Add(oRun.Node("NETWORK/PANEL"), "LSN300_MODULE", 1), "LSN_BUS", 1);
 			if(iSensors > 0)
 				oRun.Add(oBus, "EN_SENSOR", iSensors);
 			return oBus;
@@ -88,7 +88,7 @@ namespace Tests
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				CTreeNode oModule = oRun.Add(oRun.Node("NETWORK/PANEL/PANELMODULES"), "LSN300_MODULE", 1);
+				CTreeNode oModule = oRun.Add(oRun.Node("NETWORK/PANEL"), "LSN300_MODULE", 1);
 				ContextClick(oRun, oModule, oRun.Env.GetResource(90006) + " LSN BUS");
 				CTreeNode oBus = oModule.GetNode("LSN_BUS");
 				Assert.NotNull(oBus);
@@ -110,17 +110,19 @@ namespace Tests
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				CTreeNode oModules = oRun.Node("NETWORK/PANEL/PANELMODULES");
+				CTreeNode oPanel = oRun.Node("NETWORK/PANEL");
 				CTreeNode oModule = Bus(oRun, 2).m_oParent;
+				int iShown = oPanel.LinkedTreeNode.Nodes.Count;
 				ContextClick(oRun, oModule, oRun.Env.GetResource(90008) + " LSN300 Module");
-				Assert.Equal(0, oRun.Count(oModules, "LSN300_MODULE"));
-				Assert.Equal(0, oModules.LinkedTreeNode.Nodes.Count);
+				Assert.Equal(0, oRun.Count(oPanel, "LSN300_MODULE"));
+				Assert.Equal(iShown - 1, oPanel.LinkedTreeNode.Nodes.Count);
 
-				// The Del key on the panel's module folder: not deletable, so it stays.
-				Select(oRun, oModules);
+				// The Del key on the panel's Onboard folder: not deletable, so it stays.
+				CTreeNode oOnboard = oRun.Node("NETWORK/PANEL/ONBOARD");
+				Select(oRun, oOnboard);
 				Key(oRun, "m_otvMainTreeView_KeyDown", Keys.Delete);
-				Assert.Same(oModules, oRun.Node("NETWORK/PANEL/PANELMODULES"));
-				Assert.NotNull(oModules.LinkedTreeNode.TreeView);
+				Assert.Same(oOnboard, oRun.Node("NETWORK/PANEL/ONBOARD"));
+				Assert.NotNull(oOnboard.LinkedTreeNode.TreeView);
 			}
 		}
 

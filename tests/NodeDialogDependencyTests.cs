@@ -16,7 +16,7 @@ namespace Tests
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				CTreeNode oIoModule = oRun.Add(oRun.Node("NETWORK/PANEL/PANELMODULES"), "IO_MODULE_IOPORTS", 1);
+				CTreeNode oIoModule = oRun.Add(oRun.Node("NETWORK/PANEL"), "IO_MODULE_IOPORTS", 1);
 				CTreeNode oInput = oIoModule.GetNode("IO_MODULE_INPUT");
 				string sSiType = oRun.Env.GetResource(20010);
 				Timer oUser = new Timer();
