@@ -1,20 +1,21 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using MPTerminal;
+using TransferTool;
 using Xunit;
 
 namespace Tests
 {
 	/// <summary>
-	/// 012 remote terminal: the RT coder drawing the panel's LCD, and a terminal session against a
-	/// local TCP listener that plays the TransferTool.
+	/// 012 remote terminal: the RT coder drawing the panel's LCD, and the terminal window in a
+	/// session with the TransferTool stand-in (stubs/TransferTool) and its emulated panel.
 	/// </summary>
 	public class TerminalTests
 	{
@@ -55,111 +56,69 @@ namespace Tests
 		}
 
 		[Fact]
-		public void RemoteTerminalRunsSessionWithTransferTool()
+		public void RemoteTerminalWindowDrivesTheTransferToolPanel()
 		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			BlockingCollection<byte[]> received = new BlockingCollection<byte[]>();
-			Thread server = new Thread(() => ServeTransferTool(listener, received)) { IsBackground = true };
-			server.Start();
-
+			string folder = Path.Combine(Path.GetTempPath(), "TerminalTests" + Guid.NewGuid().ToString("N"));
+			CTransferToolServer server = new CTransferToolServer(folder);
+			StringWriter trace = new StringWriter();
+			server.Log = TextWriter.Synchronized(trace);
+			Assert.True(server.Start(0));
 			List<string> log = new List<string>();
 			RemoteTerminal terminal = new RemoteTerminal(null, "en");
 			terminal.LogEntry += (s, e) => { lock (log) log.Add(e.LogMessage); };
-			terminal.Open("COM1", "op", "pw", 0xFE, 0x01, "127.0.0.1", port);
+			// As the editor's Remote terminal button opens it, for panel 1 on net 1.
+			terminal.Open("ASYNC/COM:1", "op", "pw", 1, 1, "127.0.0.1", server.Port);
 			try
 			{
-				Assert.Equal(new byte[] { 0x00, 0x00, 0x00, 0x07, 0x01, 0x00, 0x01, 0x00, 0x0A, 0x00, 0x00 }, Next(received));
-				Assert.Equal(new byte[] { 0x01, 0x01, 0x00, 0x0A, 0x00, 0x08, 0x00, 0x43, 0x00, 0x4F, 0x00, 0x4D, 0x00, 0x31 }, Next(received));
-				Assert.Equal(new byte[] { 0x03, 0x02, 0x00, 0x10, 0x01, 0xFE, 0x00, 0x04, 0x00, 0x6F, 0x00, 0x70,
-					0x00, 0x04, 0x00, 0x70, 0x00, 0x77, 0x00, 0x00 }, Next(received));
-				Assert.Equal(new byte[] { 0x13, 0x03, 0x00, 0x03, 0x00, 0x2A, 0x01 }, Next(received));
-				// The terminal takes the panel's Init and drawing and answers the RT data.
-				Assert.Equal(new byte[] { 0x94, 0x00, 0x00, 0x05, 0x00, 0x00, 0x00, 0x00, 0x00 }, Next(received));
-				Assert.True(terminal.IsOpen);
+				RtForm form = null;
+				WaitFor(() => (form = (RtForm)typeof(RemoteTerminal).GetField("_theForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(terminal)) != null
+					&& form.IsHandleCreated, "no terminal window");
+				Func<Func<object>, object> ui = f => form.Invoke(f);
+				PictureBox lcd = (PictureBox)ui(() => form.Controls.Find("pictureBoxLcd", true)[0]);
+				// The panel's Init names its type and country in the status bar.
+				WaitFor(() => ((string)ui(() => form.Controls.OfType<StatusBar>().First().Panels[1].Text)).EndsWith("US"), "no panel Init");
+				// The panel lights its LED 0 (power).
+				object led = ((Array)ui(() => { Control leds = form.Controls.Find("ledPanel", true)[0]; return leds.GetType().GetField("ledControls", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(leds); })).GetValue(0);
+				Assert.Equal("On", led.GetType().GetProperty("LedStatus").GetValue(led).ToString());
+				Func<string> picture = () => (string)ui(() => { using (MemoryStream png = new MemoryStream()) { lcd.Image.Save(png, ImageFormat.Png); return Convert.ToBase64String(png.ToArray()); } });
+				// Each input locks the window (wait cursor) until the panel acknowledges it with its new screen.
+				Action<Action> input = send =>
+				{
+					string before = picture();
+					Assert.True((bool)ui(() => { send(); return form.Cursor == Cursors.WaitCursor; }), "input not locked");
+					WaitFor(() => (bool)ui(() => form.Cursor == Cursors.Default), "input not acknowledged");
+					Assert.NotEqual(before, picture());
+				};
+				input(() => ((Button)form.Controls.Find("button_7", true)[0]).PerformClick());
+				input(() =>
+				{
+					foreach (string mouse in new[] { "OnMouseDown", "OnMouseUp" })
+						typeof(Control).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lcd, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 101, 50, 0) });
+				});
+				input(() => typeof(RtForm).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyPressEventArgs('A') }));
 			}
 			finally
 			{
 				terminal.Close();
 			}
 			Assert.False(terminal.IsOpen);
-			Assert.Equal(0x13, Next(received)[0]);		// RT disable, logout, disconnect
-			Assert.Equal(0x04, Next(received)[0]);
-			Assert.Equal(0x02, Next(received)[0]);
+			// Closing the window disconnects: RT disable, logout, disconnect.
+			Assert.Matches("(?s)<- 13 seq \\d+: 01-01-00\\s.*<- 04 seq .*<- 02 seq ", trace.ToString());
+			server.Stop();
+			Directory.Delete(folder, true);
 			lock (log)
 			{
 				Assert.Contains(log, m => m.StartsWith("Connecting") && m.Contains("\"op\"") && !m.Contains("pw"));
 				Assert.Contains("Connected", log);
 				Assert.Equal("Disconnected", log.Last());
 			}
-			listener.Stop();
 		}
 
-		static byte[] Next(BlockingCollection<byte[]> received)
+		static void WaitFor(Func<bool> condition, string what)
 		{
-			byte[] frame;
-			Assert.True(received.TryTake(out frame, 15000), "no message from the terminal");
-			return frame;
-		}
-
-		/// <summary>
-		/// Plays the TransferTool for one session: echoes the magic, answers every command with
-		/// status OK (Login with handle 0x002A) and, once RT is enabled, sends the panel's Init and
-		/// a drawing. Every message the terminal sends goes to received.
-		/// </summary>
-		static void ServeTransferTool(TcpListener listener, BlockingCollection<byte[]> received)
-		{
-			try
-			{
-				using (TcpClient client = listener.AcceptTcpClient())
-				{
-					NetworkStream stream = client.GetStream();
-					byte[] magic = ReadExactly(stream, 4);
-					stream.Write(magic, 0, 4);
-					byte[] header;
-					while ((header = ReadExactly(stream, 4)) != null)
-					{
-						byte[] frame = header.Concat(ReadExactly(stream, header[2] << 8 | header[3])).ToArray();
-						received.Add(frame);
-						byte type = frame[0];
-						if ((type & 0x80) != 0)
-							continue;
-						List<byte> reply = new List<byte> { (byte)(type | 0x80), frame[1], 0, 0, 0x00 };
-						if (type != 0x02)
-							reply.AddRange(new byte[] { 0, 0, 0, 0 });		// server error, empty connection id
-						if (type == 0x00)
-							reply.AddRange(new byte[] { 1, 0 });			// transfer version
-						if (type == 0x03)
-							reply.AddRange(new byte[] { 0x00, 0x2A });		// panel handle
-						Send(stream, reply);
-						if (type == 0x13 && frame[6] == 0x01)
-						{
-							List<byte> rt = new List<byte> { 0x14, 0x00, 0, 0, 0x00, 0x2A, 0x01 };
-							rt.AddRange(PANEL_INIT);
-							rt.AddRange(new byte[] { 0x52, 10, 20, 100, 0, 0x02 });
-							Send(stream, rt);
-						}
-					}
-				}
-			}
-			catch (IOException) {}		// the terminal dropped the connection
-		}
-
-		static void Send(NetworkStream stream, List<byte> message)
-		{
-			message[2] = (byte)((message.Count - 4) >> 8);
-			message[3] = (byte)(message.Count - 4);
-			stream.Write(message.ToArray(), 0, message.Count);
-		}
-
-		static byte[] ReadExactly(NetworkStream stream, int count)
-		{
-			byte[] buffer = new byte[count];
-			for (int read = 0, n; read < count; read += n)
-				if ((n = stream.Read(buffer, read, count - read)) <= 0)
-					return null;
-			return buffer;
+			for (int i = 0; i < 200 && !condition(); i++)
+				Thread.Sleep(50);
+			Assert.True(condition(), what);
 		}
 	}
 }
