@@ -142,6 +142,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FindByLogicalAddressMatchesTheSiTypeAndTheNumberPattern()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oSensor = AddSensors(oRun).GetNode(1);
+				oSensor.SetPropertyValue(oRun.Env.GetResource(20005), "12");
+				int iFound = -1;
+				When("CFindDialog", delegate(Form oFind)
+				{
+					((TabControl)CEditorRun.Field(oFind, "m_oMainTabControl")).SelectedIndex = 1;
+					ComboBox oType = (ComboBox)CEditorRun.Field(oFind, "m_ocmb_siType");
+					oType.SelectedIndex = oType.FindStringExact("Point");
+					((TextBox)CEditorRun.Field(oFind, "m_otxt_SiNumber")).Text = "1#";
+					When("CFindResultsDialog", delegate(Form oResults)
+					{
+						iFound = ((DataTable)CEditorRun.Field(oResults, "m_oFoundNodes")).Rows.Count;
+						Press(oResults, "m_obtn_Goto");
+					});
+					Press(oFind, "m_oFind");
+				});
+				CEditorRun.Click(oRun.View, "mnuOp_Nr_FindNode");
+
+				Assert.Equal(1, iFound);
+				Assert.Same(oSensor, oRun.View.m_otvMainTreeView.SelectedNode.Tag);
+			}
+		}
+
+		[Fact]
 		public void CompareWithAnotherPanelListsTheDifferences()
 		{
 			using(CEditorRun oRun = new CEditorRun())

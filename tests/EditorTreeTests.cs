@@ -113,9 +113,14 @@ namespace Tests
 				CTreeNode oPanel = oRun.Node("NETWORK/PANEL");
 				CTreeNode oModule = Bus(oRun, 2).m_oParent;
 				int iShown = oPanel.LinkedTreeNode.Nodes.Count;
+				// The module is open, and the right click on its label leaves expand/collapse blocked.
+				oModule.LinkedTreeNode.Expand();
+				oRun.View.m_otvMainTreeView.DoNotExpandCollapse = true;
 				ContextClick(oRun, oModule, oRun.Env.GetResource(90008) + " LSN300 Module");
 				Assert.Equal(0, oRun.Count(oPanel, "LSN300_MODULE"));
 				Assert.Equal(iShown - 1, oPanel.LinkedTreeNode.Nodes.Count);
+				// The selection moves to the next node under the panel, not into the deleted module.
+				Assert.Same(oPanel.LinkedTreeNode, oRun.View.m_otvMainTreeView.SelectedNode.Parent);
 
 				// The Del key on the panel's Onboard folder: not deletable, so it stays.
 				CTreeNode oOnboard = oRun.Node("NETWORK/PANEL/ONBOARD");
@@ -282,6 +287,8 @@ namespace Tests
 				});
 				ContextClick(oRun, oPAS, oRun.Env.GetResource(90006) + " " + ((CDefaultNode)oRun.Env.m_oDefaultNodesTable["RULE_EVENT"]).m_sDefaultDisplayName);
 				Assert.Equal(3, oRun.Count(oPAS, "RULE_EVENT"));
+				// A rule without a note is shown by its type's name alone.
+				Assert.Equal(((CDefaultNode)oRun.Env.m_oDefaultNodesTable["RULE_EVENT"]).m_sDefaultDisplayName, oPAS.GetNode(0).LinkedTreeNode.Text);
 			}
 		}
 
@@ -339,6 +346,22 @@ namespace Tests
 				Assert.Equal("COUPLER", oBus.GetNode(1).GetNodeName());
 				Assert.Equal(2, oRun.Count(oBus, "EN_SENSOR"));
 				Assert.Same(oBus.GetNode(1).LinkedTreeNode, oBus.LinkedTreeNode.Nodes[1]);
+			}
+		}
+
+		[Fact]
+		public void NavigateGoesFromTheHvacToItsRelayPortAndBack()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				// Relay port 1 of an HV relay module set to drive HVAC 1, as its dialog sets it.
+				CTreeNode oHvac = oRun.Add(oRun.Node("NETWORK/PANEL/Logical_Grouping"), "HVAC", 1);
+				CTreeNode oRelay = oRun.Add(oRun.Add(oRun.Node("NETWORK/PANEL"), "HV_RELAY_MODULE", 1), "RELAY_PORT_HV", 1);
+				oRelay.SetPropertyValue(oRun.Env.GetResource(20010), "MP_SI_HVAC");
+				ContextClick(oRun, oHvac, oRun.Env.GetResource(90336));
+				Assert.Same(oRelay.LinkedTreeNode, oRun.View.m_otvMainTreeView.SelectedNode);
+				ContextClick(oRun, oRelay, oRun.Env.GetResource(90337));
+				Assert.Same(oHvac.LinkedTreeNode, oRun.View.m_otvMainTreeView.SelectedNode);
 			}
 		}
 	}

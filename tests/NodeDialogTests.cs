@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
@@ -44,6 +45,78 @@ namespace Tests
 				Assert.Equal("1", sShownValue);
 				Assert.Equal(DialogResult.OK, oResult);
 				Assert.Equal("7", oNetwork.GetPropertyValue(sNumber));
+			}
+		}
+
+		/// <summary>Runs the dialog of a node, lets fUser set its controls, then presses OK.</summary>
+		private static DialogResult OkOn(CEditorRun oRun, CTreeNode oNode, Action<SortedList> fUser)
+		{
+			Timer oUser = new Timer();
+			Form oDialog = null;
+			oUser.Interval = 200;
+			oUser.Tick += delegate
+			{
+				foreach(Form oForm in Application.OpenForms)
+				{
+					if(oForm is CNodeDialog && oForm.Visible)
+					{
+						// A dialog still open after OK refused the values: it is cancelled.
+						if(oForm == oDialog)
+						{
+							oUser.Stop();
+							oForm.Close();
+							return;
+						}
+						oDialog = oForm;
+						fUser((SortedList)CEditorRun.Field(oForm, "m_oControlList"));
+						oForm.BeginInvoke((MethodInvoker)delegate { ((Button)oForm.AcceptButton).PerformClick(); });
+						return;
+					}
+				}
+			};
+			oUser.Start();
+			DialogResult oResult = oRun.NodeControl.ShowDialogFor(oNode);
+			oUser.Stop();
+			return oResult;
+		}
+
+		[Fact]
+		public void OkOnAStateTriggerStoresTheChosenAdministrativeAndLogicalState()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
+				oRun.Add(oLogical, "STATUS_GROUP", 1);
+				CTreeNode oRule = oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+				oRun.Add(oRule, "STATUS_ACTION", 1);
+				CTreeNode oTrigger = oRun.Add(oRule, "TRIGGER_STATE", 1);
+				DialogResult oResult = OkOn(oRun, oTrigger, delegate(SortedList oControls)
+				{
+					((ComboBox)oControls["m_ocmb_NewAmin"]).SelectedItem = "Walktest";
+					((ComboBox)oControls["m_ocmb_NewLogical"]).SelectedItem = "Alarm";
+				});
+
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal("MP_ET_ALARM_WALKTEST", new CBasicHelperClass().GetSaveValue(oRun.Env.GetResource(64561), oTrigger));
+				Assert.Equal("MP_ET_NORMAL", new CBasicHelperClass().GetSaveValue(oRun.Env.GetResource(64560), oTrigger));
+			}
+		}
+
+		[Fact]
+		public void OkOnAnRs232PortWithARemoteConnectionStoresATransferOnBoardOne()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				oRun.Add(oRun.Node("NETWORK/PANEL"), "IO_MODULE_RS232", 1);
+				CTreeNode oPort = oRun.Add(oRun.Node("NETWORK/PANEL/IO_MODULE_RS232"), "RS232_PORT", 1);
+				DialogResult oResult = OkOn(oRun, oPort, delegate(SortedList oControls)
+				{
+					((ComboBox)oControls["m_ocmb_ConnectedWith"]).SelectedItem = oRun.Env.GetResource(90331);
+					((TextBox)oControls["m_otxti_ConnectionNumber"]).Text = "3";
+				});
+
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal("MP_SI_TRANSFER.1.3", new CBasicHelperClass().GetSaveValue(oRun.Env.GetResource(20065), oPort));
 			}
 		}
 	}

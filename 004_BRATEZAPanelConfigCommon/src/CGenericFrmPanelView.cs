@@ -2156,6 +2156,9 @@ namespace BRATEZA.PanelConfig.Common
             bool bHasPermission = true;
 			oMenuItemSelected = (MenuItem) sender;
 			sTextOfMenuItem = oMenuItemSelected.Text;
+			// The right click on a node's label blocked expand/collapse; a menu command lifts
+			// that as a key does, so removing an open node can collapse it and select onwards.
+			m_otvMainTreeView.DoNotExpandCollapse = false;
 			TreeNode oLastNodeSelected = m_otvMainTreeView.SelectedNode;
 			// Menu items are identified by their displayed text, so a node control item with the
 			// same text as cut, copy or paste would be handled here as that action.

@@ -198,8 +198,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 		{
             string sNote = "";
 			GetNote(ref sNote, oCurrentNode);
-			// A blank note falls back to the default name and to the base display rules.
-			if(sNote != "")
+			// A blank or missing note falls back to the default name and to the base display rules.
+			if(sNote != "" && sNote != General.PropertyNotFound)
 			{
 				// Example: default name "Rule" with note "Night" gives "Rule - Night".
 				oCurrentNode.m_sDisplayName = oCurrentNode.m_oDefaultNode.m_sDefaultDisplayName + " - " +sNote;

@@ -1092,7 +1092,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 							// Get the associated label property
 							// 
 							sLabel = oTemp1.GetPropertyValue(m_sLabel);
-							if(sLabel != "")
+							// An assigned node without a label property gives no label.
+							if(sLabel != "" && sLabel != General.PropertyNotFound)
 							{
 								// 
 								// If a label has been found off

@@ -49,7 +49,17 @@ namespace BRATEZA.PanelConfig.MagicPanelReports
 			DataSet oData = new DataSet();
 			if( m_oTable != null )
 			{
-				oData.Tables.Add( m_oTable.Copy() );
+				// The grid's own fields only: columns that hold objects (e.g. the tree node a
+				// row stands for) are not shown and not printed.
+				DataTable oTable = m_oTable.Copy();
+				for( int i = oTable.Columns.Count - 1; i >= 0; i-- )
+				{
+					if( System.Type.GetTypeCode( oTable.Columns[i].DataType ) == System.TypeCode.Object )
+					{
+						oTable.Columns.RemoveAt( i );
+					}
+				}
+				oData.Tables.Add( oTable );
 			}
 			return oData;
 		}

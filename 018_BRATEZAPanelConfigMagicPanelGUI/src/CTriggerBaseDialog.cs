@@ -81,6 +81,12 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			m_sSubNumberControlName		= "m_otxti_rr64557";
 			m_oLblSiNumber				= (Label)m_oControlList["m_olbl_rr64556"];
 			m_oLblSubNumber				= (Label)m_oControlList["m_olbl_rr64557"];
+			// A state trigger's stored states are preselected by the base load's first fill.
+			if (m_oTreeNode.GetNodeName() == CMagicPanelNodeNames.TriggerState)
+			{
+				m_sOldCompoundStatePropertyName = m_oEnv.GetResource(64560);
+				m_sNewCompoundStatePropertyName = m_oEnv.GetResource(64561);
+			}
 			base.CNodeDialog_Load(sender, e);
 
 			m_ogrp_Command			= (GroupBox)m_oControlList["m_ogrp_Command"];

@@ -309,7 +309,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 
 			try	{
 				// Entries under the delay node have no linked activation; any failure while
-				// setting up activation drops the helper dialog.
+				// setting up activation drops the helper dialog and the activation with it.
 				if (m_oTreeNode.m_oParent.GetNodeName() != CMagicPanelNodeNames.Delay) {
 					m_bActivationEnabled = true;
 					InitActivation();
@@ -321,6 +321,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 			}
 			catch {
 				m_oActAdmDialog = null;
+				m_bActivationEnabled = false;
 			}
 
 			if (m_oActivationNode != null) {
@@ -1221,7 +1222,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
             if (m_ocmb_Action != null) {
                 m_ocmb_Action.SelectionChangeCommitted-=new EventHandler(m_ocmb_Action_SelectionChangeCommitted);
             }
-            if (m_oActAdmDialog.Steady != null) {
+            if (m_oActAdmDialog != null && m_oActAdmDialog.Steady != null) {
                 m_oActAdmDialog.Steady.CheckedChanged-=new EventHandler(Steady_CheckedChanged);
             }
 

@@ -67,8 +67,9 @@ namespace CrystalDecisions.Windows.Forms
 						sb.Append(string.Join("\t", sCells)).Append("\r\n");
 						foreach (DataRow oRow in oTable.Rows)
 						{
+							// A multi-line field is shown on its row, its lines joined by " / ".
 							for (int i = 0; i < sCells.Length; i++)
-								sCells[i] = oRow[i].ToString();
+								sCells[i] = oRow[i].ToString().TrimEnd('\n').Replace("\r\n", "\n").Replace("\n", " / ");
 							sb.Append(string.Join("\t", sCells)).Append("\r\n");
 						}
 					}
