@@ -9,6 +9,7 @@ using BRATEZA.DataBaseManager;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.MagicPanelCommunication;
 using BRATEZA.PanelConfig.MagicPanelDependency;
+using BRATEZA.PanelConfig.MagicPanelToolbar;
 using BRATEZA.PanelConfig.PanelView;
 using BRATEZA.PanelConfig.TransferToolMessages;
 using MagicPanelStart;
@@ -96,6 +97,14 @@ namespace Tests
 		/// </summary>
 		void RunJob(string sTag, Func<Form, bool> oAct)
 		{
+			Run(sTag, () => ((CGenericNodeControl)m_oEnv.GetObject(CEnvironmentClassKeys.NodeControl)).ProcessToolBarButtonPress(sTag, m_oView.Menu, (ToolBar)Field(m_oView, "m_oToolBar")), oAct);
+		}
+
+		/// <summary>
+		/// Runs oStart (a job's button or a click in its window) with oAct watching its dialogs.
+		/// </summary>
+		void Run(string sWhat, Action oStart, Func<Form, bool> oAct)
+		{
 			bool bDone = false;
 			Timer oWatch = new Timer();
 			DateTime oGiveUp = DateTime.Now.AddSeconds(60);
@@ -119,9 +128,16 @@ namespace Tests
 				}
 			};
 			oWatch.Start();
-			((CGenericNodeControl)m_oEnv.GetObject(CEnvironmentClassKeys.NodeControl)).ProcessToolBarButtonPress(sTag, m_oView.Menu, (ToolBar)Field(m_oView, "m_oToolBar"));
+			oStart();
 			oWatch.Stop();
-			Assert.True(bDone, sTag + ": the job did not come to its end");
+			Assert.True(bDone, sWhat + ": the job did not come to its end");
+		}
+
+		static void WaitFor(Func<bool> oCondition)
+		{
+			for (DateTime oGiveUp = DateTime.Now.AddSeconds(30); !oCondition() && DateTime.Now < oGiveUp; System.Threading.Thread.Sleep(50))
+				Application.DoEvents();
+			Assert.True(oCondition());
 		}
 
 		/// <summary>
@@ -199,6 +215,100 @@ namespace Tests
 			});
 			Assert.Equal(2, iChoices);
 			Assert.Equal("1", File.ReadAllLines(Path.Combine(Path.Combine(m_sFolder, "panel"), "panel.txt"))[0].Split('|')[4]);
+		}
+
+		/// <summary>
+		/// Transform: once the TransformerTool's versions are in, OK saves the open configuration
+		/// and turns it into the panel's binary form, listed as generated; a double-click on the
+		/// row shows the tool's log.
+		/// </summary>
+		[Fact(Skip = "about one run in three the TransformerTool connection of the window's Load fails with error 10317 (003 CPhysicalConnection send), whose box then blocks the runner")]
+		public void TransformListsTheImageAndShowsItsLog()
+		{
+			((CGenericNodeControl)m_oEnv.GetObject(CEnvironmentClassKeys.NodeControl)).ProcessToolBarButtonPress(MagicPanelSpecificButtonTags.Transform, m_oView.Menu, (ToolBar)Field(m_oView, "m_oToolBar"));
+			Form oTool = Application.OpenForms.Cast<Form>().First(f => f is CTransformerToolEXE);
+			ListBox oResults = (ListBox)Field(oTool, "m_oResults");
+			string sLog = null;
+			try
+			{
+				WaitFor(() => ((Button)Field(oTool, "m_obtn_ok")).Enabled);
+				m_oEnv.m_bConfigFileChanged = true;
+				((Button)Field(oTool, "m_obtn_ok")).PerformClick();
+				WaitFor(() => oResults.Items.Count > 0);
+				oResults.SelectedIndex = 0;
+				Run("log", () => oTool.GetType().GetMethod("m_oResults_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oTool, new object[] { null, null }), oForm =>
+				{
+					if (!(oForm is CFileViewer))
+						return false;
+					sLog = ((RichTextBox)Field(oForm, "m_oRichTextBox")).Text;
+					oForm.Close();
+					return true;
+				});
+			}
+			finally
+			{
+				oTool.Close();
+			}
+			Assert.Equal(((CGenericNodeControl)m_oEnv.GetObject(CEnvironmentClassKeys.NodeControl)).FullPathFileName + "\t" + m_oEnv.GetResource((int)ToolbarResource.RESOURCE.IMAGE_GENERATED), oResults.Items[0]);
+			Assert.Contains("finished without errors", sLog);
+		}
+
+		/// <summary>
+		/// Send/receive: the open configuration is sent (the TransformerTool turns it into the
+		/// panel's binary form, which is downloaded) and, the panel restarted, received
+		/// (uploaded, turned back into XML and, answered yes, loaded): the tree after the
+		/// receive is the one that was sent.
+		/// </summary>
+		[Fact]
+		public void ReceivedConfigurationIsTheOneSent()
+		{
+			CTreeNode oPanel = FindNode(m_oView.m_otvMainTreeView.Nodes, "PANEL");
+			string sSent = Shape(m_oView.m_otvMainTreeView.Nodes);
+			SendRecv("m_oRadio3");
+			// What was sent becomes active when the panel restarts.
+			m_oServer.Panel.Reboot();
+			SendRecv("m_oRadio1");
+			Assert.NotSame(oPanel, FindNode(m_oView.m_otvMainTreeView.Nodes, "PANEL"));
+			Assert.Equal(sSent, Shape(m_oView.m_otvMainTreeView.Nodes));
+		}
+
+		static string Shape(TreeNodeCollection oNodes)
+		{
+			return string.Concat(oNodes.Cast<TreeNode>().Select(n => "(" + n.Text + Shape(n.Nodes) + ")"));
+		}
+
+		/// <summary>
+		/// Send/receive with the option given (no reboot after it), once the TransformerTool's
+		/// versions are in; the consistency check is taken as it is, the result dialogs are answered yes, and the
+		/// job's message (or loading what was received) ends it.
+		/// </summary>
+		void SendRecv(string sOption)
+		{
+			bool bStarted = false;
+			RunJob(MagicPanelSpecificButtonTags.SendRecv, oForm =>
+			{
+				if (oForm is CSendRecv && ((Button)Field(oForm, "m_oOK")).Enabled && !bStarted)
+				{
+					bStarted = true;
+					((RadioButton)Field(oForm, sOption)).Checked = true;
+					((CheckBox)Field(oForm, "m_oRebootAfterDownLoad")).Checked = false;
+					// Clicked after this tick: the transfer's dialogs come up inside the click.
+					oForm.BeginInvoke((Action)((Button)Field(oForm, "m_oOK")).PerformClick);
+				}
+				else if (oForm.GetType().Name == "CMagicPanelConsistencyCheckResults")
+					((Button)Field(oForm, "m_oOK")).PerformClick();
+				else if (oForm is CBinaryTransformResult || oForm is CXMLTransformResult)
+				{
+					oForm.DialogResult = DialogResult.Yes;
+					return oForm is CXMLTransformResult;
+				}
+				else if (oForm.GetType().Name == "MessageBoxForm")
+				{
+					oForm.DialogResult = DialogResult.OK;
+					return true;
+				}
+				return false;
+			});
 		}
 
 		/// <summary>

@@ -43,5 +43,29 @@ namespace Tests
 				Assert.Equal("MP_SI_INPUT", oInput.GetPropertyValue(sSiType));
 			}
 		}
+
+		/// <summary>
+		/// A new control gets its default rule (CDefaultRules.CounterOneRule): an IF rule with a
+		/// counter condition and the control's action, then the default ELSE rule with the action
+		/// only (CStateDependentRules.OnAfterAddition).
+		/// </summary>
+		[Fact]
+		public void AddingAControlBuildsItsDefaultIfAndElseRules()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oControl = oRun.Add(oRun.Node("NETWORK/PANEL/Logical_Grouping"), "CONTROL", 1);
+				CTreeNode oIf = oControl.GetNode(0);
+				CTreeNode oElse = oControl.GetNode(1);
+
+				Assert.Equal(2, oRun.Count(oControl, "RULE_STATE"));
+				Assert.Equal("CONDITION_COUNTER", oIf.GetNode(0).GetNodeName());
+				Assert.Equal("1", oIf.GetNode(0).GetPropertyValue(oRun.Env.GetResource(64607)));
+				Assert.Equal("CONTROL_ACTION", oIf.GetNode(1).GetNodeName());
+				Assert.Equal(1, oElse.m_iNoOfSubNodes);
+				Assert.Equal("CONTROL_ACTION", oElse.GetNode(0).GetNodeName());
+				Assert.Equal(oRun.Env.GetResource(84618), oElse.m_sDisplayName);
+			}
+		}
 	}
 }

@@ -213,8 +213,8 @@ namespace Tests
 
 		/// <summary>
 		/// FK100 programming (16) on an LSN bus: the panel reports how many FK100 it programmed,
-		/// at most the number asked for and only from the base address on; a slot without an LSN
-		/// module is refused with CMR_LSN_ERROR.
+		/// at most the number asked for and only from the base address on; a data link line the
+		/// LSN module does not have is refused with CMR_LSN_ERROR.
 		/// </summary>
 		[Fact]
 		public void FK100ProgrammingReportsTheFK100OnTheBus()

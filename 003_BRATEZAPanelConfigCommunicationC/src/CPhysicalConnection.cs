@@ -732,7 +732,9 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 						if(m_iNoOfRunningThreads < 0)
 							m_iNoOfRunningThreads = 0;
 
-						// If received data.
+						// If received data. The receives posted on each tick complete on pool
+						// threads; one at a time takes the bytes into the message being built.
+						lock(this)
 						if(iReceivedLength > 0)
 						{
 							// Could have by some miracle lost message rules.

@@ -192,6 +192,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 				// A null node leaves sValue as passed in, which is empty when called from
 				// UpdateDisplayNameOfNode.
 				sValue = m_oHelperClass.SafeTrim(oCurrentNode.GetPropertyValue(m_oEnv.GetResource(20097)));
+				if (sValue == General.PropertyNotFound) sValue = "";
 			}
 		}
 		public override bool UpdateDisplayNameOfNode(CTreeNode oCurrentNode, System.Windows.Forms.TreeNode oCurrentTreeNode)

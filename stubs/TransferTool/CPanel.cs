@@ -17,23 +17,23 @@ namespace TransferTool
 		private const int CONFIG_SLOTS = 4;
 		private const uint FLASH_SIZE = 4 * 1024 * 1024;
 		private const int LCD_WIDTH = 240, LCD_HEIGHT = 192, RT_TIMEOUT = 10;
-		private const byte PANEL_TYPE_MAGIC_PANEL = 1, FK100 = 22, DOW1171 = 21;
+		private const byte PANEL_TYPE_MAGIC_PANEL = 1, FK100 = 22, DOW1171 = 21, FBF100 = 170;
 		private const string STATE_FILE = "panel.txt";
 		#endregion
 
 		#region Hardware: {slot, module type, CAN id, on board} and the LSN elements
-		// {commAddr, type, subtype, backPointer, branch, errorId, current}: address 0 pointing to
-		// itself is the bus, the others hang on it.
+		// {commAddr, type, subtype, backPointer, branch, errorId, current}: back pointer 0 hangs
+		// an element on the module's own bus.
 		private static readonly uint[][] MODULES = {
 			new uint[] { 0, 1, 0x100, 1 },		// battery controller, on board
 			new uint[] { 1, 8, 0x101, 0 },		// LSN300 module
 			new uint[] { 2, 9, 0x102, 0 },		// LSN1500 module
 			new uint[] { 3, 4, 0x103, 0 } };	// LED module
 		private static readonly Dictionary<byte, byte[][]> LSN_ELEMENTS = new Dictionary<byte, byte[][]> {
-			{ 1, new byte[][] { new byte[] { 0, 0, 0, 0, 0, 0, 0 }, new byte[] { 1, 9, 0, 0, 0, 0, 3 },
-				new byte[] { 2, 9, 0, 0, 0, 0, 3 }, new byte[] { 3, 10, 0, 0, 0, 0, 3 }, new byte[] { 4, FK100, 0, 0, 0, 0, 5 } } },
-			{ 2, new byte[][] { new byte[] { 0, 0, 0, 0, 0, 0, 0 }, new byte[] { 1, 6, 0, 0, 0, 0, 4 },
-				new byte[] { 2, 6, 0, 0, 0, 0, 4 }, new byte[] { 3, DOW1171, 0, 0, 0, 0, 6 } } } };
+			{ 1, new byte[][] { new byte[] { 1, FBF100, 0, 0, 0, 0, 3 },
+				new byte[] { 2, FBF100, 0, 0, 0, 0, 3 }, new byte[] { 3, FBF100, 0, 0, 0, 0, 3 }, new byte[] { 4, FK100, 0, 0, 0, 0, 5 } } },
+			{ 2, new byte[][] { new byte[] { 1, FBF100, 0, 0, 0, 0, 4 },
+				new byte[] { 2, FBF100, 0, 0, 0, 0, 4 }, new byte[] { 3, DOW1171, 0, 0, 0, 0, 6 } } } };
 		#endregion
 
 		private class CConfig
@@ -316,12 +316,14 @@ namespace TransferTool
 
 		/// <summary>
 		/// FK100 programming (at most iCount FK100 from address iBase on) or a DOW1171 exchange
-		/// (every DOW1171 from iBase on): the number of elements taken, -1 if iLsn is no LSN module
-		/// or a DOW1171 exchange finds none.
+		/// (every DOW1171 from iBase on) on data link line iLine of the LSN module of type
+		/// iModuleType (each has one line, 1): the number of elements taken, -1 if there is no
+		/// such line or a DOW1171 exchange finds none.
 		/// </summary>
-		public int ProgramElements(byte iLsn, byte iBase, int iCount, bool bDow1171)
+		public int ProgramElements(byte iModuleType, byte iLine, byte iBase, int iCount, bool bDow1171)
 		{
-			List<byte[]> oElements = GetLsnElements(iLsn);
+			uint[] oModule = Array.Find(MODULES, m => m[1] == iModuleType);
+			List<byte[]> oElements = oModule == null || iLine != 1 ? null : GetLsnElements((byte)oModule[0]);
 			if (oElements == null)
 				return -1;
 			int iFound = oElements.FindAll(e => e[1] == (bDow1171 ? DOW1171 : FK100) && e[0] >= iBase).Count;

@@ -249,18 +249,16 @@ namespace TransferTool
 				case FK100_CONFIG:
 				case FK100_PROG:
 				{
-					oIn.Byte();							// module type
-					byte iLsn = oIn.Byte(), iBase = oIn.Byte(), iCount = oIn.Byte();
+					byte iModuleType = oIn.Byte(), iLsn = oIn.Byte(), iBase = oIn.Byte(), iCount = oIn.Byte();
 					Reply(iType, iSeq, Status(IN_PROGRESS));
-					int iProgrammed = m_oPanel.ProgramElements(iLsn, iBase, iCount, false);
+					int iProgrammed = m_oPanel.ProgramElements(iModuleType, iLsn, iBase, iCount, false);
 					Reply(iType, iSeq, iProgrammed < 0 ? Status(LSN_ERROR) : Status(OK).B((byte)iProgrammed));
 					break;
 				}
 				case DOW1171:
 				{
-					oIn.Byte();
-					byte iLsn = oIn.Byte(), iBase = oIn.Byte();
-					Reply(iType, iSeq, Status(m_oPanel.ProgramElements(iLsn, iBase, 0, true) < 0 ? LSN_ERROR : OK));
+					byte iModuleType = oIn.Byte(), iLsn = oIn.Byte(), iBase = oIn.Byte();
+					Reply(iType, iSeq, Status(m_oPanel.ProgramElements(iModuleType, iLsn, iBase, 0, true) < 0 ? LSN_ERROR : OK));
 					break;
 				}
 				case REQUEST_RTDATA:
