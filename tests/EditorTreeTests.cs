@@ -364,5 +364,22 @@ namespace Tests
 				Assert.Same(oHvac.LinkedTreeNode, oRun.View.m_otvMainTreeView.SelectedNode);
 			}
 		}
+
+		[Fact]
+		public void AddedModulesTakeFreeSlotsPastTheLsn1500sSecondSlotAndPassTheConflictCheck()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				// Slots come from the modules' Auto_INCR_rr20008 on addition; an LSN 1500 holds two.
+				CTreeNode oPanel = oRun.Node("NETWORK/PANEL");
+				string sSlot = oRun.Env.GetResource(20008);
+				CTreeNode[] oModules = { oRun.Add(oPanel, "LSN300_MODULE", 1), oRun.Add(oPanel, "LSN1500_MODULE", 1), oRun.Add(oPanel, "IO_MODULE_IOPORTS", 1) };
+				Assert.Equal(new[] { "1", "2", "4" }, Array.ConvertAll(oModules, oModule => oModule.GetPropertyValue(sSlot)));
+				// The check the last module's dialog OK runs: no "Communication address conflict".
+				System.Collections.ArrayList oErrors = new System.Collections.ArrayList();
+				((CDependencyManager)oRun.Env.GetObject(CEnvironmentClassKeys.DependencyManagerKey)).CheckForCorrectValues(oModules[2], oModules[2].LinkedTreeNode, oErrors, null, null);
+				Assert.DoesNotContain(oRun.Env.GetResource(10282), oErrors.ToArray());
+			}
+		}
 	}
 }

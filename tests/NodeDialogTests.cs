@@ -119,5 +119,30 @@ namespace Tests
 				Assert.Equal("MP_SI_TRANSFER.1.3", new CBasicHelperClass().GetSaveValue(oRun.Env.GetResource(20065), oPort));
 			}
 		}
+
+		[Fact]
+		public void OkOnAGeneralAdministrationKeepsItForACommandAndMakesAnActivationOfASwitchOn()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
+				oRun.Add(oLogical, "STATUS_GROUP", 1);
+				CTreeNode oRule = oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+				CTreeNode oAdmin = oRun.Add(oRule, "GENERAL_ADMINISTRATION", 1);
+				oRun.View.m_otvMainTreeView.SelectedNode = oAdmin.LinkedTreeNode;
+				oRun.NodeControl.TreeViewSingleClick();
+				string sAction = oRun.Env.GetResource(20091);
+
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oAdmin, delegate(SortedList oControls) { ((ComboBox)oControls["m_ocmb_rr20091"]).SelectedItem = "Bypass"; }));
+				Assert.Same(oAdmin, oRule.GetNode("GENERAL_ADMINISTRATION"));
+				Assert.Equal("MP_CMD_BYPASS", oAdmin.GetPropertyValue(sAction));
+
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oAdmin, delegate(SortedList oControls) { ((ComboBox)oControls["m_ocmb_rr20091"]).SelectedItem = "Switchon"; }));
+				CTreeNode oAction = oRule.GetNode(oRule.m_iNoOfSubNodes - 1);
+				Assert.Null(oRule.GetNode("GENERAL_ADMINISTRATION"));
+				Assert.True(oAction.m_oDefaultNode.IsType("ACTIVATION_TYPE"));
+				Assert.Equal("MP_ACT_SWITCHON", oAction.GetPropertyValue(sAction));
+			}
+		}
 	}
 }

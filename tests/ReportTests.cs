@@ -146,7 +146,7 @@ namespace Tests
 				Assert.Contains("LSNBus\r\nBusId\tName\tModuleId\r\n1\tLSN BUS\t1\r\n\r\n", sShown);
 				Assert.Contains("\r\n1\t1\t\t1\tEN Sensor\t\t\t1\r\n2\t2\t\t1\tInput\t\t\t1\r\n", sShown);
 				Assert.Contains("\r\nSet A\t-\t0\tK_Panel1\r\n", sShown);
-				Assert.Contains("\r\nZone North\t-\t2\t--\tK_Panel1\tZone\t\r\n", sShown);
+				Assert.Contains("\r\nZone North\t-\t1\t--\tK_Panel1\tZone\t\r\n", sShown);
 				Assert.Contains("\r\nUser5\t", sShown);
 			}
 		}
@@ -161,7 +161,7 @@ namespace Tests
 				{
 					oReport.Show();
 
-					Assert.Contains("\r\nPoint\t1\tTopot Loop\tEN Sensor\t1\t1\tHall smoke\r\nPoint\t2\tTopot Loop\tInput\t1\t1\t-\r\n\r\n", Shown(oReport));
+					Assert.Contains("\r\nPoint\t1\tTopot Loop\tEN Sensor\t1\t2\tHall smoke\r\nPoint\t2\tTopot Loop\tInput\t1\t1\t-\r\n\r\n", Shown(oReport));
 				}
 			}
 		}

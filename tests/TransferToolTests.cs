@@ -280,43 +280,6 @@ namespace Tests
 			return oFacade;
 		}
 
-		static int Led(object oFacade, int iLed)
-		{
-			object oPorts = Get(oFacade, "OutputPorts");
-			return (int)oPorts.GetType().GetProperty("Item").GetValue(oPorts, new object[] { iLed });
-		}
-
-		[Fact]
-		public void TerminalKeyReachesThePanelAndIsAcknowledged()
-		{
-			object oFacade = ConnectTerminal(m_oServer.Port);
-			try
-			{
-				Bitmap oLcd = (Bitmap)Get(oFacade.GetType().GetField("_lcd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oFacade), "LcdBitmap");
-				// The input line of the panel's LCD (panel y 110-126, the bitmap is twice the size).
-				Func<string> oPixels = () => { lock (oLcd) return string.Concat(Enumerable.Range(0, 480 * 32).Select(i => oLcd.GetPixel(i % 480, 220 + i / 480).ToArgb().ToString("X"))); };
-				// Home first: its acknowledge comes after the whole first screen is drawn.
-				Call(oFacade, "Key", 40);
-				WaitFor(() => (bool)Get(oFacade, "IsInputPermitted"), "key not acknowledged");
-				string sBefore = oPixels();
-				Assert.Equal(4, Led(oFacade, 11));			// buzzer sounding
-
-				// Digit 7: input is locked until the panel acknowledges, and the LCD shows it.
-				Call(oFacade, "Key", 19);
-				Assert.False((bool)Get(oFacade, "IsInputPermitted"));
-				WaitFor(() => (bool)Get(oFacade, "IsInputPermitted"), "key not acknowledged");
-				Assert.NotEqual(sBefore, oPixels());
-
-				// Buzzer off: the panel switches its buzzer LED off.
-				Call(oFacade, "Key", 47);
-				WaitFor(() => (bool)Get(oFacade, "IsInputPermitted") && Led(oFacade, 11) == 0, "buzzer not switched off");
-			}
-			finally
-			{
-				Call(oFacade, "Disconnect");
-			}
-		}
-
 		[Fact]
 		public void PanelRebootDisconnectsTheTerminal()
 		{

@@ -1124,7 +1124,8 @@ namespace BRATEZA.PanelConfig.Common
 					}
 				}
 				
-				if(m_oEnv.m_oCurrentSelectedNode!=null)
+				// A node its dialog replaced has left the tree and is not reselected.
+				if(m_oEnv.m_oCurrentSelectedNode!=null && m_oEnv.m_oCurrentSelectedNode.TreeView!=null)
 				{
 					m_tvTreeView.SelectedNode = m_oEnv.m_oCurrentSelectedNode;
 				}

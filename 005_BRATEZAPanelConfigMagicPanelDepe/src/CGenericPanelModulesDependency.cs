@@ -725,11 +725,11 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 					}
 					if (currentAutoIncr.FillUpWithFirstAvailable == true)
 					{
-						oHelper.FillUpWithFirstAvailable(oCurrentNode, allNodes, sAutoIncrProperty, iMaxValue, iStartsWith);
+						FillUpWithFirstAvailable(oCurrentNode, allNodes, sAutoIncrProperty, iMaxValue, iStartsWith);
 					}
 					else
 					{
-						oHelper.FillUpWithNextAvailable(oCurrentNode, allNodes, sAutoIncrProperty, iMaxValue, iStartsWith);  
+						FillUpWithNextAvailable(oCurrentNode, allNodes, sAutoIncrProperty, iMaxValue, iStartsWith);  
           }
 				}
 			}
