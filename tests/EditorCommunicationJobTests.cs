@@ -222,7 +222,7 @@ namespace Tests
 		/// and turns it into the panel's binary form, listed as generated; a double-click on the
 		/// row shows the tool's log.
 		/// </summary>
-		[Fact(Skip = "about one run in three the TransformerTool connection of the window's Load fails with error 10317 (003 CPhysicalConnection send), whose box then blocks the runner")]
+		[Fact]
 		public void TransformListsTheImageAndShowsItsLog()
 		{
 			((CGenericNodeControl)m_oEnv.GetObject(CEnvironmentClassKeys.NodeControl)).ProcessToolBarButtonPress(MagicPanelSpecificButtonTags.Transform, m_oView.Menu, (ToolBar)Field(m_oView, "m_oToolBar"));

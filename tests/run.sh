@@ -9,4 +9,7 @@ export MONO_IOMAP=all
 # registry of the test run's own, so that neither the machine's values nor another run's are used.
 export MONO_REGISTRY_PATH="$PWD/tests/bin/registry"
 rm -rf "$MONO_REGISTRY_PATH"
+# Where no TransferTool listens, the editor starts one as the installed service ("-install"); stop
+# the one this run started, so that it does not hold the port for later runs.
+trap 'pkill -f "$PWD/tests/bin/TransferTool.exe" || true' EXIT
 xvfb-run -a mono "$runner" tests/bin/Tests.dll -parallel none "$@"
