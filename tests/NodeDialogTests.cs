@@ -144,5 +144,25 @@ namespace Tests
 				Assert.Equal("MP_ACT_SWITCHON", oAction.GetPropertyValue(sAction));
 			}
 		}
+
+		[Fact]
+		public void OkOnADow1171RefusesAMinimumOfZeroWhileItsCheckBoxIsTicked()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				oRun.Add(oRun.Node("NETWORK/PANEL"), "LSN300_MODULE", 1);
+				oRun.Add(oRun.Node("NETWORK/PANEL/LSN300_MODULE"), "LSN_BUS", 1);
+				CTreeNode oSensor = oRun.Add(oRun.Node("NETWORK/PANEL/LSN300_MODULE/LSN_BUS"), "DOW1171", 1);
+
+				Assert.NotEqual(DialogResult.OK, OkOn(oRun, oSensor, delegate(SortedList oControls) { ((CheckBox)oControls["m_ochk_rr20048"]).Checked = true; }));
+				Assert.Equal("ST_NO", new CBasicHelperClass().GetSaveValue(oRun.Env.GetResource(20048), oSensor));
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oSensor, delegate(SortedList oControls)
+				{
+					((CheckBox)oControls["m_ochk_rr20048"]).Checked = true;
+					((TextBox)oControls["m_otxti_rr20018"]).Text = "5";
+				}));
+				Assert.Equal("5", oSensor.GetPropertyValue(oRun.Env.GetResource(20018)));
+			}
+		}
 	}
 }
