@@ -104,7 +104,9 @@ namespace Tests
 			CAddition oAddition = (CAddition)Env.GetObject(CEnvironmentClassKeys.AdditionObject);
 			ArrayList oAdded = new ArrayList();
 			Assert.True(oAddition.AddNodes(oBelow, oBelow.LinkedTreeNode, (CDefaultNode)Env.m_oDefaultNodesTable[sNodeName], iCount, true, oBelow.m_iNoOfSubNodes, true, oAdded));
-			return (CTreeNode)oAdded[oAdded.Count - 1];
+			for(int i = oAdded.Count - 1; ; i--)
+				if(((CTreeNode)oAdded[i]).GetNodeName() == sNodeName)
+					return (CTreeNode)oAdded[i];
 		}
 
 		public int Count(CTreeNode oBelow, string sNodeName)
