@@ -164,5 +164,22 @@ namespace Tests
 				Assert.Equal("5", oSensor.GetPropertyValue(oRun.Env.GetResource(20018)));
 			}
 		}
+
+		[Fact]
+		public void ChannelActionsAreKeptHiddenSoReopeningTheDialogEditsThemInPlace()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oChannel = oRun.Add(oRun.Add(oRun.Node("NETWORK/PANEL/SCHEDULER"), "CHANNELS", 1), "CHANNEL", 1);
+				CTreeNode oOn = oChannel.GetNode("ON_ACTION");
+				string sShown = null;
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oChannel, delegate(SortedList oControls) { ((ComboBox)oControls["m_ocmb_Action"]).SelectedIndex = 1; }));
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oChannel, delegate(SortedList oControls) { sShown = ((ComboBox)oControls["m_ocmb_Action"]).Text; }));
+
+				Assert.Equal(0, oOn.m_iNoOfSubNodes);
+				Assert.Equal(1, oOn.NoOfNonVisibleSubNodes);
+				Assert.Equal("Ack", sShown);
+			}
+		}
 	}
 }
