@@ -19,25 +19,11 @@ namespace Tests
 				CTreeNode oIoModule = oRun.Add(oRun.Node("NETWORK/PANEL"), "IO_MODULE_IOPORTS", 1);
 				CTreeNode oInput = oIoModule.GetNode("IO_MODULE_INPUT");
 				string sSiType = oRun.Env.GetResource(20010);
-				Timer oUser = new Timer();
-				oUser.Interval = 200;
-				oUser.Tick += delegate
-				{
-					foreach(Form oForm in Application.OpenForms)
-					{
-						if(oForm is CNodeDialog && oForm.Visible)
-						{
-							oUser.Stop();
-							((ComboBox)((SortedList)CEditorRun.Field(oForm, "m_oControlList"))["m_ocmb_rr20059"]).SelectedItem = "Input";
-							((Button)oForm.AcceptButton).PerformClick();
-							return;
-						}
-					}
-				};
 				Assert.Equal("MP_SI_POINT", oInput.GetPropertyValue(sSiType));
-				oUser.Start();
-				DialogResult oResult = oRun.NodeControl.ShowDialogFor(oInput);
-				oUser.Stop();
+				DialogResult oResult = NodeDialogTests.OkOn(oRun, oInput, delegate(SortedList oControls)
+				{
+					((ComboBox)oControls["m_ocmb_rr20059"]).SelectedItem = "Input";
+				});
 
 				Assert.Equal(DialogResult.OK, oResult);
 				Assert.Equal("MP_SI_INPUT", oInput.GetPropertyValue(sSiType));

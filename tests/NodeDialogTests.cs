@@ -20,26 +20,12 @@ namespace Tests
 				CTreeNode oNetwork = oRun.Node("NETWORK");
 				string sNumber = oRun.Env.GetResource(20005);
 				string sShownValue = null;
-				Timer oUser = new Timer();
-				oUser.Interval = 200;
-				oUser.Tick += delegate
+				DialogResult oResult = OkOn(oRun, oNetwork, delegate(SortedList oControls)
 				{
-					foreach(Form oForm in Application.OpenForms)
-					{
-						if(oForm is CNodeDialog && oForm.Visible)
-						{
-							oUser.Stop();
-							TextBox oBox = (TextBox)((SortedList)CEditorRun.Field(oForm, "m_oControlList"))["m_otxt_rr20005"];
-							sShownValue = oBox.Text;
-							oBox.Text = "7";
-							((Button)oForm.AcceptButton).PerformClick();
-							return;
-						}
-					}
-				};
-				oUser.Start();
-				DialogResult oResult = oRun.NodeControl.ShowDialogFor(oNetwork);
-				oUser.Stop();
+					TextBox oBox = (TextBox)oControls["m_otxt_rr20005"];
+					sShownValue = oBox.Text;
+					oBox.Text = "7";
+				});
 
 				Assert.Equal("NETWORK.resx", oNetwork.UsedRESXfile);
 				Assert.Equal("1", sShownValue);
@@ -49,7 +35,7 @@ namespace Tests
 		}
 
 		/// <summary>Runs the dialog of a node, lets fUser set its controls, then presses OK.</summary>
-		private static DialogResult OkOn(CEditorRun oRun, CTreeNode oNode, Action<SortedList> fUser)
+		internal static DialogResult OkOn(CEditorRun oRun, CTreeNode oNode, Action<SortedList> fUser)
 		{
 			Timer oUser = new Timer();
 			Form oDialog = null;
