@@ -251,6 +251,8 @@ namespace BRATEZA.DataBaseManager
 				case DataType.Schedule: sTable = "Schedule"; sKey = "SkdId"; oType = typeof(CScheduleData); break;
 				case DataType.USER_D:
 				case DataType.ID_USER: sTable = "Users"; sKey = "UserId"; oType = typeof(CUserData); break;
+				// The user view looks a group up by name through the relation's type.
+				case DataType.USERS_USER_GRP_RELATION_D:
 				case DataType.ID_USERGROUP: sTable = "UserGroup"; sKey = "UserGrpId"; oType = typeof(CUserGroupData); break;
 				default: sTable = null; sKey = null; oType = null; break;
 			}

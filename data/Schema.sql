@@ -6,10 +6,11 @@ CREATE TABLE Enterprise (
 	Name varchar(50) NOT NULL,
 	Description varchar(255));
 
--- Panels are the accounts of the editor; EntID 0 means not assigned to an enterprise.
+-- Panels are the accounts of the editor; EntID 0 means not assigned to an enterprise. Names
+-- compare ignoring trailing spaces, as the views look panels up with a blank after the name.
 CREATE TABLE Panel (
 	GUID varchar(40) PRIMARY KEY,
-	Name varchar(50) NOT NULL,
+	Name varchar(50) NOT NULL COLLATE RTRIM,
 	Description varchar(255),
 	Type varchar(50),
 	PanelType int NOT NULL DEFAULT 0,

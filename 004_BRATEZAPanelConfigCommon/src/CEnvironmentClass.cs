@@ -594,10 +594,6 @@ namespace BRATEZA.PanelConfig.Common
         }
 
 		/// <summary>
-		/// The embedded ResourceManager takes priority over the read table whenever it exists.
-		/// Returns null for an unknown number, otherwise the trimmed text.
-		/// </summary>
-		/// <summary>
 		/// Resource ids of the panel menu texts (FindMenuItem looks menus up by text) and of the
 		/// module properties the communication handler reads.
 		/// </summary>
@@ -623,6 +619,10 @@ namespace BRATEZA.PanelConfig.Common
 			return GetResource((int)uiResourceNumber);
 		}
 
+		/// <summary>
+		/// The embedded ResourceManager takes priority over the read table whenever it exists.
+		/// Returns null for an unknown number, otherwise the trimmed text.
+		/// </summary>
 		public string GetResource(int iResourceNumber)
         {
             string sValue = null;

@@ -382,7 +382,7 @@ namespace BRATEZA.ObdeRia
 			foreach(object panel in lstAvailablePanels.Items)
 			{
                 //get the panel data
-				oAccountData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.ETHERNETSETUPDATA, " WHERE Panel.Name= '" +  panel.ToString().Replace("'", "''") + "' AND Category = 'U'");
+				oAccountData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.ETHERNETSETUPDATA, " WHERE Panel.Name= '" +  panel.ToString().Replace("'", "''") + " ' AND Category = 'U'");
 				
 				//update the panel record ethernet setup table as well
 				oAccountData.EntID = 0;
@@ -428,7 +428,7 @@ namespace BRATEZA.ObdeRia
 			foreach(object panel in lstSelectedPanels.Items)
 			{
 				//get the panel data
-				oAccountData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.ETHERNETSETUPDATA, " WHERE Panel.Name= '" +  panel.ToString().Replace("'", "''") + "' AND Category = 'U'");
+				oAccountData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.ETHERNETSETUPDATA, " WHERE Panel.Name= '" +  panel.ToString().Replace("'", "''") + " ' AND Category = 'U'");
 				
 				//update the panel record ethernet setup table as well.
 				oAccountData.EntID = this.m_iEntID;
@@ -650,7 +650,7 @@ namespace BRATEZA.ObdeRia
 			DataTable dtPanels = CDatabaseManager.GetInstance().GetDataTable(TableType.PANEL_GROUPS, ConditionType.ENTERPRISE, this.m_iEntID);
 			foreach(DataRow drPanel in dtPanels.Rows)
 			{
-				CAccountData oAccountData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.ETHERNETSETUPDATA, " WHERE Panel.Name= '" +  drPanel["Name"].ToString().Replace("'", "''") + "' AND Category = 'U'");
+				CAccountData oAccountData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.ETHERNETSETUPDATA, " WHERE Panel.Name= '" +  drPanel["Name"].ToString().Replace("'", "''") + " ' AND Category = 'U'");
 				oAccountData.EntID = 0;
 				CDatabaseManager.GetInstance().SetRecord(DataType.ETHERNETSETUPDATA, oAccountData);
 				

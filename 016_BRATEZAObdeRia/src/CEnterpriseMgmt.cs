@@ -888,8 +888,10 @@ namespace BRATEZA.ObdeRia
 					case PANELS:
 						BRATEZA.GlobalSettings.CGlobalSettings.ObdeRiaHelp.SetHelpKeyword(tvwEnterprise, this.m_oResourceManger.GetResourceString("R5M_HELP_42","Panel"));
 						// The node text is put into the SQL with single quotes doubled. The
-						// enterprise ID comes from the grandparent node's Tag.
-						oPanelData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.PANEL," WHERE Panel.Name= '" + e.Node.Text.Replace("'","''") + "' AND EntID = "+ oTreeView.SelectedNode.Parent.Parent.Tag.ToString() + " AND Category = 'U'"); 
+						// literal ends with a space before the closing quote, so the match depends
+						// on how the database compares trailing spaces. The enterprise ID comes
+						// from the grandparent node's Tag.
+						oPanelData = (CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.PANEL," WHERE Panel.Name= '" + e.Node.Text.Replace("'","''") + " ' AND EntID = "+ oTreeView.SelectedNode.Parent.Parent.Tag.ToString() + " AND Category = 'U'"); 
 						m_oPDV.HostNode = oTreeView.SelectedNode;
 						m_oPDV.Data =oPanelData;
 						m_oPDV.DisplayDialog();
@@ -902,7 +904,7 @@ namespace BRATEZA.ObdeRia
 					case AVAILABLE_PANELS:
 						BRATEZA.GlobalSettings.CGlobalSettings.ObdeRiaHelp.SetHelpKeyword(tvwEnterprise, this.m_oResourceManger.GetResourceString("R5M_HELP_43","To add Available Panels to an Enterprise"));
 						// Unassigned panels are matched by name with EntID 0.
-						oAvailPanelData =(CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.PANEL," WHERE Panel.Name= '" + e.Node.Text.Replace("'","''") + "' AND EntID = 0 AND Category = 'U'"); 
+						oAvailPanelData =(CAccountData)CDatabaseManager.GetInstance().GetRecord(DataType.PANEL," WHERE Panel.Name= '" + e.Node.Text.Replace("'","''") + " ' AND EntID = 0 AND Category = 'U'"); 
 						m_oPDV.HostNode = oTreeView.SelectedNode;
 						m_oPDV.Data =oAvailPanelData;
 						m_oPDV.DisplayDialog();

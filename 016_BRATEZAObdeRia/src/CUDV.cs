@@ -567,7 +567,7 @@ namespace BRATEZA.ObdeRia
 			{
 				// Group names are looked up by name within the enterprise; single quotes are
 				// doubled so a name containing a quote stays inside the SQL string literal.
-				userGroupData = (CUserGroupData)CDatabaseManager.GetInstance().GetRecord(DataType.ID_USERGROUP,"WHERE Name= '" + usergrp.ToString().Replace("'","''") + "' AND EntId = " + m_iEntID.ToString()) ; 
+				userGroupData = (CUserGroupData)CDatabaseManager.GetInstance().GetRecord(DataType.USERS_USER_GRP_RELATION_D,"WHERE Name= '" + usergrp.ToString().Replace("'","''") + "' AND EntId = " + m_iEntID.ToString()) ; 
 				PKeyList.Clear(); 
 				PKeyList.Add(userGroupData.UserGroupID.ToString ());
 				PKeyList.Add(m_iUserID.ToString());
