@@ -1,5 +1,3 @@
-using System;
-
 namespace BRATEZA.ConfigurationSettings
 {
 	/// <summary>
@@ -17,7 +15,7 @@ namespace BRATEZA.ConfigurationSettings
 	/// </summary>
 	public class CSecuritySettings
 	{
-		public const int MaximumSecurityLevel = 15;
+		private const int MaximumSecurityLevel = 15;
 
 		// Minimum level per SecuredOperations member, in enum order: Compare only reads, Connect
 		// changes a live panel.
@@ -37,11 +35,10 @@ namespace BRATEZA.ConfigurationSettings
 			return m_oInstance;
 		}
 
-		/// <summary>Level of the logged-in operator; set by the main application at login.</summary>
+		/// <summary>Level of the logged-in operator: the top one, as no main application logs one in.</summary>
 		public int SecurityLevel
 		{
 			get { return m_iSecurityLevel; }
-			set { m_iSecurityLevel = Math.Max(1, Math.Min(MaximumSecurityLevel, value)); }
 		}
 
 		public bool OperationAllowed(SecuredOperations eOperation)

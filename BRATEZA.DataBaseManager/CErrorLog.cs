@@ -10,12 +10,6 @@ namespace BRATEZA.DataBaseManager
 	public class CErrorLog
 	{
 		private static CErrorLog m_oInstance = null;
-		private string m_sLastMessage = null;
-
-		/// <summary>
-		/// False keeps the log but shows no message box (unattended runs).
-		/// </summary>
-		public static bool ShowDialogs = true;
 
 		public static CErrorLog GetInstance()
 		{
@@ -24,14 +18,8 @@ namespace BRATEZA.DataBaseManager
 			return m_oInstance;
 		}
 
-		public string LastMessage
-		{
-			get { return m_sLastMessage; }
-		}
-
 		public void ShowMessage(Exception oException)
 		{
-			m_sLastMessage = oException.Message;
 			try
 			{
 				File.AppendAllText(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(CDatabaseManager.DatabasePath)), "Error.log"),
@@ -40,8 +28,7 @@ namespace BRATEZA.DataBaseManager
 			catch(IOException)
 			{
 			}
-			if(ShowDialogs)
-				MessageBox.Show(oException.Message, "BRATEZA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show(oException.Message, "BRATEZA", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 	}
 }

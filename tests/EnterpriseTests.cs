@@ -20,11 +20,25 @@ namespace Tests
 		private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 		private readonly string m_sDatabase = Path.Combine(Path.GetTempPath(), "enterprise_" + Guid.NewGuid().ToString("N") + ".db");
 		private CEnterpriseMgmt m_oMgmt;
+		private Timer m_oBoxTimer = new Timer();
 
 		public EnterpriseTests()
 		{
 			CDatabaseManager.DatabasePath = m_sDatabase;
-			CErrorLog.ShowDialogs = false;
+			// The error boxes are closed as a user closes them.
+			m_oBoxTimer.Interval = 200;
+			m_oBoxTimer.Tick += delegate
+			{
+				foreach(Form oForm in Application.OpenForms)
+				{
+					if(oForm.GetType().Name.IndexOf("MessageBox") >= 0)
+					{
+						oForm.Close();
+						return;
+					}
+				}
+			};
+			m_oBoxTimer.Start();
 		}
 
 		public void Dispose()
@@ -33,7 +47,7 @@ namespace Tests
 				m_oMgmt.Dispose();
 			File.Delete(m_sDatabase);
 			CDatabaseManager.DatabasePath = null;
-			CErrorLog.ShowDialogs = true;
+			m_oBoxTimer.Stop();
 		}
 
 		private static object Field(object oTarget, string sName)
