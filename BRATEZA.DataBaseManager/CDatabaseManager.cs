@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Xml;
 using Mono.Data.Sqlite;
 using BRATEZA.DataStorage;
 using BRATEZA.GlobalSettings;
@@ -358,6 +359,10 @@ namespace BRATEZA.DataBaseManager
 				case DataType.ID_TEMP_USERGRP_PNLACTS:
 					IList aValues = (IList)oData;
 					return Execute("UPDATE Temp_UserGrp_PnlActs SET Enable = @p1 WHERE UsergrpPnlAcctsId = @p0", aValues[0], ToBool(aValues[1]));
+				// The editor writes its account: the panel's areas are those of the configuration it saved.
+				case DataType.ACCOUNT:
+					Execute("UPDATE Panel SET NoOfAreas = @p0 WHERE GUID = @p1", Areas(((CAccountData)oData).PifDataFile), ((CAccountData)oData).GUID);
+					break;
 			}
 			string sTable, sKey; Type oType;
 			Describe(eData, out sTable, out sKey, out oType);
@@ -409,6 +414,17 @@ namespace BRATEZA.DataBaseManager
 			return Execute(sSql, aValues.ToArray());
 		}
 		#endregion
+
+		// The Area nodes of a configuration file in the install folder's Configurations; 0 for none.
+		private static int Areas(string sFile)
+		{
+			string sPath = Path.Combine(Path.Combine(CGlobalSettings.GetInstallPath(), "Configurations"), sFile ?? "");
+			if(!File.Exists(sPath))
+				return 0;
+			XmlDocument oConfiguration = new XmlDocument();
+			oConfiguration.Load(sPath);
+			return oConfiguration.GetElementsByTagName("Area").Count;
+		}
 
 		// Flags come as "Yes"/"True"/"False" from the views.
 		private static bool ToBool(object oValue)

@@ -187,22 +187,30 @@ namespace Tests
 		[Fact]
 		public void PanelViewShowsAreasGroupsAndSchedules()
 		{
-			Enterprise();
-			Sql("INSERT INTO Panel (GUID, Name, EntID, Type, NoOfAreas) VALUES ('g1', 'Door', 1, 'MagicPanel', 3)");
-			Sql("INSERT INTO UserGroup (UserGrpId, EntId, Name, Authority) VALUES (2, 1, 'Guards', 5)");
-			Sql("INSERT INTO UserGrp_PnlActs (UsergrpPnlAcctsId, UserGrpId, PanelID, AreaNumber, Enable) VALUES (8, 2, 'g1', '1', 1)");
-			Sql("INSERT INTO Schedule (SkdId, EntId, Name) VALUES (4, 1, 'Night')");
-			Sql("INSERT INTO UserGrp_PnlActs_Skd (UsergrpPnlAcctsId, SkdId) VALUES (8, 4)");
-			Open();
-			Select("Enterprises", "Acme", "Panels", "Door");
-			object oPDV = Field(m_oMgmt, "m_oPDV");
-			Assert.Equal("MagicPanel", ((TextBox)Field(oPDV, "txtPanelType")).Text);
-			Assert.Equal("1", ((TextBox)Field(oPDV, "txtUsedAreaValue")).Text);
-			Assert.Equal(3, ((ListBox)Field(oPDV, "lstAreas")).Items.Count);
-			((ListBox)Field(oPDV, "lstAreas")).SelectedIndex = 0;
-			Assert.Equal("Guards", ((ListBox)Field(oPDV, "lstUserGroups")).Items[0].ToString());
-			((ListBox)Field(oPDV, "lstUserGroups")).SelectedIndex = 0;
-			Assert.Equal("Night", ((ListBox)Field(oPDV, "lstSchedules")).Items[0].ToString());
+			// The panel is the editor's: its start makes the account, its save a configuration with three areas.
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				oRun.Add(oRun.Node("NETWORK/PANEL/Logical_Grouping/Areas_Admin"), "Area", 3);
+				oRun.View.m_oSave.PerformClick();
+				DataRow oPanel = Rows("SELECT GUID, Name FROM Panel").Rows[0];
+				File.Delete(oRun.Env.m_sXMLSaveDirectory + oPanel["Name"] + ".xml");
+				Enterprise();
+				Sql("UPDATE Panel SET EntID = 1");
+				Sql("INSERT INTO UserGroup (UserGrpId, EntId, Name, Authority) VALUES (2, 1, 'Guards', 5)");
+				Sql("INSERT INTO UserGrp_PnlActs (UsergrpPnlAcctsId, UserGrpId, PanelID, AreaNumber, Enable) VALUES (8, 2, @p0, '1', 1)", oPanel["GUID"]);
+				Sql("INSERT INTO Schedule (SkdId, EntId, Name) VALUES (4, 1, 'Night')");
+				Sql("INSERT INTO UserGrp_PnlActs_Skd (UsergrpPnlAcctsId, SkdId) VALUES (8, 4)");
+				Open();
+				Select("Enterprises", "Acme", "Panels", oPanel["Name"].ToString());
+				object oPDV = Field(m_oMgmt, "m_oPDV");
+				Assert.Equal("MagicPanel", ((TextBox)Field(oPDV, "txtPanelType")).Text);
+				Assert.Equal("1", ((TextBox)Field(oPDV, "txtUsedAreaValue")).Text);
+				Assert.Equal(3, ((ListBox)Field(oPDV, "lstAreas")).Items.Count);
+				((ListBox)Field(oPDV, "lstAreas")).SelectedIndex = 0;
+				Assert.Equal("Guards", ((ListBox)Field(oPDV, "lstUserGroups")).Items[0].ToString());
+				((ListBox)Field(oPDV, "lstUserGroups")).SelectedIndex = 0;
+				Assert.Equal("Night", ((ListBox)Field(oPDV, "lstSchedules")).Items[0].ToString());
+			}
 		}
 
 		[Fact]

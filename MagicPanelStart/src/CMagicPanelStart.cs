@@ -101,8 +101,8 @@ namespace MagicPanelStart
 		}
 
 		/// <summary>
-		/// The panel account of that name from the database; a new one is created there when
-		/// there is none.
+		/// The panel account of that name from the database; a new one, with the name of its panel
+		/// type, is created there when there is none.
 		/// </summary>
 		public static CAccountData GetAccount(string sName)
 		{
@@ -113,6 +113,7 @@ namespace MagicPanelStart
 			CAccountData oAccount = CAccountData.Create();
 			oAccount.Name = sName;
 			oAccount.PanelType = MAGIC_PANEL;
+			oAccount.Type = oDB.GetDataTable(TableType.PMTS_PANELTYPE, ConditionType.ENTERPRISE, MAGIC_PANEL).Rows[0]["Name"].ToString();
 			oDB.InsertRecord(DataType.ACCOUNT, oAccount);
 			return oAccount;
 		}
