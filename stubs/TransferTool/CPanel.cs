@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using StandIns;
 
 namespace TransferTool
 {
@@ -83,17 +84,17 @@ namespace TransferTool
 		{
 			lock (this)
 			{
-				CData oData = new CData();
+				CFrame oData = new CFrame();
 				uint iUsed = 0;
 				foreach (CConfig oConfig in m_oConfigs)
 					iUsed += ConfigSize(oConfig);
 				foreach (CConfig oConfig in m_oConfigs)
 				{
-					oData.U32((uint)oConfig.m_iGenerated).U32((uint)oConfig.m_iAccessed).U32((uint)oConfig.m_iWritten)
-						.U32((uint)oConfig.m_iActivated).U16(0).U32(ConfigSize(oConfig))
-						.U32(FLASH_SIZE - iUsed).U32(oConfig.m_iVersion).String(oConfig.m_sName).String(FirmwareVersion(1))
-						.String(oConfig.m_sMemo).B(oConfig.m_iIndex)
-						.B((byte)((oConfig.m_iIndex == m_iActive ? 0x80 : 0) | (oConfig.m_iIndex == m_iRebootActive ? 0x40 : 0)));
+					oData.Add((uint)oConfig.m_iGenerated).Add((uint)oConfig.m_iAccessed).Add((uint)oConfig.m_iWritten)
+						.Add((uint)oConfig.m_iActivated).Add((ushort)0).Add(ConfigSize(oConfig))
+						.Add(FLASH_SIZE - iUsed).Add(oConfig.m_iVersion).Add(oConfig.m_sName).Add(FirmwareVersion(1))
+						.Add(oConfig.m_sMemo).Add(oConfig.m_iIndex)
+						.Add((byte)((oConfig.m_iIndex == m_iActive ? 0x80 : 0) | (oConfig.m_iIndex == m_iRebootActive ? 0x40 : 0)));
 				}
 				return oData.ToArray();
 			}
@@ -203,13 +204,13 @@ namespace TransferTool
 		{
 			lock (this)
 			{
-				CData oData = new CData();
+				CFrame oData = new CFrame();
 				foreach (CFirmware oImage in m_oFirmware)
 				{
 					ushort[] v = oImage.m_oVersion;
-					oData.B(oImage.m_iSector).U16(v[0]).U16(v[1]).U16(v[2]).U16(v[3]).U32((uint)oImage.m_iBackup)
-						.U32((uint)oImage.m_iRestore).U32((uint)((v[0] << 24) | (v[1] << 16) | (v[2] << 8) | (v[3] & 0xFF)))
-						.U32(oImage.m_iSize).String(oImage.m_sFile).B((byte)(oImage.m_bActive ? 1 : oImage.m_bPending ? 2 : 0));
+					oData.Add(oImage.m_iSector).Add(v[0]).Add(v[1]).Add(v[2]).Add(v[3]).Add((uint)oImage.m_iBackup)
+						.Add((uint)oImage.m_iRestore).Add((uint)((v[0] << 24) | (v[1] << 16) | (v[2] << 8) | (v[3] & 0xFF)))
+						.Add(oImage.m_iSize).Add(oImage.m_sFile).Add((byte)(oImage.m_bActive ? 1 : oImage.m_bPending ? 2 : 0));
 				}
 				return oData.ToArray();
 			}
@@ -275,9 +276,9 @@ namespace TransferTool
 		#region Modules and LSN
 		public byte[] GetModuleRecords()
 		{
-			CData oData = new CData();
+			CFrame oData = new CFrame();
 			foreach (uint[] oModule in MODULES)
-				oData.B((byte)oModule[0]).U32(oModule[1]).U32(oModule[2]).B((byte)oModule[3]);
+				oData.Add((byte)oModule[0]).Add(oModule[1]).Add(oModule[2]).Add((byte)oModule[3]);
 			return oData.ToArray();
 		}
 
@@ -290,11 +291,11 @@ namespace TransferTool
 			if (oModule == null)
 				return null;
 			ushort[] oVersion = m_oFirmware.Find(f => f.m_iSector == 1 && f.m_bActive).m_oVersion;
-			return new CData().U32(oModule[2]).B(0x20).B(0x05).B(0x14).B(0x03)
-				.Raw(Encoding.ASCII.GetBytes(("PCB" + oModule[2].ToString("X")).PadRight(10)))
-				.Raw(Encoding.ASCII.GetBytes(("MOD" + oModule[1] + "-" + iSlot).PadRight(10)))
-				.B(0x02).U32(oModule[1]).B((byte)oVersion[0]).B((byte)oVersion[1]).B((byte)oVersion[2]).B(1)
-				.B((byte)oVersion[3]).B((byte)(oVersion[3] >> 8)).B(0).ToArray();
+			return new CFrame().Add(oModule[2]).Add(0x20).Add(0x05).Add(0x14).Add(0x03)
+				.Add(Encoding.ASCII.GetBytes(("PCB" + oModule[2].ToString("X")).PadRight(10)))
+				.Add(Encoding.ASCII.GetBytes(("MOD" + oModule[1] + "-" + iSlot).PadRight(10)))
+				.Add(0x02).Add(oModule[1]).Add((byte)oVersion[0]).Add((byte)oVersion[1]).Add((byte)oVersion[2]).Add(1)
+				.Add((byte)oVersion[3]).Add((byte)(oVersion[3] >> 8)).Add(0).ToArray();
 		}
 
 		/// <summary>
@@ -340,9 +341,9 @@ namespace TransferTool
 		{
 			lock (this)
 			{
-				CData oData = new CData().B(1);
+				CFrame oData = new CFrame().Add(1);
 				if (bInit)
-					Number(Number(oData.B(0x10), LCD_WIDTH), LCD_HEIGHT).B(PANEL_TYPE_MAGIC_PANEL).B(RT_TIMEOUT).B(2).Raw(Encoding.ASCII.GetBytes("US"));
+					Number(Number(oData.Add(0x10), LCD_WIDTH), LCD_HEIGHT).Add(PANEL_TYPE_MAGIC_PANEL).Add(RT_TIMEOUT).Add(2).Add(Encoding.ASCII.GetBytes("US"));
 				CConfig oActive = m_oConfigs.Find(c => c.m_iIndex == m_iActive);
 				Rectangle(oData, 0x70, 0, 0, LCD_WIDTH, LCD_HEIGHT);			// clear
 				Rectangle(oData, 0x62, 2, 2, LCD_WIDTH - 5, LCD_HEIGHT - 5);	// frame
@@ -352,11 +353,11 @@ namespace TransferTool
 				Text(oData, 70, m_sMessage);
 				Text(oData, 110, "Input: " + m_sInput + "_");
 				Rectangle(oData, 0xB2, 20, 160, 8, -1);							// filled circle: status
-				oData.B(0xD2).B(0);												// LED 0 power on
-				oData.B((byte)(oActive == null || ConfigSize(oActive) == 0 ? 0xD8 : 0xD0)).B(1);	// LED 1 fault: slow blink until a configuration is downloaded
-				oData.B((byte)(m_bBuzzer ? 0xD2 : 0xD0)).B(11);					// buzzer
+				oData.Add(0xD2).Add(0);												// LED 0 power on
+				oData.Add((byte)(oActive == null || ConfigSize(oActive) == 0 ? 0xD8 : 0xD0)).Add(1);	// LED 1 fault: slow blink until a configuration is downloaded
+				oData.Add((byte)(m_bBuzzer ? 0xD2 : 0xD0)).Add(11);					// buzzer
 				if (iAck != ACK_NONE)
-					oData.B(iAck);
+					oData.Add(iAck);
 				return oData.ToArray();
 			}
 		}
@@ -373,21 +374,21 @@ namespace TransferTool
 			{
 				if (oPayload.Length < 2 || oPayload[0] != 1)
 					return ACK_NONE;
-				CReader oIn = new CReader(oPayload);
-				oIn.Byte();
+				CFrame oIn = new CFrame { Body = oPayload };
+				oIn.GetByte();
 				try
 				{
-					switch (oIn.Byte())
+					switch (oIn.GetByte())
 					{
 						case 0xC4:
 							for (int i = ReadNumber(oIn); i > 0; i--)
-								if (!Key(oIn.Byte()))
+								if (!Key(oIn.GetByte()))
 									return ACK_NACK;
 							return ACK_REPAINT;
 						case 0xC5:
 							for (int i = ReadNumber(oIn); i > 0; i--)
 							{
-								char c = (char)oIn.Byte();
+								char c = (char)oIn.GetByte();
 								if (c < ' ' || c > '~')
 									return ACK_NACK;
 								m_sInput += c;
@@ -434,19 +435,19 @@ namespace TransferTool
 			return true;
 		}
 
-		private static void Text(CData oData, int y, string sText)
+		private static void Text(CFrame oData, int y, string sText)
 		{
 			byte[] oText = Encoding.GetEncoding(1252).GetBytes(sText.Length > 34 ? sText.Substring(0, 34) : sText);
-			Number(Number(Number(Number(oData.B(0x80), 10), y), LCD_WIDTH - 20), 16);
-			Number(oData, oText.Length).Raw(oText);
+			Number(Number(Number(Number(oData.Add(0x80), 10), y), LCD_WIDTH - 20), 16);
+			Number(oData, oText.Length).Add(oText);
 		}
 
 		/// <summary>
 		/// A command with x, y and two sizes (a negative height is left out, as for a circle).
 		/// </summary>
-		private static void Rectangle(CData oData, byte iCommand, int x, int y, int w, int h)
+		private static void Rectangle(CFrame oData, byte iCommand, int x, int y, int w, int h)
 		{
-			Number(Number(Number(oData.B(iCommand), x), y), w);
+			Number(Number(Number(oData.Add(iCommand), x), y), w);
 			if (h >= 0)
 				Number(oData, h);
 		}
@@ -454,15 +455,15 @@ namespace TransferTool
 		/// <summary>
 		/// RT numbers: one byte below 0x80, else two bytes big-endian with 0x80 set.
 		/// </summary>
-		private static CData Number(CData oData, int i)
+		private static CFrame Number(CFrame oData, int i)
 		{
-			return i < 0x80 ? oData.B((byte)i) : oData.B((byte)(0x80 | (i >> 8))).B((byte)i);
+			return i < 0x80 ? oData.Add((byte)i) : oData.Add((byte)(0x80 | (i >> 8))).Add((byte)i);
 		}
 
-		private static int ReadNumber(CReader oIn)
+		private static int ReadNumber(CFrame oIn)
 		{
-			byte i = oIn.Byte();
-			return (i & 0x80) == 0 ? i : ((i & 0x7F) << 8) | oIn.Byte();
+			byte i = oIn.GetByte();
+			return (i & 0x80) == 0 ? i : ((i & 0x7F) << 8) | oIn.GetByte();
 		}
 		#endregion
 

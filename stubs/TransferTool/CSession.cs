@@ -1,15 +1,15 @@
-// Stand-in for the TransferTool: one client session. Framing as 003 CMessageHeader: [type, 0x80 in
-// a reply][sequence][u16 body length], big-endian fields, strings as a u16 byte count plus
-// UTF-16BE. The session starts with the magic 29 06 19 70 both ways, then Init, Connect, Login;
-// every request after that is carried out on the emulated panel (communication.md 2.3-2.4). A
-// session whose Init names no temp folder is a remote terminal (012): its replies carry the
-// error block before the data, and it gets the panel's real-time data (terminal.md 2).
+// Stand-in for the TransferTool: one client session, framed by the stand-ins' CFrame
+// (stubs/TransformerTool/CFrame.cs, as 003 CMessageHeader frames). The session starts with the
+// magic 29 06 19 70 both ways, then Init, Connect, Login; every request after that is carried out
+// on the emulated panel (communication.md 2.3-2.4). A session whose Init names no temp folder is a
+// remote terminal (012): its replies carry the error block before the data, and it gets the
+// panel's real-time data (terminal.md 2).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
+using StandIns;
 
 namespace TransferTool
 {
@@ -56,27 +56,24 @@ namespace TransferTool
 		{
 			try
 			{
-				byte[] oMagic = Read(4);
+				byte[] oMagic = CFrame.ReadBytes(m_oStream, 4);
 				if (oMagic == null || oMagic[0] != MAGIC[0] || oMagic[1] != MAGIC[1] || oMagic[2] != MAGIC[2] || oMagic[3] != MAGIC[3])
 					return;
-				Write(MAGIC);
-				byte[] oHeader;
-				while ((oHeader = Read(4)) != null)
+				m_oStream.Write(MAGIC, 0, MAGIC.Length);
+				CFrame oFrame;
+				while ((oFrame = CFrame.Read(m_oStream)) != null)
 				{
-					byte[] oBody = Read((oHeader[2] << 8) | oHeader[3]);
-					if (oBody == null)
-						break;
-					Trace("<-", oHeader, oBody);
+					Trace("<-", (byte)(oFrame.IsReply ? oFrame.Type | 0x80 : oFrame.Type), oFrame.Sequence, oFrame.Body);
 					// Replies of a terminal to the panel's real-time data need no answer.
-					if ((oHeader[0] & 0x80) != 0)
+					if (oFrame.IsReply)
 						continue;
 					try
 					{
-						Process(oHeader[0], oHeader[1], new CReader(oBody));
+						Process(oFrame.Type, oFrame.Sequence, oFrame);
 					}
-					catch (IndexOutOfRangeException)
+					catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentOutOfRangeException)
 					{
-						Reply(oHeader[0], oHeader[1], Status(FORMAT_ERROR));
+						Reply(oFrame.Type, oFrame.Sequence, Status(FORMAT_ERROR));
 					}
 				}
 			}
@@ -90,15 +87,15 @@ namespace TransferTool
 		}
 
 		#region Requests
-		private void Process(byte iType, byte iSeq, CReader oIn)
+		private void Process(byte iType, byte iSeq, CFrame oIn)
 		{
 			switch (iType)
 			{
 				case INIT:
 				{
-					byte iXmlMajor = oIn.Byte(), iXmlMinor = oIn.Byte();
-					oIn.Byte(); oIn.Byte(); oIn.Byte();			// protocol version, timeout
-					m_sTempPath = oIn.String();
+					byte iXmlMajor = oIn.GetByte(), iXmlMinor = oIn.GetByte();
+					oIn.GetByte(); oIn.GetByte(); oIn.GetByte();			// protocol version, timeout
+					m_sTempPath = oIn.GetString();
 					m_bTerminal = m_sTempPath.Length == 0;
 					if (!m_bTerminal && !Directory.Exists(Local(m_sTempPath)))
 					{
@@ -109,45 +106,45 @@ namespace TransferTool
 					m_iDataVersion = (uint)((iXmlMajor << 8) | iXmlMinor);
 					// The editor reads the TransferTool version right after the status, the
 					// terminal after the error block.
-					Reply(iType, iSeq, (m_bTerminal ? Status(OK) : new CData().B(OK)).B(TT_MAJOR).B(TT_MINOR));
+					Reply(iType, iSeq, (m_bTerminal ? Status(OK) : new CFrame().Add(OK)).Add(TT_MAJOR).Add(TT_MINOR));
 					return;
 				}
 				case CONNECT:
-					m_sLink = oIn.String();				// the emulated panel is on every link
+					m_sLink = oIn.GetString();				// the emulated panel is on every link
 					m_bConnected = m_bInit;
 					Reply(iType, iSeq, Status(m_bInit ? OK : NOT_INIT));
 					return;
 				case LOGIN:
 				{
-					byte iPanel = oIn.Byte(), iNet = oIn.Byte();
-					string sLogin = oIn.String();
-					oIn.String();						// passcode
-					string sCallback = oIn.String();
+					byte iPanel = oIn.GetByte(), iNet = oIn.GetByte();
+					string sLogin = oIn.GetString();
+					oIn.GetString();						// passcode
+					string sCallback = oIn.GetString();
 					byte iStatus = !m_bConnected ? NOT_CONNECTED : !m_oPanel.IsAddressed(iPanel, iNet) ? PANEL_UNKNOWN
 						: sLogin.Length == 0 ? OPERATOR_UNKNOWN : OK;
 					m_bLoggedIn = iStatus == OK;
 					m_sLogin = sLogin;
-					CData oReply = Status(iStatus);
+					CFrame oReply = Status(iStatus);
 					if (m_bLoggedIn)
-						oReply.B(m_oPanel.PanelNumber).B(m_oPanel.NetNumber);
+						oReply.Add(m_oPanel.PanelNumber).Add(m_oPanel.NetNumber);
 					Reply(iType, iSeq, oReply);
 					// With a callback number the panel calls back (the client then logs in again
 					// without one); after that login the first call is released.
 					if (m_bLoggedIn && sCallback.Length > 0 && !m_bCallingBack)
 					{
 						m_bCallingBack = true;
-						SendCommand(CONNECT, new CData().String(m_sLink));
+						SendCommand(CONNECT, new CFrame().Add(m_sLink));
 					}
 					else if (m_bLoggedIn && m_bCallingBack)
 					{
 						m_bCallingBack = false;
-						SendCommand(DISCONNECT, new CData());
+						SendCommand(DISCONNECT, new CFrame());
 					}
 					return;
 				}
 				case DISCONNECT:
 					m_bConnected = m_bLoggedIn = m_bRtEnabled = false;
-					Reply(iType, iSeq, new CData().B(OK));
+					Reply(iType, iSeq, new CFrame().Add(OK));
 					return;
 				case ABORT:
 					Reply(iType, iSeq, Status(OK));
@@ -158,7 +155,7 @@ namespace TransferTool
 				Reply(iType, iSeq, Status(HANDLE_INVALID));
 				return;
 			}
-			if (!m_oPanel.IsAddressed(oIn.Byte(), oIn.Byte()))
+			if (!m_oPanel.IsAddressed(oIn.GetByte(), oIn.GetByte()))
 			{
 				Reply(iType, iSeq, Status(PANEL_UNKNOWN));
 				return;
@@ -170,19 +167,19 @@ namespace TransferTool
 					Reply(iType, iSeq, Status(OK));
 					break;
 				case GETCONFIGINFO:
-					Reply(iType, iSeq, Status(OK).Raw(m_oPanel.GetConfigRecords()));
+					Reply(iType, iSeq, Status(OK).Add(m_oPanel.GetConfigRecords()));
 					break;
 				case GETFIRMWARE:
-					Reply(iType, iSeq, Status(OK).Raw(m_oPanel.GetFirmwareRecords()));
+					Reply(iType, iSeq, Status(OK).Add(m_oPanel.GetFirmwareRecords()));
 					break;
 				case SWITCHCONFIG:
-					Reply(iType, iSeq, Status(m_oPanel.SwitchConfig(oIn.Byte()) ? OK : MODULE_NUMBER_INVALID));
+					Reply(iType, iSeq, Status(m_oPanel.SwitchConfig(oIn.GetByte()) ? OK : MODULE_NUMBER_INVALID));
 					break;
 				case SWITCHFIRMWARE:
-					Reply(iType, iSeq, Status(m_oPanel.SwitchFirmware(oIn.Byte()) ? OK : MODULE_NUMBER_INVALID));
+					Reply(iType, iSeq, Status(m_oPanel.SwitchFirmware(oIn.GetByte()) ? OK : MODULE_NUMBER_INVALID));
 					break;
 				case REBOOT:
-					oIn.U16();							// the client's own wait
+					oIn.GetUShort();							// the client's own wait
 					Reply(iType, iSeq, Status(IN_PROGRESS));
 					m_oPanel.Reboot();
 					// The panel drops every remote terminal session when it restarts.
@@ -192,12 +189,12 @@ namespace TransferTool
 					Reply(iType, iSeq, Status(OK));
 					// Over a modem the tool dials the restarted panel again and tells the client.
 					if (m_sLink.StartsWith("ATMODEM"))
-						SendCommand(CONNECT, new CData().String(m_sLink));
+						SendCommand(CONNECT, new CFrame().Add(m_sLink));
 					break;
 				case DOWNLOADCONFIG:
 				case DOWNLOADFIRMWARE:
 				{
-					string sName = oIn.String();
+					string sName = oIn.GetString();
 					string sFile = TempFile(sName);
 					if (!File.Exists(sFile))
 					{
@@ -215,7 +212,7 @@ namespace TransferTool
 				}
 				case UPLOADCONFIG:
 				{
-					string sFile = TempFile(oIn.String());
+					string sFile = TempFile(oIn.GetString());
 					byte[] oData = m_oPanel.ActiveConfigData();
 					if (oData == null)
 					{
@@ -228,41 +225,41 @@ namespace TransferTool
 					break;
 				}
 				case TOPOLOGY:
-					Reply(iType, iSeq, Status(OK).B(m_oPanel.PanelNumber).B(m_oPanel.NetNumber));
+					Reply(iType, iSeq, Status(OK).Add(m_oPanel.PanelNumber).Add(m_oPanel.NetNumber));
 					break;
 				case MODULELIST:
-					Reply(iType, iSeq, Status(OK).Raw(m_oPanel.GetModuleRecords()));
+					Reply(iType, iSeq, Status(OK).Add(m_oPanel.GetModuleRecords()));
 					break;
 				case PASSPORT:
 				{
-					byte[] oPassport = m_oPanel.GetPassport(oIn.Byte());
-					Reply(iType, iSeq, oPassport == null ? Status(MODULE_NUMBER_INVALID) : Status(OK).Raw(oPassport));
+					byte[] oPassport = m_oPanel.GetPassport(oIn.GetByte());
+					Reply(iType, iSeq, oPassport == null ? Status(MODULE_NUMBER_INVALID) : Status(OK).Add(oPassport));
 					break;
 				}
 				case LSN_AD_START:
-					AutoDetect(iSeq, oIn.Byte());
+					AutoDetect(iSeq, oIn.GetByte());
 					break;
 				case LSN_AD_STOP:
-					oIn.Byte();
+					oIn.GetByte();
 					Reply(iType, iSeq, Status(OK));
 					break;
 				case FK100_CONFIG:
 				case FK100_PROG:
 				{
-					byte iModuleType = oIn.Byte(), iLsn = oIn.Byte(), iBase = oIn.Byte(), iCount = oIn.Byte();
+					byte iModuleType = oIn.GetByte(), iLsn = oIn.GetByte(), iBase = oIn.GetByte(), iCount = oIn.GetByte();
 					Reply(iType, iSeq, Status(IN_PROGRESS));
 					int iProgrammed = m_oPanel.ProgramElements(iModuleType, iLsn, iBase, iCount, false);
-					Reply(iType, iSeq, iProgrammed < 0 ? Status(LSN_ERROR) : Status(OK).B((byte)iProgrammed));
+					Reply(iType, iSeq, iProgrammed < 0 ? Status(LSN_ERROR) : Status(OK).Add((byte)iProgrammed));
 					break;
 				}
 				case DOW1171:
 				{
-					byte iModuleType = oIn.Byte(), iLsn = oIn.Byte(), iBase = oIn.Byte();
+					byte iModuleType = oIn.GetByte(), iLsn = oIn.GetByte(), iBase = oIn.GetByte();
 					Reply(iType, iSeq, Status(m_oPanel.ProgramElements(iModuleType, iLsn, iBase, 0, true) < 0 ? LSN_ERROR : OK));
 					break;
 				}
 				case REQUEST_RTDATA:
-					m_bRtEnabled = oIn.Byte() != 0;
+					m_bRtEnabled = oIn.GetByte() != 0;
 					Reply(iType, iSeq, Status(OK));
 					if (m_bRtEnabled)
 						SendRtData(m_oPanel.GetScreen(true, CPanel.ACK_REPAINT));
@@ -270,7 +267,7 @@ namespace TransferTool
 				case RTDATA:
 				{
 					Reply(iType, iSeq, Status(OK));
-					byte iAck = m_oPanel.Input(oIn.Rest());
+					byte iAck = m_oPanel.Input(oIn.GetRest());
 					if (iAck == CPanel.ACK_NONE)
 						break;
 					// The screen changed for every terminal; only this one waits for its acknowledge.
@@ -303,10 +300,10 @@ namespace TransferTool
 			do
 			{
 				int iCount = Math.Min(4, oElements.Count - iSent);
-				CData oReply = Status(iCount > 0 ? IN_PROGRESS : OK).B((byte)iCount).B((byte)oElements.Count)
-					.B((byte)(iSent + iCount)).B(0).B(iHwType).B(iLast).B(0).B(0);
+				CFrame oReply = Status(iCount > 0 ? IN_PROGRESS : OK).Add((byte)iCount).Add((byte)oElements.Count)
+					.Add((byte)(iSent + iCount)).Add(0).Add(iHwType).Add(iLast).Add(0).Add(0);
 				for (int i = 0; i < iCount; i++)
-					oReply.Raw(oElements[iSent + i]);
+					oReply.Add(oElements[iSent + i]);
 				iSent += iCount;
 				Reply(LSN_AD_START, iSeq, oReply);
 				if (iCount == 0)
@@ -320,10 +317,10 @@ namespace TransferTool
 			int iStep = Math.Max(1024, iTotal / 4);
 			for (int iSent = 0; iSent < iTotal; iSent += iStep)
 			{
-				Reply(iType, iSeq, Status(IN_PROGRESS).U32((uint)iSent).U32((uint)iTotal));
+				Reply(iType, iSeq, Status(IN_PROGRESS).Add((uint)iSent).Add((uint)iTotal));
 				Thread.Sleep(20);
 			}
-			Reply(iType, iSeq, Status(IN_PROGRESS).U32((uint)iTotal).U32((uint)iTotal));
+			Reply(iType, iSeq, Status(IN_PROGRESS).Add((uint)iTotal).Add((uint)iTotal));
 		}
 
 		/// <summary>
@@ -348,16 +345,16 @@ namespace TransferTool
 		#region Commands to the client
 		private void SendRtData(byte[] oPayload)
 		{
-			SendCommand(RTDATA, new CData().B(m_oPanel.PanelNumber).B(m_oPanel.NetNumber).Raw(oPayload));
+			SendCommand(RTDATA, new CFrame().Add(m_oPanel.PanelNumber).Add(m_oPanel.NetNumber).Add(oPayload));
 		}
 
 		private void SendLogout()
 		{
 			m_bRtEnabled = false;
-			SendCommand(LOGOUT, new CData().B(m_oPanel.PanelNumber).B(m_oPanel.NetNumber));
+			SendCommand(LOGOUT, new CFrame().Add(m_oPanel.PanelNumber).Add(m_oPanel.NetNumber));
 		}
 
-		private void SendCommand(byte iType, CData oBody)
+		private void SendCommand(byte iType, CFrame oBody)
 		{
 			lock (this)
 			{
@@ -371,29 +368,23 @@ namespace TransferTool
 		/// <summary>
 		/// The status byte and the error block (i16 code, string) that the replies carry.
 		/// </summary>
-		private static CData Status(byte iStatus)
+		private static CFrame Status(byte iStatus)
 		{
-			return new CData().B(iStatus).U16(0).String("");
+			return new CFrame().Add(iStatus).Add((ushort)0).Add("");
 		}
 
-		private void Reply(byte iType, byte iSeq, CData oBody)
+		private void Reply(byte iType, byte iSeq, CFrame oBody)
 		{
 			Send((byte)(iType | 0x80), iSeq, oBody);
 		}
 
-		private void Send(byte iType, byte iSeq, CData oBody)
+		private void Send(byte iType, byte iSeq, CFrame oBody)
 		{
-			byte[] oData = oBody.ToArray();
-			byte[] oFrame = new byte[4 + oData.Length];
-			oFrame[0] = iType;
-			oFrame[1] = iSeq;
-			oFrame[2] = (byte)(oData.Length >> 8);
-			oFrame[3] = (byte)oData.Length;
-			oData.CopyTo(oFrame, 4);
-			Trace("->", oFrame, oData);
+			Trace("->", iType, iSeq, oBody.ToArray());
 			try
 			{
-				Write(oFrame);
+				lock (m_oStream)
+					oBody.Send(m_oStream, iType, iSeq);
 			}
 			catch (IOException) {}
 			catch (ObjectDisposedException) {}
@@ -402,75 +393,12 @@ namespace TransferTool
 		/// <summary>
 		/// One line per frame on the server's log, if it has one: peer, direction, type, sequence, body.
 		/// </summary>
-		private void Trace(string sDirection, byte[] oHeader, byte[] oBody)
+		private void Trace(string sDirection, byte iType, byte iSeq, byte[] oBody)
 		{
 			if (m_oServer.Log != null)
-				m_oServer.Log.WriteLine("{0} {1} {2:X2} seq {3}: {4}", m_sPeer, sDirection, oHeader[0], oHeader[1],
+				m_oServer.Log.WriteLine("{0} {1} {2:X2} seq {3}: {4}", m_sPeer, sDirection, iType, iSeq,
 				BitConverter.ToString(oBody, 0, Math.Min(oBody.Length, 48)));
 		}
-
-		private void Write(byte[] oBytes)
-		{
-			lock (m_oStream)
-				m_oStream.Write(oBytes, 0, oBytes.Length);
-		}
-
-		private byte[] Read(int iCount)
-		{
-			byte[] oBuffer = new byte[iCount];
-			for (int iRead = 0, n; iRead < iCount; iRead += n)
-				if ((n = m_oStream.Read(oBuffer, iRead, iCount - iRead)) <= 0)
-					return null;
-			return oBuffer;
-		}
 		#endregion
-	}
-
-	/// <summary>
-	/// A message body being built: big-endian numbers, strings as u16 byte count plus UTF-16BE.
-	/// </summary>
-	internal class CData
-	{
-		private readonly List<byte> m_oBytes = new List<byte>();
-
-		public CData B(byte i) { m_oBytes.Add(i); return this; }
-		public CData U16(int i) { m_oBytes.Add((byte)(i >> 8)); m_oBytes.Add((byte)i); return this; }
-		public CData U32(uint i) { U16((int)(i >> 16)); return U16((int)(i & 0xFFFF)); }
-		public CData Raw(byte[] o) { m_oBytes.AddRange(o); return this; }
-		public CData String(string s)
-		{
-			byte[] oText = Encoding.BigEndianUnicode.GetBytes(s);
-			return U16(oText.Length).Raw(oText);
-		}
-		public byte[] ToArray() { return m_oBytes.ToArray(); }
-	}
-
-	/// <summary>
-	/// Reads a received body; reading past its end throws IndexOutOfRangeException.
-	/// </summary>
-	internal class CReader
-	{
-		private readonly byte[] m_oData;
-		private int m_iPos;
-
-		public CReader(byte[] oData) { m_oData = oData; }
-		public byte Byte() { return m_oData[m_iPos++]; }
-		public int U16() { return (Byte() << 8) | Byte(); }
-		public string String()
-		{
-			int iLength = U16();
-			if (m_iPos + iLength > m_oData.Length)
-				throw new IndexOutOfRangeException();
-			string s = Encoding.BigEndianUnicode.GetString(m_oData, m_iPos, iLength);
-			m_iPos += iLength;
-			return s;
-		}
-		public byte[] Rest()
-		{
-			byte[] oRest = new byte[m_oData.Length - m_iPos];
-			Array.Copy(m_oData, m_iPos, oRest, 0, oRest.Length);
-			m_iPos = m_oData.Length;
-			return oRest;
-		}
 	}
 }
