@@ -68,7 +68,7 @@ namespace Tests
 			((CConnectMessageProcessor)oProcessors.GetMessageProcessor("1")).SetConnectString("ASYNC/COM:1,speed=115200,frame=8N1,flow=None,dtr=ON,rts=ON");
 			CLoginMessageProcessor oLogin = (CLoginMessageProcessor)oProcessors.GetMessageProcessor("3");
 			oLogin.LoginID = CTransferToolUserNodeHelperClass.DefaultIDDirect.ToString();
-			oLogin.Passcode = "1234";
+			oLogin.Passcode = CPanel.DEFAULT_PASSCODE;
 			oLogin.CallBackNo = "";
 			CMagicPanelCommunicationHandler.DirectConnection = true;
 			m_oHandler.PanelConnectedTo = FindNode(m_oView.m_otvMainTreeView.Nodes, "PANEL");

@@ -1,12 +1,17 @@
+using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.CommunicationCommon;
 using BRATEZA.PanelConfig.MagicPanelCommunication;
+using BRATEZA.PanelConfig.MagicPanelDependency;
 using BRATEZA.PanelConfig.TransferToolMessages;
+using TransferTool;
 using Xunit;
 
 namespace Tests
@@ -57,6 +62,72 @@ namespace Tests
 
 			Assert.True(bShown);
 			Assert.False(bRemoved);
+		}
+
+		/// <summary>
+		/// Connect as the editor's menu runs it (a new handler and its CConnect dialog) to the
+		/// TransferTool stand-in: a wrong passcode is refused, the editor shows its login error and
+		/// asks for the passcode again; the panel's passcode then logs in.
+		/// </summary>
+		[Fact]
+		public void ConnectRefusesAWrongPasscodeAndLogsInWithThePanelsPasscode()
+		{
+			string sFolder = Path.Combine(Path.GetTempPath(), "EditorCommunicationTests" + Guid.NewGuid().ToString("N"));
+			CTransferToolServer oServer = new CTransferToolServer(sFolder);
+			Assert.True(oServer.Start(0));
+			ErrorDialog oShown = null;
+			string sPasscodeAfterError = null;
+			using (CEditorRun oRun = new CEditorRun())
+			{
+				RegistryKey oKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Ixdalin\RPS\Communications", true);
+				object oPort = oKey.GetValue("MagicPanelTransferToolSocket");
+				oKey.SetValue("MagicPanelTransferToolSocket", oServer.Port.ToString());
+				DateTime oGiveUp = DateTime.Now.AddSeconds(60);
+				Timer oTimer = new Timer { Interval = 200 };
+				oTimer.Tick += delegate
+				{
+					CConnect oConnect = Application.OpenForms.OfType<CConnect>().FirstOrDefault();
+					ErrorDialog oError = Application.OpenForms.OfType<ErrorDialog>().FirstOrDefault();
+					if (oConnect == null)
+						return;
+					TextBox oPasscode = (TextBox)Field(oConnect, "m_otxtPasscode");
+					Button oButton = (Button)Field(oConnect, "m_obtn_connect");
+					if (DateTime.Now > oGiveUp)
+						oConnect.Close();
+					else if (oError != null)
+					{
+						oShown = oError;
+						oError.DialogResult = DialogResult.OK;
+					}
+					else if (oButton.Enabled && oShown == null)
+					{
+						oPasscode.Text = "0000";
+						oButton.PerformClick();
+					}
+					else if (oButton.Enabled && sPasscodeAfterError == null)
+					{
+						sPasscodeAfterError = oPasscode.Text;
+						oPasscode.Text = CPanel.DEFAULT_PASSCODE;
+						oButton.PerformClick();
+					}
+				};
+				oTimer.Start();
+				oRun.NodeControl.ProcessToolBarButtonPress(MagicPanelSpecificButtonTags.Connect, oRun.View.Menu, (ToolBar)CEditorRun.Field(oRun.View, "m_oToolBar"));
+				oTimer.Stop();
+				oKey.SetValue("MagicPanelTransferToolSocket", oPort);
+				CMagicPanelCommunicationHandler oHandler = (CMagicPanelCommunicationHandler)oRun.Env.GetObject(CEnvironmentClassKeys.CommunicationObject);
+				bool bLoggedIn = oHandler.LoggedIn;
+				oHandler.StopCommunication();
+				oServer.Stop();
+				Directory.Delete(sFolder, true);
+
+				Assert.NotNull(oShown);
+				Assert.Equal((int)BRATEZA.PanelConfig.TransferToolMessages.StatusTypeEnums.CMR_AUTH_FAILED, Field(oShown, "m_iErrorCode"));
+				Assert.Equal(oRun.Env.GetResource(10332), Field(oShown, "m_sMessageType"));
+				Assert.Equal(oRun.Env.GetResource(10306), Field(oShown, "m_sError"));
+				Assert.Equal("", sPasscodeAfterError);
+				Assert.True(bLoggedIn);
+			}
 		}
 	}
 }

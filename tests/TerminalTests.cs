@@ -67,7 +67,7 @@ namespace Tests
 			RemoteTerminal terminal = new RemoteTerminal(null, "en");
 			terminal.LogEntry += (s, e) => { lock (log) log.Add(e.LogMessage); };
 			// As the editor's Remote terminal button opens it, for panel 1 on net 1.
-			terminal.Open("ASYNC/COM:1", "op", "pw", 1, 1, "127.0.0.1", server.Port);
+			terminal.Open("ASYNC/COM:1", "op", CPanel.DEFAULT_PASSCODE, 1, 1, "127.0.0.1", server.Port);
 			try
 			{
 				RtForm form = null;
@@ -108,7 +108,7 @@ namespace Tests
 			Directory.Delete(folder, true);
 			lock (log)
 			{
-				Assert.Contains(log, m => m.StartsWith("Connecting") && m.Contains("\"op\"") && !m.Contains("pw"));
+				Assert.Contains(log, m => m.StartsWith("Connecting") && m.Contains("\"op\"") && !m.Contains(CPanel.DEFAULT_PASSCODE));
 				Assert.Contains("Connected", log);
 				Assert.Equal("Disconnected", log.Last());
 			}

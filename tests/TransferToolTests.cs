@@ -103,7 +103,7 @@ namespace Tests
 			oHandler.Processor<CConnectMessageProcessor>(1).SetConnectString("ASYNC/COM:1,speed=115200,frame=8N1,flow=None,dtr=ON,rts=ON");
 			CLoginMessageProcessor oLogin = oHandler.Processor<CLoginMessageProcessor>(3);
 			oLogin.LoginID = "op";
-			oLogin.Passcode = "1234";
+			oLogin.Passcode = CPanel.DEFAULT_PASSCODE;
 			oLogin.CallBackNo = sCallBackNo;
 			if (oPrepare != null)
 				oPrepare(oHandler);
@@ -275,7 +275,7 @@ namespace Tests
 		static object ConnectTerminal(int iPort)
 		{
 			object oFacade = Activator.CreateInstance(TerminalType("PanelFacade"), new Size(480, 384), null);
-			Call(oFacade, "Connect", "ASYNC/COM:1", "op", "1234", (byte)1, (byte)1, (byte)10, "127.0.0.1", iPort);
+			Call(oFacade, "Connect", "ASYNC/COM:1", "op", CPanel.DEFAULT_PASSCODE, (byte)1, (byte)1, (byte)10, "127.0.0.1", iPort);
 			WaitFor(() => (bool)Get(oFacade, "IsInputPermitted"), "no panel Init");
 			return oFacade;
 		}

@@ -1,6 +1,6 @@
-// Stand-in for the panel behind the TransferTool: one emulated Magic Panel. Its configurations and
-// firmware images live in its folder (panel.txt plus config<n>.dat and firmware<n>.bin), so they
-// survive a restart of the tool. Its hardware is fixed: the modules and LSN elements below. Its
+// Stand-in for the panel behind the TransferTool: one emulated Magic Panel. Its passcode,
+// configurations and firmware images live in its folder (panel.txt plus config<n>.dat and
+// firmware<n>.bin), so they survive a restart of the tool. Its hardware is fixed: the modules and LSN elements below. Its
 // LCD (240x192) and LEDs are drawn for remote terminals as RT commands (terminal.md 2), and it
 // reacts to their keys, characters and touches.
 using System;
@@ -20,6 +20,10 @@ namespace TransferTool
 		private const int LCD_WIDTH = 240, LCD_HEIGHT = 192, RT_TIMEOUT = 10;
 		private const byte PANEL_TYPE_MAGIC_PANEL = 1, FK100 = 22, DOW1171 = 21, FBF100 = 170;
 		private const string STATE_FILE = "panel.txt";
+		/// <summary>
+		/// The passcode of a new panel (README).
+		/// </summary>
+		public const string DEFAULT_PASSCODE = "4711";
 		#endregion
 
 		#region Hardware: {slot, module type, CAN id, on board} and the LSN elements
@@ -63,12 +67,24 @@ namespace TransferTool
 		private bool m_bBuzzer = true;
 
 		public byte PanelNumber = 1, NetNumber = 1;
+		/// <summary>
+		/// The only passcode the panel logs an operator in with.
+		/// </summary>
+		public string Passcode = DEFAULT_PASSCODE;
 
-		public CPanel(string sFolder)
+		/// <summary>
+		/// The panel kept in sFolder; a passcode given replaces the one it keeps.
+		/// </summary>
+		public CPanel(string sFolder, string sPasscode)
 		{
 			m_sFolder = sFolder;
 			Directory.CreateDirectory(sFolder);
 			Load();
+			if (sPasscode != null)
+			{
+				Passcode = sPasscode;
+				Save();
+			}
 		}
 
 		/// <summary>
@@ -501,6 +517,8 @@ namespace TransferTool
 					NetNumber = byte.Parse(f[2]);
 					m_iActive = int.Parse(f[3]);
 					m_iRebootActive = int.Parse(f[4]);
+					if (f.Length > 5)
+						Passcode = f[5];
 				}
 				else if (f[0] == "config")
 					m_oConfigs.Add(new CConfig { m_iIndex = byte.Parse(f[1]), m_sName = f[2], m_sMemo = f[3], m_iVersion = uint.Parse(f[4]),
@@ -514,7 +532,7 @@ namespace TransferTool
 
 		private void Save()
 		{
-			List<string> oLines = new List<string> { string.Join("|", "panel", PanelNumber, NetNumber, m_iActive, m_iRebootActive) };
+			List<string> oLines = new List<string> { string.Join("|", "panel", PanelNumber, NetNumber, m_iActive, m_iRebootActive, Passcode.Replace('|', '/')) };
 			foreach (CConfig c in m_oConfigs)
 				oLines.Add(string.Join("|", "config", c.m_iIndex, c.m_sName.Replace('|', '/'), c.m_sMemo.Replace('|', '/'), c.m_iVersion,
 					c.m_iGenerated, c.m_iWritten, c.m_iAccessed, c.m_iActivated));

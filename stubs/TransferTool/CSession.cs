@@ -21,9 +21,9 @@ namespace TransferTool
 			SWITCHCONFIG = 12, LSN_AD_START = 14, LSN_AD_STOP = 15, FK100_CONFIG = 16, FK100_PROG = 17,
 			DOW1171 = 18, REQUEST_RTDATA = 0x13, RTDATA = 0x14, DOWNLOADFIRMWARE = 22, SWITCHFIRMWARE = 23,
 			GETFIRMWARE = 24, ABORT = 26;
-		internal const byte OK = 0, TEMPPATH_INVALID = 2, IN_PROGRESS = 5, OPERATOR_UNKNOWN = 8, PANEL_UNKNOWN = 10,
-			HANDLE_INVALID = 11, MODULE_NUMBER_INVALID = 12, FILE_ERROR = 13, NOT_CONNECTED = 15, NOT_INIT = 17,
-			FORMAT_ERROR = 18, LSN_ERROR = 36;
+		internal const byte OK = 0, TEMPPATH_INVALID = 2, IN_PROGRESS = 5, OPERATOR_UNKNOWN = 8, AUTH_FAILED = 9,
+			PANEL_UNKNOWN = 10, HANDLE_INVALID = 11, MODULE_NUMBER_INVALID = 12, FILE_ERROR = 13, NOT_CONNECTED = 15,
+			NOT_INIT = 17, FORMAT_ERROR = 18, LSN_ERROR = 36;
 		private static readonly byte[] MAGIC = { 0x29, 0x06, 0x19, 0x70 };
 		private const byte TT_MAJOR = 1, TT_MINOR = 0;
 		#endregion
@@ -118,10 +118,10 @@ namespace TransferTool
 				{
 					byte iPanel = oIn.GetByte(), iNet = oIn.GetByte();
 					string sLogin = oIn.GetString();
-					oIn.GetString();						// passcode
+					string sPasscode = oIn.GetString();
 					string sCallback = oIn.GetString();
 					byte iStatus = !m_bConnected ? NOT_CONNECTED : !m_oPanel.IsAddressed(iPanel, iNet) ? PANEL_UNKNOWN
-						: sLogin.Length == 0 ? OPERATOR_UNKNOWN : OK;
+						: sLogin.Length == 0 ? OPERATOR_UNKNOWN : sPasscode != m_oPanel.Passcode ? AUTH_FAILED : OK;
 					m_bLoggedIn = iStatus == OK;
 					m_sLogin = sLogin;
 					CFrame oReply = Status(iStatus);

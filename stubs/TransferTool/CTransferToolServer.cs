@@ -11,14 +11,18 @@ namespace TransferTool
 	public class CTransferToolServer
 	{
 		private TcpListener m_oListener;
-		private readonly string m_sPanelFolder;
+		private readonly string m_sPanelFolder, m_sPasscode;
 		private CPanel m_oPanel;
 		private readonly List<CSession> m_oSessions = new List<CSession>();
 		private readonly ManualResetEvent m_oStopped = new ManualResetEvent(false);
 
-		public CTransferToolServer(string sPanelFolder)
+		/// <summary>
+		/// The panel kept in sPanelFolder; a passcode given replaces the one it keeps.
+		/// </summary>
+		public CTransferToolServer(string sPanelFolder, string sPasscode = null)
 		{
 			m_sPanelFolder = sPanelFolder;
+			m_sPasscode = sPasscode;
 		}
 
 		/// <summary>
@@ -53,7 +57,7 @@ namespace TransferTool
 			{
 				return false;
 			}
-			m_oPanel = new CPanel(m_sPanelFolder);
+			m_oPanel = new CPanel(m_sPanelFolder, m_sPasscode);
 			Thread oThread = new Thread(AcceptLoop);
 			oThread.IsBackground = true;
 			oThread.Start();

@@ -4,10 +4,11 @@
 // HKLM\SOFTWARE\Ixdalin\RPS\Communications\MagicPanelTransferToolSocket and plays one emulated
 // panel whose state is kept in a folder of its own.
 //
-// Command line: TransferTool.exe [-install] [-p<port>] [-d<panel folder>]
+// Command line: TransferTool.exe [-install] [-p<port>] [-d<panel folder>] [-c<passcode>]
 //   -install  accepted and ignored: there is no service to install, the tool just runs
 //   -p        port (default: the registry value above)
 //   -d        the panel's folder (default: TransferToolPanel beside the exe)
+//   -c        the panel's passcode, kept in its folder (default: the one kept there; a new panel's is 4711)
 // A second start while one is running finds the port taken and exits quietly.
 using System;
 using System.IO;
@@ -21,6 +22,7 @@ namespace TransferTool
 		public static int Main(string[] args)
 		{
 			int iPort = 0;
+			string sPasscode = null;
 			string sFolder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "TransferToolPanel");
 			foreach (string sArg in args)
 			{
@@ -28,6 +30,8 @@ namespace TransferTool
 					iPort = int.Parse(sArg.Substring(2));
 				else if (sArg.StartsWith("-d"))
 					sFolder = sArg.Substring(2);
+				else if (sArg.StartsWith("-c"))
+					sPasscode = sArg.Substring(2);
 			}
 			if (iPort == 0)
 			{
@@ -40,7 +44,7 @@ namespace TransferTool
 				}
 				iPort = Convert.ToInt32(oPort);
 			}
-			CTransferToolServer oServer = new CTransferToolServer(sFolder);
+			CTransferToolServer oServer = new CTransferToolServer(sFolder, sPasscode);
 			oServer.Log = Console.Out;
 			if (!oServer.Start(iPort))
 				return 0;
