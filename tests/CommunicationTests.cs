@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Resources;
 using System.Text;
 using System.Threading;
 using BRATEZA.PanelConfig.Common;
@@ -21,24 +20,6 @@ namespace Tests
 	public class CommunicationTests
 	{
 		const string TYPE_NAME = "TransformerTool";
-
-		/// <summary>
-		/// Environment with an empty resource file and a schema version, as the start fills them.
-		/// </summary>
-		class CTestEnvironment : CEnvironmentClass
-		{
-			protected override void ReadRegistryKeys()
-			{
-				base.ReadRegistryKeys();
-				string sResx = Path.Combine(Path.GetTempPath(), "CommunicationTests.resx");
-				using (ResXResourceWriter oWriter = new ResXResourceWriter(sResx))
-				{
-					oWriter.AddResource("1", "x");
-				}
-				m_oApplicationResourcesFile = new string[] { sResx };
-				m_sDefaultXMLFileVersionNumber = "5.2";
-			}
-		}
 
 		/// <summary>
 		/// Registers one TransformerTool connection, as the editor's handlers do in CreateAllObjects.
@@ -121,7 +102,7 @@ namespace Tests
 		[Fact]
 		public void InitCommandIsFramedAndItsReplyParsedBack()
 		{
-			CTestEnvironment oEnv = new CTestEnvironment();
+			CEnvironmentClass oEnv = CProgramEnvironment.Create();
 			CTestHandler oHandler = new CTestHandler(oEnv);
 			TcpListener oListener = new TcpListener(IPAddress.Loopback, 0);
 			oListener.Start();
@@ -138,7 +119,7 @@ namespace Tests
 					// The timer sends Init once the socket is up: type 1, sequence 0, body length
 					// big-endian, then four length-prefixed UTF-16BE strings.
 					byte[] oCommand = ReadFrame(oStream);
-					Assert.Equal(Frame(1, 0, Str("*"), Str(@"C:\Temp\1"), Str("5.2"), Str(oEnv.m_sLanguageUsed.ToLower())), oCommand);
+					Assert.Equal(Frame(1, 0, Str("*"), Str(@"C:\Temp\1"), Str(oEnv.m_sDefaultXMLFileVersionNumber), Str(oEnv.m_sLanguageUsed.ToLower())), oCommand);
 
 					// The reply carries the reply bit and the command's sequence number; status 0
 					// then a string.
@@ -160,8 +141,7 @@ namespace Tests
 		[Fact]
 		public void StrayReplyIsDroppedAndErrorStatusFailsTheConnection()
 		{
-			CTestEnvironment oEnv = new CTestEnvironment();
-			CTestHandler oHandler = new CTestHandler(oEnv);
+			CTestHandler oHandler = new CTestHandler(CProgramEnvironment.Create());
 			TcpListener oListener = new TcpListener(IPAddress.Loopback, 0);
 			oListener.Start();
 			try

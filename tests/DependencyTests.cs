@@ -1,6 +1,4 @@
 using System.Collections;
-using System.IO;
-using System.Resources;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.Common.ConsistencyCheck;
 using BRATEZA.PanelConfig.MagicPanelConstants;
@@ -10,40 +8,20 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 005 node rules, reached through CMagicPanelDependencyManager the way the editor reaches them.
-	/// The editor's data (string table, SiTypes, default configuration) is not shipped yet, so the
-	/// environment reads a small string table and SiTypes file, and the tree is built in code.
+	/// 005 node rules, reached through CMagicPanelDependencyManager the way the editor reaches them,
+	/// on the editor's environment with its shipped string table and SiTypes; the tree is built in code.
 	/// </summary>
 	public class DependencyTests
 	{
-		class CTestEnvironment : CEnvironmentClass
-		{
-			protected override void ReadRegistryKeys()
-			{
-				base.ReadRegistryKeys();
-				string sResx = Path.Combine(Path.GetTempPath(), "DependencyTests.resx");
-				using (ResXResourceWriter oWriter = new ResXResourceWriter(sResx))
-				{
-					oWriter.AddResource("69459", "ID");					// level number
-					oWriter.AddResource("67051", "Transmit");			// communication element in use
-					oWriter.AddResource("90203", "No communication element of the cluster transmits.");
-				}
-				m_oApplicationResourcesFile = new string[] { sResx };
-				m_sSiTypesFile = Path.Combine(Path.GetTempPath(), "DependencyTestsSiTypes.resx");
-				using (ResXResourceWriter oWriter = new ResXResourceWriter(m_sSiTypesFile))
-				{
-					oWriter.AddResource(COtherEnums.ST_YES, "Yes");
-					oWriter.AddResource(COtherEnums.ST_NO, "No");
-				}
-			}
-		}
-
 		CEnvironmentClass m_oEnv;
 		CMagicPanelDependencyManager m_oManager;
+		string m_sId, m_sTransmit;
 
 		public DependencyTests()
 		{
-			m_oEnv = new CTestEnvironment();
+			m_oEnv = CProgramEnvironment.Create();
+			m_sId = m_oEnv.GetResource(69459);				// level number
+			m_sTransmit = m_oEnv.GetResource(67051);		// communication element in use
 			CEnumList oSiTypes = new CEnumList(m_oEnv);
 			oSiTypes.ReadSiTypes();
 			m_oEnv.AttachObject(CEnvironmentClassKeys.SiTypes, oSiTypes);
@@ -78,11 +56,11 @@ namespace Tests
 		[Fact]
 		public void FixedRightsLevelsRefuseDeletionAndNewRights()
 		{
-			CDefaultNode oLevel = DefaultNode(CMagicPanelNodeNames.Level, "ID");
+			CDefaultNode oLevel = DefaultNode(CMagicPanelNodeNames.Level, m_sId);
 			CDefaultNode oRight = DefaultNode(CMagicPanelNodeNames.Right);
 			oLevel.AddSubNode(oRight);
-			CTreeNode oFixed = Node(oLevel, null, "ID", "2");
-			CTreeNode oOwn = Node(oLevel, null, "ID", "5");
+			CTreeNode oFixed = Node(oLevel, null, m_sId, "2");
+			CTreeNode oOwn = Node(oLevel, null, m_sId, "5");
 			CTreeNode oRightOfFixed = Node(oRight, oFixed, null, null);
 
 			Assert.False(m_oManager.DeletionPossible(oFixed, null));
@@ -96,11 +74,11 @@ namespace Tests
 		public void PanelCommunicationWithoutTransmittingElementIsInconsistent()
 		{
 			CDefaultNode oPanelCommunication = DefaultNode(CMagicPanelNodeNames.Panel_Communication);
-			CDefaultNode oTransfer = DefaultNode(CMagicPanelNodeNames.Transfer, "Transmit");
+			CDefaultNode oTransfer = DefaultNode(CMagicPanelNodeNames.Transfer, m_sTransmit);
 			oTransfer.AddDefaultNodeProperty(DefaultProperties.ppType, CMagicPanelNodeNames.AllCommunicationObjects);
 			oPanelCommunication.AddSubNode(oTransfer);
 			CTreeNode oCommunication = Node(oPanelCommunication, null, null, null);
-			CTreeNode oElement = Node(oTransfer, oCommunication, "Transmit", "No");
+			CTreeNode oElement = Node(oTransfer, oCommunication, m_sTransmit, "No");
 			ArrayList oResults = new ArrayList();
 
 			CConsistencyCheckResult oResult = m_oManager.ExecuteConsistencyCheck(true, oCommunication, null, "", "", oResults, null);
@@ -113,9 +91,9 @@ namespace Tests
 			CTreeNode oParent = null;
 			oResult.GetError(0, ref eType, ref eResult, ref eCorrection, ref sMessage, ref oParent);
 			Assert.Equal(Result.Error, eResult);
-			Assert.Equal("No communication element of the cluster transmits.", sMessage);
+			Assert.Equal(m_oEnv.GetResource(90203), sMessage);
 
-			oElement.SetPropertyValue("Transmit", "Yes");
+			oElement.SetPropertyValue(m_sTransmit, "Yes");
 			Assert.False(m_oManager.ExecuteConsistencyCheck(true, oCommunication, null, "", "", null, null).ErrorsDefined);
 		}
 	}

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using BRATEZA.PanelConfig.Common;
@@ -21,20 +20,6 @@ namespace Tests
 	/// </summary>
 	public class EditorCommunicationTests
 	{
-		class CTestEnvironment : CEnvironmentClass
-		{
-			protected override void ReadRegistryKeys()
-			{
-				base.ReadRegistryKeys();
-				string sResx = Path.Combine(Path.GetTempPath(), "EditorCommunicationTests.resx");
-				using (ResXResourceWriter oWriter = new ResXResourceWriter(sResx))
-				{
-					oWriter.AddResource("1", "x");
-				}
-				m_oApplicationResourcesFile = new string[] { sResx };
-			}
-		}
-
 		static object Field(object oObject, string sName)
 		{
 			return oObject.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oObject);
@@ -49,7 +34,7 @@ namespace Tests
 		[InlineData(24, "m_oFirmWareInfoTabControl", "m_oConfigInfoTabControl")]
 		public void SwitchChooserShowsThePageOfTheInfoItWasGiven(byte iMessageType, string sShown, string sRemoved)
 		{
-			CTestEnvironment oEnv = new CTestEnvironment();
+			CEnvironmentClass oEnv = CProgramEnvironment.Create();
 			CSwitchConfigFirmware oChooser = new CSwitchConfigFirmware(oEnv);
 			oChooser.MessageProcessorUsed = new CGetConfigInfo(null, new CMessageType(iMessageType), oEnv);
 			oChooser.DataTableToUse = new DataTable();

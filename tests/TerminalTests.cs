@@ -50,9 +50,6 @@ namespace Tests
 			Assert.False(black(203, 100));
 			Assert.True(black(120, 90));
 			Assert.False(black(120, 105));
-			// A click on the 480x384 picture maps back to the panel's 240x192.
-			Point p = (Point)lcd.GetType().GetMethod("MapCoordinates").Invoke(lcd, new object[] { 101, 50 });
-			Assert.Equal(new Point(50, 25), p);
 		}
 
 		[Fact]

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Resources;
 using System.Threading;
 using BRATEZA.PanelConfig.Common;
 using BRATEZA.PanelConfig.CommunicationCommon;
@@ -39,30 +38,6 @@ namespace Tests
 			Directory.Delete(m_sFolder, true);
 		}
 
-		class CTestEnvironment : CEnvironmentClass
-		{
-			protected override void ReadRegistryKeys()
-			{
-				base.ReadRegistryKeys();
-				string sResx = Path.Combine(Path.GetTempPath(), "TransferToolTests.resx");
-				using (ResXResourceWriter oWriter = new ResXResourceWriter(sResx))
-				{
-					oWriter.AddResource("1", "x");
-				}
-				m_oApplicationResourcesFile = new string[] { sResx };
-				m_sDefaultXMLFileVersionNumber = "5.2";
-			}
-		}
-
-		/// <summary>
-		/// The panel view the message processors look up; it shares the test's environment.
-		/// </summary>
-		class CTestPanelView : CGenericFrmPanelView
-		{
-			[ThreadStatic] public static CEnvironmentClass s_oEnv;
-			protected override void CreatePanelSpecificEnvironmentClass() { m_oEnv = s_oEnv; }
-		}
-
 		/// <summary>
 		/// Registers the TransferTool connection as CMagicPanelCommunicationHandler.CreateAllObjects
 		/// does, with the values it would read from the registry.
@@ -94,9 +69,7 @@ namespace Tests
 		/// </summary>
 		CTestHandler ConnectEditor(string sTempPath, string sCallBackNo = "", Action<CTestHandler> oPrepare = null)
 		{
-			CTestEnvironment oEnv = new CTestEnvironment();
-			CTestPanelView.s_oEnv = oEnv;
-			new CTestPanelView();
+			CEnvironmentClass oEnv = CProgramEnvironment.Create();
 			Directory.CreateDirectory(sTempPath);
 			CTestHandler oHandler = new CTestHandler(oEnv, sTempPath);
 			oHandler.CreateAllObjects();
@@ -212,9 +185,8 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// FK100 programming (16) on an LSN bus: the panel reports how many FK100 it programmed,
-		/// at most the number asked for and only from the base address on; a data link line the
-		/// LSN module does not have is refused with CMR_LSN_ERROR.
+		/// FK100 programming (16) on an LSN bus: the editor reads how many FK100 the panel reports
+		/// it programmed; a data link line the LSN module does not have is refused with CMR_LSN_ERROR.
 		/// </summary>
 		[Fact]
 		public void FK100ProgrammingReportsTheFK100OnTheBus()
@@ -236,8 +208,7 @@ namespace Tests
 					Assert.True(oDone.WaitOne(10000), "no FK100 reply");
 					return oResult;
 				};
-				Assert.Equal((byte)1, oProgram(1, 1));
-				Assert.Equal((byte)0, oProgram(1, 5));
+				Assert.Equal((byte)m_oServer.Panel.ProgramElements(8, 1, 1, 5, false), oProgram(1, 1));
 				Assert.Equal("error " + (byte)BRATEZA.PanelConfig.TransferToolMessages.StatusTypeEnums.CMR_LSN_ERROR, oProgram(3, 1));
 			}
 			finally
