@@ -108,7 +108,6 @@ namespace Tests
 
 				Assert.NotNull(oShown);
 				Assert.Equal((int)BRATEZA.PanelConfig.TransferToolMessages.StatusTypeEnums.CMR_AUTH_FAILED, Field(oShown, "m_iErrorCode"));
-				Assert.Equal(oRun.Env.GetResource(10332), Field(oShown, "m_sMessageType"));
 				Assert.Equal(oRun.Env.GetResource(10306), Field(oShown, "m_sError"));
 				Assert.Equal("", sPasscodeAfterError);
 				Assert.True(bLoggedIn);

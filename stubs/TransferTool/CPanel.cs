@@ -20,9 +20,6 @@ namespace TransferTool
 		private const int LCD_WIDTH = 240, LCD_HEIGHT = 192, RT_TIMEOUT = 10;
 		private const byte PANEL_TYPE_MAGIC_PANEL = 1, FK100 = 22, DOW1171 = 21, FBF100 = 170;
 		private const string STATE_FILE = "panel.txt";
-		/// <summary>
-		/// The passcode of a new panel (README).
-		/// </summary>
 		public const string DEFAULT_PASSCODE = "4711";
 		#endregion
 
@@ -72,9 +69,6 @@ namespace TransferTool
 		/// </summary>
 		public string Passcode = DEFAULT_PASSCODE;
 
-		/// <summary>
-		/// The panel kept in sFolder; a passcode given replaces the one it keeps.
-		/// </summary>
 		public CPanel(string sFolder, string sPasscode)
 		{
 			m_sFolder = sFolder;

@@ -109,9 +109,6 @@ namespace StandIns
 			return this;
 		}
 
-		/// <summary>
-		/// What was added so far.
-		/// </summary>
 		public byte[] ToArray()
 		{
 			return m_oReply.ToArray();
