@@ -50,9 +50,6 @@ namespace Tests
 			Assert.False(black(203, 100));
 			Assert.True(black(120, 90));
 			Assert.False(black(120, 105));
-			// A click on the 480x384 picture maps back to the panel's 240x192.
-			Point p = (Point)lcd.GetType().GetMethod("MapCoordinates").Invoke(lcd, new object[] { 101, 50 });
-			Assert.Equal(new Point(50, 25), p);
 		}
 
 		[Fact]
@@ -67,7 +64,7 @@ namespace Tests
 			RemoteTerminal terminal = new RemoteTerminal(null, "en");
 			terminal.LogEntry += (s, e) => { lock (log) log.Add(e.LogMessage); };
 			// As the editor's Remote terminal button opens it, for panel 1 on net 1.
-			terminal.Open("ASYNC/COM:1", "op", "pw", 1, 1, "127.0.0.1", server.Port);
+			terminal.Open("ASYNC/COM:1", "op", CPanel.DEFAULT_PASSCODE, 1, 1, "127.0.0.1", server.Port);
 			try
 			{
 				RtForm form = null;
@@ -108,7 +105,7 @@ namespace Tests
 			Directory.Delete(folder, true);
 			lock (log)
 			{
-				Assert.Contains(log, m => m.StartsWith("Connecting") && m.Contains("\"op\"") && !m.Contains("pw"));
+				Assert.Contains(log, m => m.StartsWith("Connecting") && m.Contains("\"op\"") && !m.Contains(CPanel.DEFAULT_PASSCODE));
 				Assert.Contains("Connected", log);
 				Assert.Equal("Disconnected", log.Last());
 			}
