@@ -40,9 +40,10 @@ namespace BRATEZA.PanelConfig.Common.ConsistencyCheck
 		DELETE = Possible,
 		DELETE_AUTOMATICALLY = Possible,
 		WithReference = Possible,
-		WithoutReference = Possible,
 		Addressed = Possible,
 		NoAutoCorrection = NotPossible,
+		// Reported without a node, and AutoCorrectError acts only on a connected node.
+		WithoutReference = NotPossible,
 		AutoCorrectionNotPossible = NotPossible,
 		None = NotPossible,
 		USER_INTERVENTION_REQUIRED_OK = NotPossible,
