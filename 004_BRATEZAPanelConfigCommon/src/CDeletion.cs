@@ -172,6 +172,22 @@ namespace BRATEZA.PanelConfig.Common
                                     // item causes no error.
                                     if (l_oParentMenuItem.Nodes.Contains(oTreeNodeToBeDeleted))
                                     {
+                                        // Mono leaves the selection on a child of a removed item,
+                                        // and hands a selected removed item's selection to its
+                                        // first child when a click on a label has blocked the
+                                        // collapse. Their data is already gone, so the selection
+                                        // moves on first: to the next item, else the previous
+                                        // one, else the parent.
+                                        TreeView oTreeView = oTreeNodeToBeDeleted.TreeView;
+                                        for (TreeNode oSelected = (oTreeView != null) ? oTreeView.SelectedNode : null; oSelected != null; oSelected = oSelected.Parent)
+                                        {
+                                            if (oSelected == oTreeNodeToBeDeleted)
+                                            {
+                                                TreeNode oOnwards = (oSelected.NextNode != null) ? oSelected.NextNode : oSelected.PrevNode;
+                                                oTreeView.SelectedNode = (oOnwards != null) ? oOnwards : l_oParentMenuItem;
+                                                break;
+                                            }
+                                        }
                                         l_oParentMenuItem.Nodes.Remove(oTreeNodeToBeDeleted);
                                     }
                                 }
