@@ -1597,6 +1597,10 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 				else
 				{
 					m_oInfo = new CConfigFirmwareInfo(m_oEnv, false, m_oDataTable);
+					// FillData copies Visible from the template's controls, which are visible only
+					// on the selected page. Removing the selected first page selects the firmware
+					// page under .NET but not under Mono, so it is selected before.
+					this.m_oMainTabControl.SelectedTab = this.m_oFirmWareInfoTabControl;
 					this.m_oMainTabControl.TabPages.Remove(this.m_oConfigInfoTabControl);
 					m_oInfo.FillData(this.m_oMainTabControl, this.m_oFirmWareInfoTabControl, 
 									m_oDataTable);
