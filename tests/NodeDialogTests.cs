@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using BRATEZA.PanelConfig.Common;
+using BRATEZA.PanelConfig.MagicPanelDependency;
 using Xunit;
 
 namespace Tests
@@ -148,6 +149,43 @@ namespace Tests
 					((TextBox)oControls["m_otxti_rr20018"]).Text = "5";
 				}));
 				Assert.Equal("5", oSensor.GetPropertyValue(oRun.Env.GetResource(20018)));
+			}
+		}
+
+		[Fact]
+		public void AFreeSensorAddedInTheZoneDialogJoinsTheZone()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				oRun.Add(oRun.Node("NETWORK/PANEL"), "LSN300_MODULE", 1);
+				oRun.Add(oRun.Node("NETWORK/PANEL/LSN300_MODULE"), "LSN_BUS", 1);
+				CTreeNode oSensor = oRun.Add(oRun.Node("NETWORK/PANEL/LSN300_MODULE/LSN_BUS"), "EN_SENSOR", 1);
+				string sNumber = oRun.Env.GetResource(20005);
+				oSensor.SetPropertyValue(sNumber, "0");
+				CTreeNode oZone = oRun.Add(oRun.Node("NETWORK/PANEL/Logical_Grouping/Zones_Admin"), "Zone", 1);
+				Control oListParent = null, oFrame = null;
+				int iOffered = 0;
+				DialogResult oResult = OkOn(oRun, oZone, delegate(SortedList oControls)
+				{
+					ListBox oFree = (ListBox)oControls["m_olst_NotAssigned"];
+					oListParent = oFree.Parent;
+					oFrame = (Control)oControls["m_ogrp_MainGroupBox"];
+					iOffered = oFree.Items.Count;
+					oFree.SelectedIndex = 0;
+					((Button)oControls["m_obtn_Add"]).PerformClick();
+				});
+				ArrayList oPointOf = new ArrayList(), oCounted = new ArrayList();
+				new CMagicPanelSpecificHelperClass().GetConnectedNodes(oZone.GetNode("POINT"), oPointOf, oRun.Env);
+				// The overview report's count of the zone's sensors.
+				new CMagicPanelSpecificHelperClass().GetListOfAssignedSensors(oZone, oCounted, false);
+
+				// The lists sit in the frame the dialog enlarges, so they are drawn on top of it.
+				Assert.Same(oFrame, oListParent);
+				Assert.Equal(1, iOffered);
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal(oZone.GetPropertyValue(sNumber), oSensor.GetPropertyValue(sNumber));
+				Assert.Same(oSensor, oPointOf[0]);
+				Assert.Same(oSensor, Assert.Single(oCounted));
 			}
 		}
 

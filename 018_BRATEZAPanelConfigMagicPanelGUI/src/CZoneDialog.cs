@@ -441,7 +441,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                 m_olst_Assigned.SelectedIndex = m_olst_Assigned.Items.Count - 1;
 
                 iNotAssInd = m_olst_NotAssigned.SelectedIndex;
-                foreach (int iIndex in m_olst_NotAssigned.SelectedIndices)
+                // A copy of the selected indices, highest first: each removal changes the live
+                // collection and moves only the items after it.
+                ArrayList oSelected = new ArrayList(m_olst_NotAssigned.SelectedIndices);
+                oSelected.Reverse();
+                foreach (int iIndex in oSelected)
                 {
                     m_olst_NotAssigned.Items.RemoveAt(iIndex);
                     m_oALstNewUnassigned.RemoveAt(iIndex);
@@ -486,7 +490,9 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                         m_ALstOriginalUnassigned.Add(oNode);
                 }//foreach(int iIndex in m_olst_Assigned.SelectedIndices)
 
-                foreach (int iIndex in m_olst_Assigned.SelectedIndices)
+                ArrayList oSelected = new ArrayList(m_olst_Assigned.SelectedIndices);
+                oSelected.Reverse();
+                foreach (int iIndex in oSelected)
                 {
                     m_olst_Assigned.Items.RemoveAt(iIndex);
                     m_oALstNewAssigned.RemoveAt(iIndex);
