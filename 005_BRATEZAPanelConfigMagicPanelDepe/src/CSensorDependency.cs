@@ -1228,16 +1228,19 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency {
 					catch(Exception){
 					}
 					iPos3 = oCurrentNode.GetPropertyPosition(m_sZoneNumber) ;
-					// A new zone number makes evacuate take the management node's test value. This
-					// assumes the zone-number property exists and has an entry in the old
-					// properties.
+					// A new zone number makes evacuate take the management node's test value, when
+					// a zone with that number exists. This assumes the zone-number property exists
+					// and has an entry in the old properties.
 					if(iZoneNumber != CBasicHelperClass.ConvertToInt(oOldProperties[iPos3].ToString()))
 					{
 						string sTestSIA = m_oEnv.GetResource(63806) ;
 						string sValue = "";
 						CTreeNode oPanel = oHelperClass.GetMgmtNode(oCurrentNode,m_oEnv);
-						sValue = oPanel.GetPropertyValue(sTestSIA) ;
-						oCurrentNode.SetPropertyValue(sEvacuate, sValue) ;
+						if (oPanel != null)
+						{
+							sValue = oPanel.GetPropertyValue(sTestSIA) ;
+							oCurrentNode.SetPropertyValue(sEvacuate, sValue) ;
+						}
 					}
 
 				}
