@@ -25,9 +25,13 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			m_bCallBackRequired = false;
 			m_bProgressBarReadyForCallBack = false;
 
-			// The dialog opens without the progress group; Connect expands it.
-			m_oContractSize = this.Size;
-			m_oExpandedSize = new Size(this.Size.Width, this.Size.Height + m_oConnectionAttempt.Height + 8);
+			// The dialog opens without the progress group; Connect expands it. The sizes are taken on
+			// Load, when the form has the width it opens with (Mono autoscales it to its font first).
+			this.Load += delegate
+			{
+				m_oContractSize = this.Size;
+				m_oExpandedSize = new Size(this.Size.Width, this.Size.Height + m_oConnectionAttempt.Height + 8);
+			};
 
 			m_oOnLoginError = new BRATEZA.PanelConfig.CommunicationCommon.CCommunicationDelegates.OnError(LoginFailed);
 			m_oOnCallBackSuccess = new BRATEZA.PanelConfig.CommunicationCommon.CCommunicationDelegates.OnSuccess(CallBackSuccess);
