@@ -149,9 +149,10 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// A login with a callback number: the panel calls back (Connect from the TransferTool),
-		/// the client logs in again without one, and the first call is then released (Disconnect
-		/// from the TransferTool), the steps CConnect waits for in callback mode.
+		/// A login with a callback number: the client drops the call (Disconnect, answered in
+		/// progress), the panel calls back (Connect from the TransferTool), the client logs in again
+		/// without one, and the first call is released (the Disconnect's final reply) before that
+		/// login is answered, the order of CConnect.CallBackSuccess; the session ends logged in.
 		/// </summary>
 		[Fact]
 		public void CallbackLoginIsAnsweredByTheCallOfThePanel()
@@ -168,6 +169,10 @@ namespace Tests
 			});
 			try
 			{
+				for (int i = 0; i < 200 && !oHandler.LoggedIn; i++)
+					Thread.Sleep(50);
+				Assert.False(oCalled.WaitOne(500));
+				oHandler.Processor<CDisconnectMessage>(2).UserDisconnect(true);
 				Assert.True(oCalled.WaitOne(10000), "no call back");
 				Assert.False(oReleased.WaitOne(500));
 
@@ -177,6 +182,7 @@ namespace Tests
 				Assert.True(oLogin.SendLoginMessage());
 				Assert.True(oReleased.WaitOne(10000), "first call not released");
 				Assert.False(oCalled.WaitOne(500));
+				Assert.True(oHandler.LoggedIn);
 			}
 			finally
 			{

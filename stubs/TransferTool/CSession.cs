@@ -34,6 +34,7 @@ namespace TransferTool
 		private readonly CPanel m_oPanel;
 		private readonly string m_sPeer;
 		private bool m_bInit, m_bConnected, m_bLoggedIn, m_bTerminal, m_bRtEnabled, m_bCallingBack;
+		private int m_iFirstCall = -1;				// the sequence of the Disconnect that dropped the call before a callback
 		private string m_sTempPath = "", m_sLogin = "", m_sLink = "";
 		private uint m_iDataVersion;
 		private byte m_iCommandSequence;
@@ -124,26 +125,35 @@ namespace TransferTool
 						: sLogin.Length == 0 ? OPERATOR_UNKNOWN : sPasscode != m_oPanel.Passcode ? AUTH_FAILED : OK;
 					m_bLoggedIn = iStatus == OK;
 					m_sLogin = sLogin;
+					// The login on the panel's call releases the first call (the final reply to the
+					// Disconnect that dropped it) before it is answered, the order of
+					// CConnect.CallBackSuccess: login, connect, disconnect, and the session stays logged in.
+					if (m_bLoggedIn && m_iFirstCall >= 0)
+					{
+						Reply(DISCONNECT, (byte)m_iFirstCall, new CFrame().Add(OK));
+						m_iFirstCall = -1;
+					}
+					// With a callback number the panel calls back once the client has dropped this call.
+					m_bCallingBack = m_bLoggedIn && sCallback.Length > 0;
 					CFrame oReply = Status(iStatus);
 					if (m_bLoggedIn)
 						oReply.Add(m_oPanel.PanelNumber).Add(m_oPanel.NetNumber);
 					Reply(iType, iSeq, oReply);
-					// With a callback number the panel calls back (the client then logs in again
-					// without one); after that login the first call is released.
-					if (m_bLoggedIn && sCallback.Length > 0 && !m_bCallingBack)
-					{
-						m_bCallingBack = true;
-						SendCommand(CONNECT, new CFrame().Add(m_sLink));
-					}
-					else if (m_bLoggedIn && m_bCallingBack)
-					{
-						m_bCallingBack = false;
-						SendCommand(DISCONNECT, new CFrame());
-					}
 					return;
 				}
 				case DISCONNECT:
-					m_bConnected = m_bLoggedIn = m_bRtEnabled = false;
+					m_bLoggedIn = m_bRtEnabled = false;
+					// The call to a panel that calls back is dropped (an interim reply) and the panel
+					// calls back on the link; the client then logs in again without a callback number.
+					if (m_bCallingBack)
+					{
+						m_bCallingBack = false;
+						m_iFirstCall = iSeq;
+						Reply(iType, iSeq, new CFrame().Add(IN_PROGRESS));
+						SendCommand(CONNECT, new CFrame().Add(m_sLink));
+						return;
+					}
+					m_bConnected = false;
 					Reply(iType, iSeq, new CFrame().Add(OK));
 					return;
 				case ABORT:
