@@ -10,7 +10,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 	{
 		/// <summary>
 		/// The login types are the SiTypes display texts of the direct and remote access entries;
-		/// the progress messages start at resource 90810 (one per connection step).
+		/// the progress messages start at resource 90824 (one per connection step).
 		/// </summary>
 		public CConnect(CEnvironmentClass oEnv) : base(oEnv)
 		{
@@ -20,7 +20,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			m_sDirectConnection = m_oEnumsList.GetDisplayValue(COtherEnums.CONNECT_DIALOG_DIRECT_ACCESS);
 			m_sRemoteConnection = m_oEnumsList.GetDisplayValue(COtherEnums.CONNECT_DIALOG_REMOTE_ACCESS);
 			m_oModemDialog = new CModemDialog(m_oEnv);
-			m_iStartResourceNumber = 90810;
+			m_iStartResourceNumber = 90824;
 			m_iLastNumeralValue = 0;
 			m_bCallBackRequired = false;
 			m_bProgressBarReadyForCallBack = false;
