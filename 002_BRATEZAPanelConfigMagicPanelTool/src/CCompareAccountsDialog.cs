@@ -118,6 +118,19 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar
 			Invoke( m_oGridAdditionDelegate ,new object[]{ node,values});			
 		}
 		///<summary>
+		///	Stops the compare thread when the dialog closes, before its window is gone
+		///</summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			if(m_oCompareThread != null)
+			{
+				m_oCompareThread.Abort();
+				m_oCompareThread.Join();
+				m_oCompareThread = null;
+			}
+			base.OnClosed(e);
+		}
+		///<summary>
 		///	Clean up any resources being used.
 		///</summary>
 		///<param name="disposing">
@@ -131,7 +144,7 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar
 			///nulling the objects that are filled in this module at runtime.
 			SourceSubNodes = null;
 			// These lists are released in Dispose whether or not disposing is true; the compare
-			// thread is only dropped, not stopped.
+			// thread was stopped when the dialog closed.
 			TargetSubNodes = null;
 			///nulling CEnvironmentClass object
 			m_oEnv = null;
