@@ -229,7 +229,6 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar
             this.m_ocmdOK.AccessibleName = res_man.GetString("m_ocmdOK.AccessibleName");
             this.m_ocmdOK.Anchor = ((System.Windows.Forms.AnchorStyles)(res_man.GetObject("m_ocmdOK.Anchor")));
             this.m_ocmdOK.BackgroundImage = ((System.Drawing.Image)(res_man.GetObject("m_ocmdOK.BackgroundImage")));
-            this.m_ocmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.m_ocmdOK.Dock = ((System.Windows.Forms.DockStyle)(res_man.GetObject("m_ocmdOK.Dock")));
             this.m_ocmdOK.Enabled = ((bool)(res_man.GetObject("m_ocmdOK.Enabled")));
             this.m_ocmdOK.FlatStyle = ((System.Windows.Forms.FlatStyle)(res_man.GetObject("m_ocmdOK.FlatStyle")));
