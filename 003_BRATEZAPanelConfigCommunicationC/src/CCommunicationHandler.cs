@@ -546,6 +546,8 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 					if(!m_bPriorityProcessing)
 					{
 						//All messages processed later;
+						lock(m_oAllReceivedMessages)
+						{
 						if(!m_bLockMessageProcessing)
 						{
 							// The flag is cleared in the catch as well, so an exception does not
@@ -575,6 +577,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 							}
 							m_bLockMessageProcessing = false;
 						}
+						}
 					}
 					else
 					{
@@ -600,6 +603,8 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 			{
 				if(!BeingDisposed)
 				{
+					lock(m_oAllReceivedMessages)
+					{
 					if(!m_bLockMessageProcessing)
 					{
 						m_bLockMessageProcessing = true;
@@ -636,6 +641,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 						oTypeProcessor.CheckTimeOut();
 					}
 					m_bLockMessageProcessing = false;
+					}
 				}
 			}
 			catch(Exception e)
