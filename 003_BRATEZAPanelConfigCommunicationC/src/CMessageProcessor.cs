@@ -570,7 +570,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 						if (oControl != null)
 						{
 							// Matching uses the exact runtime type name, so derived MenuItem or
-							// ToolBarButton types and other controls are skipped.
+							// ToolBarButton types are skipped; any Control is handled by the default case.
 							switch (oControl.GetType().ToString())
 							{
 								case "System.Windows.Forms.MenuItem" :
@@ -585,6 +585,16 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 									if (bVisibleAlso)
 									{
 										((ToolBarButton)oControl).Visible = (bool)oEnableValues[i];
+									}
+									break;
+								default :
+									if (oControl is Control)
+									{
+										((Control)oControl).Enabled = (bool)oEnableValues[i];
+										if (bVisibleAlso)
+										{
+											((Control)oControl).Visible = (bool)oEnableValues[i];
+										}
 									}
 									break;
 							}
