@@ -283,9 +283,9 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 				// Retry until the time for connection attempts has passed.
 				if(this.IsDisposeRequired() == false)
 				{
-					// Retries recurse at once, with no delay. A fast-failing error can go deep
-					// into the stack until the time limit is reached.
-					InitPhysicalConnection(this.m_iPortNumber,this.m_oIPAddress);
+					// Retries are queued to the thread pool at once, with no delay, so the
+					// stack does not grow until the time limit is reached.
+					System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(RetryInitPhysicalConnection));
 				}
 				else
 				{
@@ -326,6 +326,11 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 					CExceptionLogger.WriteException(this.ToString() + "::InitPhysicalConnection()", oException, false);
 				}
 			}
+		}
+
+		private void RetryInitPhysicalConnection(object oState)
+		{
+			InitPhysicalConnection(this.m_iPortNumber, this.m_oIPAddress);
 		}
 
 		public virtual void SocketDisposed()
@@ -623,7 +628,8 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 						// Read what is available.
 						iBufferSize = m_oSocket.Available;
 					}
-					if(iBufferSize > 0)
+					// Only one receive is kept pending so that received bytes are handled in order.
+					if(iBufferSize > 0 && this.m_iNoOfRunningThreads == 0)
 					{
 						// The buffer has one extra byte beyond the requested size. The receive
 						// uses BufferSize, which is set in CStateObject.
@@ -726,14 +732,8 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 						// Current state object.
 						oCurrStateObject = (CStateObject)oResult.AsyncState;
 						
-						// The count is lowered only for callbacks on the current socket, so ones
-						// from a stale socket leave it raised.
-						m_iNoOfRunningThreads --;
-						if(m_iNoOfRunningThreads < 0)
-							m_iNoOfRunningThreads = 0;
-
-						// If received data. The receives posted on each tick complete on pool
-						// threads; one at a time takes the bytes into the message being built.
+						// If received data. The one pending receive completes on a pool thread,
+						// which takes the bytes into the message being built.
 						lock(this)
 						if(iReceivedLength > 0)
 						{
@@ -770,6 +770,12 @@ namespace BRATEZA.PanelConfig.CommunicationCommon {
 								ProcessMessage();
 							}
 						}
+
+						// The count is lowered only for callbacks on the current socket, so ones
+						// from a stale socket leave it raised.
+						m_iNoOfRunningThreads --;
+						if(m_iNoOfRunningThreads < 0)
+							m_iNoOfRunningThreads = 0;
  
 					}
 
