@@ -1401,6 +1401,7 @@ namespace BRATEZA.PanelConfig.Common
 							m_oProgressBar.m_oProgressBar.Increment(1);
 						}
 						oNewTreeNode				= null;
+						bAdded						= true;
 					}
 				}
 				else
