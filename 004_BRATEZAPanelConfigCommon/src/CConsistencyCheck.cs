@@ -106,18 +106,12 @@ namespace BRATEZA.PanelConfig.Common
 					// A null scope means this node is not checked.
 					if (oParentForScope != null)
 					{
-						// Name and scope are kept in two separate lists, and a check is skipped
-						// only when both already appear. Otherwise they are removed and added
-						// again after the check, so each value appears at most once.
-						if ((m_oConsistencyCheckOverFor.Contains(sNodeName)) && (m_oConsistencyCheckScope.Contains(oParentForScope)))
+						// Name and scope are kept as pairs at the same index in two lists, and a
+						// check is skipped only when that pair already appears.
+						if (IsCheckOverFor(sNodeName, oParentForScope))
 						{
 							// A device will not be checked twice unless required in a different scope
 							bChecksPerformed = false;
-						}
-						else
-						{
-							m_oConsistencyCheckOverFor.Remove(sNodeName);
-							m_oConsistencyCheckScope.Remove(oParentForScope);
 						}
 					} 
 					else
@@ -153,6 +147,18 @@ namespace BRATEZA.PanelConfig.Common
 			}
 
 			return bDevicesUpdated;
+		}
+
+		private bool IsCheckOverFor(string sNodeName, CTreeNode oScope)
+		{
+			for (int i = 0; i < m_oConsistencyCheckOverFor.Count && i < m_oConsistencyCheckScope.Count; i++)
+			{
+				if (Object.Equals(m_oConsistencyCheckOverFor[i], sNodeName) && Object.Equals(m_oConsistencyCheckScope[i], oScope))
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		public virtual bool ExecuteConfigCheck()
