@@ -136,9 +136,9 @@ namespace BRATEZA.PanelConfig.Common
         {
             try
             {
-                // Only the default-settings check by node name is used here, so dependency rules
-                // applied by the two-argument IsDeletable overload are not consulted on this path.
-                if (IsDeletable(oNodeToBeDeleted.GetNodeName()))
+                // The two-argument IsDeletable overload is used here, so dependency rules that
+                // override deletion checking are consulted on this path as well.
+                if (IsDeletable(oNodeToBeDeleted, oTreeNodeToBeDeleted))
                 {
                     int l_iDeleted = 0;
                     CTreeNode l_oParentNodeToBeDeleted = oNodeToBeDeleted.m_oParent;
