@@ -15,7 +15,7 @@ namespace BRATEZA.PanelConfig.Common
 		/// </summary>
 		private CEnvironmentClass m_oEnv;
 		/// <summary>
-		/// Maps each element type to its display name. It becomes null when the base file cannot be
+		/// Maps each element type to its display name. It is emptied when the base file cannot be
 		/// read.
 		/// </summary>
 		private SortedList m_oSiKeyValuePair;
@@ -66,10 +66,10 @@ namespace BRATEZA.PanelConfig.Common
 			if(m_oSiKeyValuePair != null)
 				m_oSiKeyValuePair.TrimToSize();
 
-			// After a failed base read the map is dropped, so later lookups have no table to use.
+			// After a failed base read the map is emptied, so later lookups find no base texts.
 			if(!bSiTypesRead)
 			{
-				m_oSiKeyValuePair = null;
+				m_oSiKeyValuePair.Clear();
 				System.Windows.Forms.MessageBox.Show("SiTypes file could not be found. Using default resources.");
 			}
 
