@@ -231,9 +231,8 @@ namespace BRATEZA.PanelConfig.Common
 
 
         /// <summary>
-        /// Each node's Tag must hold a CTreeNode. When searching down, the result of the recursive
-        /// call is dropped, so only direct children can match, and if none does the last child is
-        /// returned.
+        /// Each node's Tag must hold a CTreeNode. When searching down, descendants are checked depth
+        /// first and null is returned if none matches.
         /// </summary>
         public TreeNode SetSelectedTreeViewNode(TreeNode oCurrentNode, string sSearchFor, bool bDirectionUp)
         {
@@ -278,15 +277,21 @@ namespace BRATEZA.PanelConfig.Common
                             {
                                 if (((CTreeNode)oFoundNode.Tag).GetNodeName() == sSearchFor)
                                 {
-                                    break;
+                                    return oFoundNode;
                                 }
 
                                 if (oFoundNode.Nodes.Count != 0)
                                 {
-                                    SetSelectedTreeViewNode(oFoundNode, sSearchFor, bDirectionUp);
+                                    oFoundNode = SetSelectedTreeViewNode(oFoundNode, sSearchFor, bDirectionUp);
+                                    if (oFoundNode != null)
+                                    {
+                                        return oFoundNode;
+                                    }
                                 }
                             }
                         }
+
+                        oFoundNode = null;
                     }
 
                 }
