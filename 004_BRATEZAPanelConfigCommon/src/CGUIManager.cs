@@ -134,6 +134,8 @@ namespace BRATEZA.PanelConfig.Common
 					sMainDlgFileName="";
 				}
 
+				m_NodeDialog = null;
+
 				if (sMainDlgFileName.Trim() != "")
 				{
 					// The bare file name is stored before the path is prefixed, because the
