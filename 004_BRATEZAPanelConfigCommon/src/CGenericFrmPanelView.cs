@@ -2012,9 +2012,9 @@ namespace BRATEZA.PanelConfig.Common
 		{
 			// Marks the drag as a copy from the list, which DragEnter and DragDrop then check.
 			m_bMoveOperation            = false;
-			m_bDragOperationGoingOn     = true;
 			// Get a copy of the item to be dragged...
 			bool bHasPermission = m_oEnv.GetReadWritePermission(5, false);
+			m_bDragOperationGoingOn     = bHasPermission;
 
 			if(bHasPermission)
 			{
