@@ -252,6 +252,11 @@ namespace BRATEZA.PanelConfig.Common
 		{
 			try
 			{
+				if(this.m_olstPossibleNodes.SelectedIndex < 0)
+				{
+					m_otxtAvailable.Text = "";
+					return;
+				}
 				CDefaultNode oCDCurrentAvailableNode;
 				// The list shows display names; they are turned back into node names before the
 				// lookup in the default nodes table.
