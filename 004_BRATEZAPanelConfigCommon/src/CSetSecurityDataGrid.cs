@@ -302,6 +302,7 @@ namespace BRATEZA.PanelConfig.Common
 				// Only the Edit column receives the lock flags; the Read column stays editable.
 				m_oDataGridComboColumnEdit.SetReadOnlyStatus(m_oReadOnlyStatus);
                 ResizeGridControl();
+                bPopulate						= true;
             }
 			catch(Exception)
 			{
