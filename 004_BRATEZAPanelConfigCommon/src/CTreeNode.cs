@@ -341,10 +341,18 @@ namespace BRATEZA.PanelConfig.Common
 			TreeNodeToUse.CopyAllProperties(oPropValues, oPropAttributes);
             
             // The chained constructor only creates m_oProperties when the default node has
-            // properties; with none, this Clear throws a null reference.
+            // properties; with none, empty lists are created here.
+            if (m_oProperties == null)
+            {
+                m_oProperties = new ArrayList();
+            }
             m_oProperties.Clear();
             m_oProperties.AddRange(oPropValues); //Copy each property value individually.
 
+            if (m_oPropertyAttributes == null)
+            {
+                m_oPropertyAttributes = new ArrayList();
+            }
             m_oPropertyAttributes.Clear();
             m_oPropertyAttributes.AddRange(oPropAttributes);  // Copy each property attribute individually.
 			
