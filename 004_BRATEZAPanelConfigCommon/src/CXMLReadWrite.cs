@@ -1295,6 +1295,7 @@ namespace BRATEZA.PanelConfig.Common
 			{
 				string sControlFile = null;
 				BinaryFormatter oFormatter = new BinaryFormatter();
+				oFormatter.Binder = new CTemplateControlBinder();
 				FileStream oStream = null;
 				FileInfo oFileInfo = null;
 				SortedList oTemplates = null;
@@ -1343,6 +1344,7 @@ namespace BRATEZA.PanelConfig.Common
 			FileInfo oFileInfo = null;
 			FileStream oStream = null;
 			BinaryFormatter oFormatter = new BinaryFormatter();
+			oFormatter.Binder = new CTemplateControlBinder();
 			if (m_oEnv.TemplatesFullPath != null)
 			{
 				sControlFile = m_oEnv.TemplatesFullPath + TemplateControlFile;
@@ -1424,6 +1426,7 @@ namespace BRATEZA.PanelConfig.Common
 				SortedList oTemplates = null;
 				FileInfo oFileInfo = null;
 				BinaryFormatter oFormatter = new BinaryFormatter();
+				oFormatter.Binder = new CTemplateControlBinder();
 				FileStream oStream = null;
 				CConfigTemplateInfo oTemplateInfo = new CConfigTemplateInfo(sRelativeFileName,oApplicableFor,sNodeNameOrNodeType,sModifier,sDescription,false);
 				sControlFile = m_oEnv.TemplatesFullPath + TemplateControlFile;
@@ -2108,5 +2111,21 @@ namespace BRATEZA.PanelConfig.Common
 		{
 			return oDocument.DocumentElement.FirstChild	;
 		}//end of GetHeaderNode
+
+		/// <summary>
+		/// restricts the types read from the template control file.
+		/// </summary>
+		private sealed class CTemplateControlBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type oType = Type.GetType(typeName + ", " + assemblyName, false);
+				if (oType != null && (oType.Assembly == typeof(CConfigTemplateInfo).Assembly || oType.IsPrimitive || oType.IsEnum
+					|| oType == typeof(string) || oType == typeof(DateTime)
+					|| (oType.Assembly == typeof(SortedList).Assembly && (oType.Namespace == "System.Collections" || oType.Namespace == "System.Globalization"))))
+				{	return oType;	}
+				throw new System.Runtime.Serialization.SerializationException(typeName);
+			}
+		}//end of CTemplateControlBinder
 	}//end of class
 }//end of namespace
