@@ -100,6 +100,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 							if(oResult != null)
 								oCompareResultsList.Add(oResult);
 							oResult = CompareMultivaluedProperties(oNode1,oNode2);
+							if(oResult.Node1 == null)
+								oResult = null;
 						}
 						else
 						{
@@ -108,6 +110,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 								if(oResult != null)
 									oCompareResultsList.Add(oResult);
 								oResult = CompareMultipleProperties(oNode1, oNode2, sPropName);
+								if(oResult.Node1 == null)
+									oResult = null;
 							}
 							else
 							{
@@ -207,8 +211,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 							}
 						}							
 						// A same-named node that did not match is taken as moved and removed from
-						// the target list. Removing it inside the loop without stepping j back
-						// skips the next target node.
+						// the target list; j steps back after the removal so the next target node
+						// is still checked.
 						if(!bFoundMatch && oNode1.GetNodeName() == oNode2.GetNodeName())
 						{
 							CCompareResult oResult = new CCompareResult();
@@ -217,6 +221,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 							oResult.Node2 = oNode2;
 							oCompareResultsList.Add(oResult);
 							oTargetNodes.Remove(oNode2);
+							--j;
 							bWillTheySeeEachOtherAgain = true;
 						}
 					}
@@ -290,7 +295,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 				for(int i=0; i<oRoot.m_iNoOfSubNodes; ++i)
 				{
 					CTreeNode oCurrentNode = oRoot.GetNode(i);
-					if(oCurrentNode.m_iNoOfSubNodes == 0)
+					if(oCurrentNode.m_iNoOfSubNodes == 0 && oCurrentNode.NoOfNonVisibleSubNodes == 0)
 						oArrayToFillUp.Add(oCurrentNode);
 					else
 						FillUpSubNodes(oCurrentNode, oArrayToFillUp);
