@@ -155,9 +155,10 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
                     DeleteRS232SubNodes(oParent);
                     //Add the UART subnode with all its sub children
                     base.Addition.AddNodes(oParent, oParent.LinkedTreeNode, oDefaultNode, 1, true, 0);
-                    // The new node is looked up by the on-board UART name in both cases, so the
-                    // printer and FAT settings below are applied only when that name is found.
-                    oUartNode = oParent.GetNode(CMagicPanelNodeNames.CONNECTEDTO_OB_UART);
+                    // The new node is looked up by the on-board UART name or, for a specific UART,
+                    // by the UART type, so the printer and FAT settings below apply to either.
+                    oUartNode = bOBUart ? oParent.GetNode(CMagicPanelNodeNames.CONNECTEDTO_OB_UART)
+                                        : oParent.GetNodeByType(CMagicPanelNodeNames.ConnectedToUART);
                     //Update the "UART" Baud-Rate of the printer alone
                     if (oUartNode != null && oParent.GetNodeName() == CMagicPanelNodeNames.Printer)
                     {
