@@ -388,6 +388,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 						}
 						else
 						{
+							oAssignedNodes.Clear ();
+							oFreeNodes.Clear ();
 							GetAssignedAndFreeNodes(oAssignedNodes,oFreeNodes,oCurrentNode);
 							for (iIndex=0;iIndex<oAssignedNodes.Count;iIndex ++)
 							{
