@@ -81,6 +81,14 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 
 			oBelowLSNModule		= m_oHelperClass.SetSelectedTreeNode(oBelow, CMagicPanelNodeNames.Lsn300Module, true);
 			oAddedLSNModule		= m_oHelperClass.SetSelectedTreeNode(oMovedOrCopiedNode, CMagicPanelNodeNames.Lsn300Module, true);
+			if (oBelowLSNModule == null)
+			{
+				oBelowLSNModule	= m_oHelperClass.SetSelectedTreeNode(oBelow, CMagicPanelNodeNames.Lsn1500Module, true);
+			}
+			if (oAddedLSNModule == null)
+			{
+				oAddedLSNModule	= m_oHelperClass.SetSelectedTreeNode(oMovedOrCopiedNode, CMagicPanelNodeNames.Lsn1500Module, true);
+			}
 			oBelowPanel			= m_oHelperClass.SetSelectedTreeNode(oBelowLSNModule, CMagicPanelNodeNames.Panel, true);
 			oAddedPanel			= m_oHelperClass.SetSelectedTreeNode(oAddedLSNModule, CMagicPanelNodeNames.Panel, true);
 
