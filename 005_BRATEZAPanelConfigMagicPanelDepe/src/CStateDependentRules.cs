@@ -464,7 +464,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
                 if(CAddition.TypeOfAdditionOperationGoingOn == 
                     AdditionType.RequiredDefaultElseBranch )
                 {
-                    if(oFirst != null && iReturnPosition <= oFirst.m_iIndex )
+                    if(oFirst != null && oLast != null && iReturnPosition <= oFirst.m_iIndex )
                     {
                         iReturnPosition = oLast.m_iIndex ;
                     }
