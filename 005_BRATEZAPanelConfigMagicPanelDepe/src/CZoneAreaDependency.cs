@@ -183,6 +183,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 								{
 									// For point activation if changed then update the values
 									bool bSetLoaded = false;
+									CDefaultNode oNodeToAdd = oDefaultSetNode;
 									string sFailAdmin="", sFailActivation="";
 
 									if(oCurrentActivationNode.GetNodeName() == CMagicPanelNodeNames.PointAction)
@@ -194,7 +195,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 										// values are kept to copy across.
 										if(oDefaultSetNode.m_sNodeName == CMagicPanelNodeNames.SetAction)
 										{
-											oDefaultSetNode = oDefaultAdministrationNode;
+											oNodeToAdd = oDefaultAdministrationNode;
 											bSetLoaded = true;
 
 										}
@@ -210,7 +211,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 									oDelete.ForcedDeleteNode(oCurrentActivationNode, oCurrentActivationNode.LinkedTreeNode);
 
 									CAddition oAdd = (CAddition)m_oEnv.GetObject(CEnvironmentClassKeys.AdditionObject);
-									oAdd.AddNodes(oCurrentRule, oCurrentRule.LinkedTreeNode, oDefaultSetNode, 1, false, iIndex);
+									oAdd.AddNodes(oCurrentRule, oCurrentRule.LinkedTreeNode, oNodeToAdd, 1, false, iIndex);
 
 									if(bSetLoaded)
 									{
