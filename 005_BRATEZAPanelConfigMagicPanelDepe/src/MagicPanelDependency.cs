@@ -596,9 +596,9 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
       {
         oNode = (CTreeNode)oObject;
         sOldAddress = oNode.GetPropertyValue(sAddrProp1);
-        // Only the address is compared here, so every condition counter with the old address is
-        // moved to the new one; on deletion it gets "0".
-        if (sOldAddress == sAddrOld)
+        // Only the address is compared here, so every condition counter with the old address,
+        // unless it is "0", is moved to the new one; on deletion it gets "0".
+        if ((sOldAddress == sAddrOld) && (sAddrOld != "0"))
         {
           oNode.SetPropertyValue(sAddrProp1, sAddrNew);
           this.m_oDependencyManager.UpdateDisplayNameOfNode(oNode, oNode.LinkedTreeNode);
