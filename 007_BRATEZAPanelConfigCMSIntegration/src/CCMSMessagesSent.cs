@@ -48,8 +48,8 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 
         public void ResetLog(bool bDeleteAllEntries)
         {
-			// Busy-wait flag that serialises access to the log.
-			while(m_bLogInUse){}
+			// Monitor and flag that serialise access to the log.
+			Monitor.Enter(m_oMessagesSent);
 			m_bLogInUse = true;
             m_iLastMessageReported = -1;
 
@@ -57,6 +57,7 @@ namespace BRATEZA.PanelConfig.CMSIntegration
                 m_oMessagesSent.Clear();
 
 			m_bLogInUse = false;
+			Monitor.Exit(m_oMessagesSent);
         }
 
         /// <summary>
@@ -67,7 +68,7 @@ namespace BRATEZA.PanelConfig.CMSIntegration
             int iToBeReported = 0;
             string[] sLogsFound = null;
 
-			while(m_bLogInUse){}
+			Monitor.Enter(m_oMessagesSent);
 			m_bLogInUse = true;
 
             if (m_oMessagesSent.Count > 0)
@@ -88,6 +89,7 @@ namespace BRATEZA.PanelConfig.CMSIntegration
             }
 
 			m_bLogInUse = false;
+			Monitor.Exit(m_oMessagesSent);
 
             return sLogsFound;
         }
@@ -100,7 +102,7 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 			if(m_oMessagesSent.Count > MaxNoOfLogEntries)
 				ResetLog(true);
 
-			while(m_bLogInUse){}
+			Monitor.Enter(m_oMessagesSent);
 			m_bLogInUse = true;
             try
             {
@@ -115,6 +117,7 @@ namespace BRATEZA.PanelConfig.CMSIntegration
             { }
 
 			m_bLogInUse = false;
+			Monitor.Exit(m_oMessagesSent);
         }
 	}
 }
