@@ -1114,7 +1114,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 					{
 						// add this to the first 
 						oParent = oParent.GetNode(0);
-						if ( oParent.GetNodeName() == CMagicPanelNodeNames.FK100 &&
+						if ( oParent.m_oParent.GetNodeName() == CMagicPanelNodeNames.FK100 &&
 							oNode.GetNodeName() == CMagicPanelNodeNames.DOW1171 )
 						{
 							// add to count.
