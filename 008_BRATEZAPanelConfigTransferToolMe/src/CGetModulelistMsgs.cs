@@ -54,6 +54,9 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
         {
             m_oModulesList   = new ArrayList();
             m_oErrorDataTable = new DataTable();
+            m_oErrorDataTable.Columns.Add("Slot Number");
+            m_oErrorDataTable.Columns.Add("Module Name");
+            m_oErrorDataTable.Columns.Add("Reason");
         }        
         #endregion
 
@@ -355,19 +358,18 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
              }
          }
          /// <summary>
-         /// The rows are taken from m_oModulesList, not from the argument; the argument only
-         /// decides whether a table is built at all. Returns null if it is empty.
+         /// The rows are taken from the given list. Returns null if it is null or empty.
          /// </summary>
          public DataTable GetDisplayDataTable(ArrayList oModuleList)
          {
-             if (oModuleList.Count > 0)
+             if (oModuleList != null && oModuleList.Count > 0)
              {
                  DataTable oModulesOnWhichSoftwareNeeds = new DataTable("Modules Found");
 
                  oModulesOnWhichSoftwareNeeds.Columns.Add("Slot Number");
                  oModulesOnWhichSoftwareNeeds.Columns.Add("Module Name");
 
-                 foreach (CTreeNode t in m_oModulesList)
+                 foreach (CTreeNode t in oModuleList)
                  {
                      oModulesOnWhichSoftwareNeeds.Rows.Add(t.GetPropertyValue(m_oEnv.GetResource((int)ResourceIdentifiers.SlotNumber)), t.m_sDisplayName);
                  }
@@ -392,8 +394,8 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
          }
 
          /// <summary>
-         /// A null list from GetModuleList makes GetDisplayDataTable throw on .Count before the
-         /// null check below is reached.
+         /// A null list from GetModuleList makes GetDisplayDataTable return null, which the
+         /// null check below handles.
          /// </summary>
          public DialogResult DisplayModules(byte bySeqNum)
          {
