@@ -2701,7 +2701,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 						string sTemp="0";
 						string sPreviousUniqueId=oTempNode.GetPropertyValue(m_oEnv.GetResource(RES_UNIQUE_ID));
 
-						for(iLoop=0;iLoop<oTempNode1.m_iNoOfSubNodes;iLoop++)
+						for(iLoop=oTempNode1.m_iNoOfSubNodes-1;iLoop>=0;iLoop--)
 						{
 							oNodeControl.DeleteNode(oTempNode1.GetNode(iLoop));
 						}
