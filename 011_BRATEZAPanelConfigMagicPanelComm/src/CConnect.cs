@@ -531,8 +531,8 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
                     // while probing.
                     if (m_ocmb_SelectComPort.Items.Contains(sCOMPort))
                     {
-                        CConfigureCOMPort oComPort = (CConfigureCOMPort)m_oComPorts[m_ocmb_SelectComPort.SelectedItem];
                         this.m_ocmb_SelectComPort.SelectedItem = sCOMPort;
+                        CConfigureCOMPort oComPort = (CConfigureCOMPort)m_oComPorts[m_ocmb_SelectComPort.SelectedItem];
                         // A failure in any one options block is ignored, so the remaining values
                         // still load.
                         try
@@ -1513,8 +1513,12 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
                 }
             }
             // The last selections are saved on every close, whether the dialog was cancelled,
-            // succeeded or failed.
-            SaveDefaultValues();
+            // succeeded or failed, as long as every saved combo has a selection.
+            if (m_oCmbNetwork.SelectedItem != null && m_oCmbPanel.SelectedItem != null
+                && m_ocmb_SelectComPort.SelectedItem != null && m_oLogin.SelectedItem != null)
+            {
+                SaveDefaultValues();
+            }
         }
 	}
 }
