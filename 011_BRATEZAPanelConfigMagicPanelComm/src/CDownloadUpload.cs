@@ -894,7 +894,12 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 						oFileToCopy = null;
                     }
                 }
-                catch (System.Exception) {}
+                catch (System.Exception ex)
+                {
+                    CExceptionLogger.WriteException(this.ToString() + "::" + "OnSuccess", ex, false);
+                    OnError(oMessageProcessor, 0, null);
+                    return;
+                }
 
 				oBinaryTransformResult.FileInformationObject = oFileInfo;
                 // When no dialog is needed, the result counts as Yes and the download goes ahead.
@@ -1234,7 +1239,12 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
                                 oFileToCopy = null;
                             }
                         }
-                        catch (System.Exception) {}
+                        catch (System.Exception ex)
+                        {
+                            CExceptionLogger.WriteException(this.ToString() + "::" + "CDownloadUpload_Load", ex, false);
+                            OnError(null, 0, null);
+                            return;
+                        }
 
                         DownLoadConfig.OnSuccessDelegate = new CCommunicationDelegates.OnSuccess(this.ExternalOnSuccess);
                         DownLoadConfig.OnErrorDelegate = new CCommunicationDelegates.OnError(this.ExternalOnError);
