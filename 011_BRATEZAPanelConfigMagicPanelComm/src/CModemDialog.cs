@@ -796,8 +796,8 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 			if(m_sOldModem != null && m_sOldModem != sModemName)
 			{
 				OldModemParameters(m_sOldModem);
-				m_sOldModem = sModemName;
 			}
+			m_sOldModem = sModemName;
 
 			// Both arguments are null only when OK_Click calls this. In that case the current
 			// screen values are saved for this modem and nothing is reloaded.
@@ -836,7 +836,7 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 					sTemp = "FALSE";
 				// Stored form is field/value pairs joined by commas, e.g.
 				// "m_ochk_DefaultInit/TRUE,m_otxt_Init/ATZ,m_otxt_DeInit/,...,m_ochk_ISDN/FALSE".
-				// Values are not escaped, so only values without ',' or '/' load back unchanged.
+				// Values are not escaped. A ',' inside a value is rejoined on load, but '/' is not supported.
 				sModemData = "m_ochk_DefaultInit/" + sTemp + ",";
 
 				sTemp = this.m_oHelperClass.SafeTrim(m_otxt_Init.Text);
@@ -918,9 +918,11 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 					bRes = true;
 					for(iCounter=0; iCounter< oAllSetting.Length; iCounter++)
 					{
-						// An entry without '/' makes oConfig[1] throw. The catch below then resets
-						// every field and returns false.
-						oConfig = oAllSetting[iCounter].Split('/');
+						// Pieces without '/' belong to the previous value, which contained a ','.
+						string sEntry = oAllSetting[iCounter];
+						while(iCounter + 1 < oAllSetting.Length && oAllSetting[iCounter + 1].IndexOf('/') < 0)
+							sEntry = sEntry + "," + oAllSetting[++iCounter];
+						oConfig = sEntry.Split('/');
 						sField = this.m_oHelperClass.SafeTrim(oConfig[0]);
 						sValue = this.m_oHelperClass.SafeTrim(oConfig[1]);
 						string sTempValue = null;
