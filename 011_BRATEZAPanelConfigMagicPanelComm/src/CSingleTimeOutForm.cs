@@ -606,6 +606,9 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 				}
 				m_bMessageSent = false;
 				m_bReplyReceived = false;
+				m_oMessageProcessor.OnSuccessDelegate = null;
+				m_oMessageProcessor.OnErrorDelegate = null;
+				m_oMessageProcessor.OnProcessDelegate = null;
 				m_oMessageProcessor = null;
 			}		
 
