@@ -291,7 +291,8 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 					m_oEnv.RemoveObject(CEnvironmentClassKeys.CommunicationObject);
 					oCommunicationHandler=null;
 				}
-				oPanelView.Enabled=true;
+				if(oPanelView!=null)
+					oPanelView.Enabled=true;
 			}
 			#endregion
 		}
