@@ -30,7 +30,7 @@ namespace MPTerminal
 
 		protected virtual void Dispose(bool disposing)
 		{
-			if(disposing)
+			if(disposing && this._input != null)
 			{
 				this._input.Close();
 				this._input = null;
