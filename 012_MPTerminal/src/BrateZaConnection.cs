@@ -529,7 +529,10 @@ namespace MPTerminal
 				// period before the request is treated as lost.
 				case BrateZaCoder.StatusTypeEnums.CMR_IN_PROGRESS:
 					if( _responseTimer != null )
+					{
+						_responseTimer.Stop();
 						_responseTimer.Start();
+					}
 					bStatusOK = false;
 					break;
 				case BrateZaCoder.StatusTypeEnums.CMR_LUCA_ERROR:
