@@ -92,6 +92,12 @@ namespace MPTerminal
 		{
 			if ( disposing )
 			{
+				if ( this.timer1 != null )
+				{
+					this.timer1.Stop();
+					this.timer1.Dispose();
+				}
+
 				// The box is cleared before its images are disposed, so it never keeps a reference
 				// to a disposed image.
 				this.pictureBoxBuzzer.Image = null;
