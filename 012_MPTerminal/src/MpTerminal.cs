@@ -261,6 +261,9 @@ namespace MPTerminal
 				// started below.
 				_theForm = new RtForm(_linkIdentifier,_operatorId,_password,_netID,_panelID,_transferHost,_transferPort,_defaultCultureName);
 				_theForm.LogEntry +=new LogEntryEventHandler(RTForm_LogEntry);	
+				// The window handle is created here so that Close always sees InvokeRequired
+				// correctly from another thread.
+				IntPtr formHandle = _theForm.Handle;
 			}
 
 			Application.Run(_theForm);
