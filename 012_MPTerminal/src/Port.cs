@@ -188,10 +188,10 @@ namespace MPTerminal
 						}
 						else
 						{	// check for lost connection
-							// Zero bytes with a socket that is no longer connected is taken as the
-							// peer closing; _bConnected is cleared first so Close raises no second
+							// Zero bytes on the current socket is taken as the peer closing;
+							// _bConnected is cleared first so Close raises no second
 							// Disconnect.
-							if(!_socket.Connected && _bConnected)
+							if(socket == _socket && _bConnected)
 							{
 								_bConnected = false;
 								bDisconnectOk = true;
