@@ -25,6 +25,7 @@ namespace BRATEZA.PanelConfig.ConfigControl
         private Button m_obtn_CheckAll;
         private Button m_obtn_ClearAll;
         private string m_sEnumForTranslation = null;
+        private int m_iEnumItemCount = 0;
         private CTreeNode m_oDays = null;
         private CMagicPanelSpecificHelperClass m_oMPHelper = null;
         private SortedList m_oAddedNodes = new SortedList();
@@ -255,7 +256,7 @@ namespace BRATEZA.PanelConfig.ConfigControl
 
                 string sDefaultEnumHandling = base.m_oEnv.GetResource(0x11048);
                 string DeacLanguage = m_oMPHelper.GetSaveValue(base.m_oEnv.GetResource(20004), node);
-                // The original enum is kept for translating item text back to node types on OK,
+                // The original enum is kept for translating the listed configured nodes back on OK,
                 // because for holidays m_sEnumToUse is replaced by the country list below.
                 this.m_sEnumForTranslation = this.m_sEnumToUse;
                 if (this.m_sNodeName == CMagicPanelNodeNames.Holiday)
@@ -266,6 +267,7 @@ namespace BRATEZA.PanelConfig.ConfigControl
                 // list; a string without a ';' throws here and the empty catch leaves the list
                 // unfilled.
                 string[] comboArray = this.m_sEnumToUse.Split(new char[] { ';' })[1].Split(new char[] { ',' });
+                this.m_iEnumItemCount = comboArray.Length;
                 ArrayList oAddedNodes = new ArrayList();
                 ((CBasicHelperClass)this.m_oMPHelper).GetAllOfSpecificName(oAddedNodes, this.m_oDays, this.m_sNodeName, false);
                 CEnumsTranslater objTranslate = new CEnumsTranslater(base.m_oEnv);
@@ -327,7 +329,10 @@ namespace BRATEZA.PanelConfig.ConfigControl
             CEnumsTranslater objTranslate = new CEnumsTranslater(base.m_oEnv);
             for (int i = 0; i < this.m_ochklst_Days.Items.Count; i++)
             {
-                string sNodeType = objTranslate.TranslateEnums(this.m_ochklst_Days.Items[i].ToString(), this.m_sEnumForTranslation, false);
+                // Enum items were keyed at load through m_sEnumToUse; the configured nodes listed after
+                // them were keyed by their save value, which the original enum gives back.
+                string sEnum = (i < this.m_iEnumItemCount) ? this.m_sEnumToUse : this.m_sEnumForTranslation;
+                string sNodeType = objTranslate.TranslateEnums(this.m_ochklst_Days.Items[i].ToString(), sEnum, false);
                 // A node found under this key means the day was configured when the dialog opened;
                 // the branches below add only newly ticked days and delete only unticked existing
                 // ones.
