@@ -902,6 +902,7 @@ namespace BRATEZA.PanelConfig.ConfigControl
 							}
 						}
 					}
+					CTreeNode.m_bCopyOperationGoingOn = true;
 					iLoop = 0;
 					while (iLoop < m_oTempCTreeNode.m_iNoOfSubNodes)
 					{
