@@ -808,9 +808,13 @@ namespace BRATEZA.PanelConfig.ConfigControl
 				
 			for(iIndex=0;iIndex<oReplaceNode.m_iNoOfSubNodes;iIndex++)
 			{
+				oChildNodes.Add(oReplaceNode.GetNode(iIndex));
+			}
+			for(iIndex=0;iIndex<oChildNodes.Count;iIndex++)
+			{
 				// Children that the new type can hold move under it; children it cannot hold are
 				// force-deleted with their deletion dependencies.
-				ProcessChildNodes(oNewTreeNode,oReplaceNode.GetNode(iIndex));
+				ProcessChildNodes(oNewTreeNode,(CTreeNode)oChildNodes[iIndex]);
 			}
 				
 			// When the replacement ends up with the same display name, it is swapped in place and
