@@ -1109,7 +1109,10 @@ namespace BRATEZA.PanelConfig.ConfigControl {
 				}
 			}
 
-			bpicIconToBeShown = new Bitmap(bpicIconToBeShown, 16, 16);
+			if(bpicIconToBeShown != null)
+				bpicIconToBeShown = new Bitmap(bpicIconToBeShown, 16, 16);
+			else
+				bpicIconToBeShown = new Bitmap(16, 16);
 			return bpicIconToBeShown;
 		}
 
@@ -2108,7 +2111,7 @@ namespace BRATEZA.PanelConfig.ConfigControl {
 					}
 					
 					iEmptySlot--;
-					if (iEmptySlot > 0) {
+					if (iEmptySlot >= iDoubleClickedItem + 1) {
 						for (i=iEmptySlot; i>=iDoubleClickedItem + 1; i--) {
 							oListViewItem = m_olstSensorsListView.Items[i];
 							iCopyItem = i + 1;
@@ -2134,7 +2137,7 @@ namespace BRATEZA.PanelConfig.ConfigControl {
 				}
 
 				// Failing a later empty slot, the clicked item itself is used if it is empty.
-				if (bEmpty) {
+				if (bEmpty && iDoubleClickedItem >= 0) {
 					oListViewItem = m_olstSensorsListView.Items[iDoubleClickedItem];
 					if (oListViewItem.Tag is string && oListViewItem.Tag.ToString() == m_sEmptySlot) {
 						bSaveAtStoredPos = true;
