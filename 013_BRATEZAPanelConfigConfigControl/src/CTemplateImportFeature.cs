@@ -655,17 +655,29 @@ namespace BRATEZA.PanelConfig.ConfigControl
                             oFileInfo = null;
                         }
 
-                        oWriter = new System.IO.StreamWriter(sTempFileName);
+                        try
+                        {
+                            oWriter = new System.IO.StreamWriter(sTempFileName);
 
-                        // The index entry is added before the file body is written, so the index
-                        // written below lists every accepted template.
-                        oList.Add(oHolder.BasicTemplateInfo.RelativeFileName.ToUpper(BRATEZA.PanelConfig.Common.CultureRelated.PanelViewCultures.DefaultCulture), oHolder.BasicTemplateInfo);
+                            // The index entry is added before the file body is written, so the index
+                            // written below lists every accepted template.
+                            oList.Add(oHolder.BasicTemplateInfo.RelativeFileName.ToUpper(BRATEZA.PanelConfig.Common.CultureRelated.PanelViewCultures.DefaultCulture), oHolder.BasicTemplateInfo);
 
-                        oHolder.DumptoStream(oWriter);
-                        oWriter.Close();
+                            oHolder.DumptoStream(oWriter);
 
-                        // Counts written templates for the summary message.
-                        iCountBefore++;
+                            // Counts written templates for the summary message.
+                            iCountBefore++;
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        finally
+                        {
+                            if (oWriter != null)
+                            {
+                                oWriter.Close();
+                            }
+                        }
                     }
                 }
 
