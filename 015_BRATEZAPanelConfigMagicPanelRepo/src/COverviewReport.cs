@@ -97,9 +97,9 @@ public class COverviewReport : CStandardReport {
   }
   private void LoadPanelTable(OverviewReportData oData, CTreeNode oNetwork) {
     ArrayList alPanels = new ArrayList();
-    // All panels under the first root subnode are collected, not only those below oNetwork, and
-    // each row is tagged with the caption of the network passed in.
-    CReportHelper.m_oHelperObj.GetAllOfSpecificName(alPanels,(CTreeNode)m_oEnv.m_oSubNodes[0],CMagicPanelNodeNames.Panel,true);
+    // All panels below oNetwork are collected, and each row is tagged with the caption of the
+    // network passed in.
+    CReportHelper.m_oHelperObj.GetAllOfSpecificName(alPanels,oNetwork,CMagicPanelNodeNames.Panel,true);
     string[] sArrPropValues = new string[m_iArrPropRequiredPanel.Length];
     foreach (object node in alPanels) {
       CTreeNode oPanelNode = (CTreeNode)node;
