@@ -474,8 +474,9 @@ namespace BRATEZA.ObdeRia
 			try
 			{
 				// Items are SSelectedUserGroupDetail values added by the area handler; when the
-				// list is cleared the selection becomes null, and the failed cast is reported
-				// through the error log.
+				// list is cleared the selection becomes null, and there is nothing to load.
+				if ( this.lstUserGroups.SelectedItem == null )
+					return;
 				int nUserGrupPnlId = ((SSelectedUserGroupDetail)this.lstUserGroups.SelectedItem).nUsergrpPnlAcctsId;
 				DataTable dtTable = CDatabaseManager.GetInstance().GetDataTable(TableType.QRY_UGRPSHFT, ConditionType.BYPRIMARYKEY, nUserGrupPnlId.ToString());
 				this.lstSchedules.Items.Clear();
