@@ -1591,7 +1591,7 @@ namespace BRATEZA.ObdeRia
 			/// <summary>
 			/// ItemCheck fires before the check state changes, so e.NewValue is the state being
 			/// set. The staged area row's Enable flag is written as "True" or "False", using the
-			/// key looked up from the selected area.
+			/// key looked up from the area whose check state is changing.
 			/// </summary>
 			private void clbSelectedAreas_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
 			{
@@ -1611,8 +1611,13 @@ namespace BRATEZA.ObdeRia
 					int nAreaLength=m_oResourceManger.GetResourceString("ENT_UGDV_15","Area").Length+1;
                             
 					string sAreaName;
-					sAreaName=this.clbSelectedAreas.SelectedItem.ToString().Substring(nAreaLength);
+					sAreaName=this.clbSelectedAreas.Items[e.Index].ToString().Substring(nAreaLength);
 					if (this.clbSelectedAreas.SelectedIndex == -1)
+					{
+						return;
+					}
+					// An area just added has no staged row yet; btnAddAreas_Click stages it enabled.
+					if (m_oSelectedAreasHashTable[sAreaName] == null)
 					{
 						return;
 					}
