@@ -451,8 +451,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			if (m_oDialogResult == DialogResult.OK)
 			{
 				string sLabel = m_oEnv.GetResource(20003);
-				string sNewLabelValue = m_oHelperClass.SafeTrim(m_otxt_Label.Text);
-				m_oTreeNode.AddNewKeyValue(sLabel,sNewLabelValue);
+				if (m_otxt_Label != null)
+				{
+					string sNewLabelValue = m_oHelperClass.SafeTrim(m_otxt_Label.Text);
+					m_oTreeNode.AddNewKeyValue(sLabel,sNewLabelValue);
+				}
 				Close();
 			}
 		}
