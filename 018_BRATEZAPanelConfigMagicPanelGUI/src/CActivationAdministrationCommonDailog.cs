@@ -297,7 +297,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI{
 
 					// A different node type means building a detached replacement. It keeps the
 					// original parent so that cmdOK_Click can insert it at the same place.
-					if (WorkNode.GetNodeName() != oDefNode.m_sNodeName){
+					if (oDefNode != null && WorkNode.GetNodeName() != oDefNode.m_sNodeName){
 						m_oWorkNode = new CTreeNode(oDefNode);
 						m_oWorkNode.m_oParent = ParentNode;
                         // A new general administration node takes the dialog's action enum on its
