@@ -57,8 +57,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                 sCurrentSelection = m_oCmb_Direction.SelectedItem.ToString();
             }
 
-            // Without a direction combo box the rebuild is skipped, but further down it is still
-            // dereferenced when an opcode is found.
+            // Without a direction combo box the rebuild is skipped, and so is the opcode handling
+            // further down.
             if (m_oCmb_Direction != null)
             {
                 m_oCmb_Direction.Items.Clear();
@@ -88,7 +88,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                 m_oCmb_Action.SelectedItem.ToString());
 
             // A null opcode leaves the enum-filled list and its enabled state as they are.
-            if (sAACOpCode != null)
+            if ((sAACOpCode != null) && (m_oCmb_Direction != null))
             {
                 m_oCmb_Direction.Enabled = true;
                 if ((sAACOpCode == COtherEnums.MP_CMD_LOGIN) || (sAACOpCode == COtherEnums.MP_CMD_LOGOFF))
