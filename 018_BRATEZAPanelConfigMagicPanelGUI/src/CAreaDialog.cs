@@ -1391,11 +1391,14 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 						{
 							// The index is read before the removals, so the list box row and the
 							// filtered list entry stay aligned. A connected node not present in
-							// the filtered list gives -1, and RemoveAt(-1) throws.
+							// the filtered list gives -1 and has no row to remove.
 							int iIndex = m_oFltrdUnassignedNodes.IndexOf(
 								(CTreeNode)o);
 							m_oUnAssignedList.Remove((CTreeNode)o);
-							m_oLst_unAssigned.Items.RemoveAt(iIndex);
+							if( iIndex >= 0 )
+							{
+								m_oLst_unAssigned.Items.RemoveAt(iIndex);
+							}
 							m_oFltrdUnassignedNodes.Remove((CTreeNode)o);
 						}
 					}
