@@ -742,6 +742,10 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                             {
 
                                 oNode = m_oCurrentNode.m_oParent.GetNode(i);
+                                if (m_oHelperClass.GetSaveValue(m_sSiTypePropertyName, oNode) != m_sSiTypePropertyValue)
+                                {
+                                    continue;
+                                }
                                 iFoundValues++;
 
                                 // The target elements first get Si number "0" and leave
@@ -875,13 +879,17 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                             {
 
                                 oNode = m_oCurrentNode.m_oParent.GetNode(i);
+                                if (m_oHelperClass.GetSaveValue(m_sSiTypePropertyName, oNode) != m_sSiTypePropertyValue)
+                                {
+                                    continue;
+                                }
                                 iFoundValues++;
 
                                 oListNoAdd.Remove(oNode);
                                 ArrayList oAffectedProperties = new ArrayList();
                                 oAffectedProperties.Clear();
                                 oAffectedProperties.AddRange(oNode.GetProperties());
-                                oNode.SetPropertyValue(m_sSiSubPropertyName, "0");
+                                oNode.SetPropertyValue(m_sSiNumberPropertyName, "0");
                                 oManager.OnUpdateOfProperties(oNode, oNode.LinkedTreeNode, oAffectedProperties);
                                 
                                 continue;
@@ -987,7 +995,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
             int iEnteredValue = NoOfElementsToSet;
             if (iEnteredValue > iTempTag)
             {
-                CMessageBox.Show( (m_oEnv.GetResource(10457) + " " + iTempTag.ToString()), m_oParentForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                CMessageBox.Show( (m_oEnv.GetResource(10457) + " " + iTempTag.ToString()), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
             m_bActivated = true;
