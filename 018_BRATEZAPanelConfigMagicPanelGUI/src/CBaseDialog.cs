@@ -61,7 +61,10 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					// Reset it always as the options are available based upon SiType
 					// Also the SI might not create problems
 					m_iOldSiNumber = 0;
-					SiNumber_TextChanged(null, null);
+					if(m_oSiNumberTextBox != null && m_oSubNumberTextBox != null)
+					{
+						SiNumber_TextChanged(null, null);
+					}
 			
 					// Stored after the recompute so that only a real change of type triggers it
 					// again.
