@@ -967,7 +967,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 			if (!IsValidState(m_ocmb_OldAmin, m_ocmb_OldLogical)) {
 				bAllAreOk = false;
 				sTempError = m_sOldErrorString;
-			}else if (m_ocmb_OldAmin != null && m_ocmb_OldLogical != null) {
+			}else if (m_ocmb_OldAmin != null && m_ocmb_OldLogical != null && m_ocmb_OldAmin.SelectedItem != null && m_ocmb_OldLogical.SelectedItem != null) {
 				sValue = m_ocmb_OldAmin.SelectedItem.ToString() + "/" + m_ocmb_OldLogical.SelectedItem.ToString();
 				// The old value is written to the node even when the new state fails and the
 				// dialog stays open.
@@ -982,7 +982,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 					// Both messages are joined with ". ".
 					sTempError = sTempError + ". " + m_sNewErrorString;
 				}
-			}else if (m_ocmb_NewAmin != null && m_ocmb_NewLogical != null) {	
+			}else if (m_ocmb_NewAmin != null && m_ocmb_NewLogical != null && m_ocmb_NewAmin.SelectedItem != null && m_ocmb_NewLogical.SelectedItem != null) {	
 				sValue = m_ocmb_NewAmin.SelectedItem.ToString() + "/" + m_ocmb_NewLogical.SelectedItem.ToString();
 				m_oTreeNode.SetPropertyValue(NewCompoundStatePropertyName, sValue);
 			}
