@@ -201,7 +201,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
             if (sNodeName ==  CMagicPanelNodeNames.ConditionCounter)
             {
                 string lsComp = (string)oNode.m_oProperties[oNode.m_oPropertyNames.IndexOf(m_sPropComperator)];
-                m_ocmb_Comp.SelectedItem = lsComp;
+                m_ocmb_Comp.SelectedItem = m_oEnumTranslator.TranslateEnums(lsComp, m_oEnv.GetResource(91064), true);
 
                 if (m_ocmb_SubjectType != null)
                 {
@@ -234,7 +234,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
             if (oNode.GetNodeName() ==  CMagicPanelNodeNames.ConditionCounter)
             {
                 string lsComp = oNode.GetPropertyValue(m_sPropComperator);
-                m_ocmb_Comp.SelectedItem = lsComp;
+                m_ocmb_Comp.SelectedItem = m_oEnumTranslator.TranslateEnums(lsComp, m_oEnv.GetResource(91064), true);
 
                 if (m_ocmb_SubjectType != null)
                 {
@@ -385,11 +385,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
             base.cmdOK_Click(sender, e);
 
             // S64610 Condition Counter Bet Next Comp Code Addition Begins
-            if ((this.m_oTreeNode.GetNodeName() == CMagicPanelNodeNames.ConditionCounter) && (m_ocmb_Comp.Enabled))
+            if ((this.m_oTreeNode.GetNodeName() == CMagicPanelNodeNames.ConditionCounter) && (m_ocmb_Comp.Enabled) && (m_ocmb_Comp.SelectedItem != null))
             {
                 // This runs after base.cmdOK_Click and only for counter conditions with an enabled
-                // comparator; the selected item's text is stored.
-                m_oTreeNode.SetPropertyValue(m_sPropComperator, m_ocmb_Comp.SelectedItem.ToString());
+                // comparator; the selected item is turned back into its enum value and stored.
+                m_oTreeNode.SetPropertyValue(m_sPropComperator, m_oEnumTranslator.TranslateEnums((string)m_ocmb_Comp.SelectedItem, m_oEnv.GetResource(91064), false));
             }
             // S64610 Condition Counter Bet Next Comp Code Addition Ends
         }
