@@ -151,8 +151,23 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 
 				}
 
-				// Fields that are not in the list, such as the archived A6 entry, are dropped from
-				// the stored string each time it is rewritten.
+				// The archived A6 entry has no field in the list, so it is copied over from the
+				// stored string each time it is rewritten.
+				System.Collections.SortedList oOldList = new System.Collections.SortedList();
+				if (oCLI.GetCustomerDialogX400Information(m_oTreeNode, oOldList))
+				{
+					for (i=0;i<oOldList.Count;i++)
+					{
+						if (oOldList.GetKey(i).ToString() == CX400Tags.PD_A6)
+						{
+							if (sX400String.Length > 0)
+							{
+								sX400String = sX400String + ";";
+							}
+							sX400String = sX400String + CX400Tags.PD_A6 + "=" + oOldList.GetByIndex(i).ToString();
+						}
+					}
+				}
 				m_oTreeNode.SetPropertyValue(m_sX400, sX400String);
 				// The e-mail address is stored under its own property and never goes into the tag
 				// string, so it needs no separator filter.
