@@ -132,7 +132,12 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				if (m_ocmb_UsageType != null)
 					m_sSelectedUsageType = m_ocmb_UsageType.SelectedItem.ToString();
 				else
+				{
 					m_sSelectedUsageType = ""; //if combobox not visible for XML with UsageType set N/A
+					m_bDoNotCloseFormOnOK = false;
+					base.cmdOK_Click(sender, e);
+					return;
+				}
 			}   
 	  
 			int iCount = 0;
