@@ -308,7 +308,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 						else
 						{
 							string sValue = "";
-							if(sOldPropertyValue == m_sYes)
+							if(sOldPropertyValue == COtherEnums.ST_YES)
 							{
 								sValue = COtherEnums.ST_YES;
 							}
@@ -392,7 +392,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 						else
 						{
 							string sValue = "";
-							if(sOldPropertyValue == m_sYes)
+							if(sOldPropertyValue == COtherEnums.ST_YES)
 							{
 								sValue = COtherEnums.ST_YES;
 							}
