@@ -149,8 +149,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                 {
                     ((TextBox)sender).Text = m_sNotTransmitted;
                     // N or n replaces the whole text with "not transmitted"; the typed key is
-                    // still passed through afterwards.
-                    e.Handled = false;
+                    // not passed through afterwards.
+                    e.Handled = true;
                 }
                 else
                 {
