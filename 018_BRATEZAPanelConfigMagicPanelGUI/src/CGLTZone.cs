@@ -92,10 +92,9 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				{
 					m_bDoNotCloseFormOnOK = false;
 					base.cmdOK_Click(sender, e);
-					return;
 				}
 		
-				if (m_ocmb_UsageType != null)
+				if (m_ocmb_UsageType != null && m_ocmb_UsageType.SelectedItem != null)
 				{
 					m_sSelectedUsageType = m_ocmb_UsageType.SelectedItem.ToString();
 				}
