@@ -143,7 +143,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 
             // The SI type property is written before the duplicate check, so the check below sees
             // the type chosen in the dialog.
-            if (m_ocmb_UsageType != null)
+            if (m_ocmb_UsageType != null && m_ocmb_UsageType.SelectedItem != null)
             {
                 if (m_ocmb_UsageType.SelectedItem.ToString() == InputType)
                 {
@@ -187,7 +187,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                     base.cmdOK_Click(sender, e);
                     return;
                 }
-                if (m_ocmb_UsageType != null)
+                if (m_ocmb_UsageType != null && m_ocmb_UsageType.SelectedItem != null)
                 {
                     m_sSelectedUsageType = m_ocmb_UsageType.SelectedItem.ToString();
                 }
