@@ -326,10 +326,9 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					CTreeNode oSensor = m_oHelper.GetSensor(m_oTreeNode,strLabel,m_oTreeNode.GetPropertyValue(strLast));
 					if(oSensor != null)
 					{
-						// Marks the old last element's node with icon 1. oElement comes from the
-						// load-time value, not oSensor.
-						oElement.LinkedTreeNode.ImageIndex = 1;
-						oElement.LinkedTreeNode.SelectedImageIndex = 1;
+						// Marks the new last element's node with icon 1.
+						oSensor.LinkedTreeNode.ImageIndex = 1;
+						oSensor.LinkedTreeNode.SelectedImageIndex = 1;
 					}
 					else
 						m_oTreeNode.SetPropertyValue(strLast,DefaultLastElement);
