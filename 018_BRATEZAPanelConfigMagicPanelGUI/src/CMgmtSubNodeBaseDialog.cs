@@ -311,9 +311,12 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				}
 
 				//Removed
-				foreach (int i in m_olst_NotAssigned.SelectedIndices)
+				int[] aiSelected = new int[m_olst_NotAssigned.SelectedIndices.Count];
+				m_olst_NotAssigned.SelectedIndices.CopyTo(aiSelected, 0);
+				Array.Sort(aiSelected);
+				for (int j = aiSelected.Length - 1; j >= 0; j--)
 				{
-					iIndex = (int) i;
+					iIndex = aiSelected[j];
 
 					m_olst_NotAssigned.Items.RemoveAt(iIndex);
 					m_oALstNewUnassigned.RemoveAt(iIndex);
@@ -359,9 +362,12 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				}
 
 				//Removed
-				foreach (int i in m_olst_Assigned.SelectedIndices)
+				int[] aiSelected = new int[m_olst_Assigned.SelectedIndices.Count];
+				m_olst_Assigned.SelectedIndices.CopyTo(aiSelected, 0);
+				Array.Sort(aiSelected);
+				for (int j = aiSelected.Length - 1; j >= 0; j--)
 				{
-					iIndex = (int) i;
+					iIndex = aiSelected[j];
 					m_olst_Assigned.Items.RemoveAt(iIndex);
 					m_oALstNewAssigned.RemoveAt(iIndex);
 
