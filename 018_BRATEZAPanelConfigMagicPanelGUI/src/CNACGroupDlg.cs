@@ -223,8 +223,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 
 				iOldIndex = m_olst_NotAssigned.SelectedIndex;
 
-				foreach(int iIndex in m_olst_NotAssigned.SelectedIndices)
+				int[] aiSelected = new int[m_olst_NotAssigned.SelectedIndices.Count];
+				m_olst_NotAssigned.SelectedIndices.CopyTo(aiSelected, 0);
+				for(int j = aiSelected.Length - 1; j >= 0; j--)
 				{
+					int iIndex = aiSelected[j];
 					m_olst_NotAssigned.Items.RemoveAt(iIndex);
 					m_oALstNewUnassigned.RemoveAt(iIndex);
 				}
@@ -263,8 +266,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					}
 				}
 
-				foreach(int iIndex in m_olst_Assigned.SelectedIndices)
+				int[] aiSelected = new int[m_olst_Assigned.SelectedIndices.Count];
+				m_olst_Assigned.SelectedIndices.CopyTo(aiSelected, 0);
+				for(int j = aiSelected.Length - 1; j >= 0; j--)
 				{
+					int iIndex = aiSelected[j];
 					m_olst_Assigned.Items.RemoveAt(iIndex);
 					m_oALstNewAssigned.RemoveAt(iIndex);
 
@@ -288,9 +294,10 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 
 		protected override void cmdOK_Click(object sender, System.EventArgs e)
 		{
-			// This makes both fields refer to the same pool list, so the base OK sees every
+			// This gives the base OK a copy of the pool, so it sees every
 			// unassigned node and not just the filtered view.
-			m_oALstNewUnassigned = m_ALstOriginalUnassigned;
+			ArrayList oViewUnassigned = m_oALstNewUnassigned;
+			m_oALstNewUnassigned = new ArrayList(m_ALstOriginalUnassigned);
 			// The flag is raised only for the base call and lowered again after it, so the check
 			// at the end closes the form here after the rebuild.
 			m_bDoNotCloseFormOnOK = true;
@@ -298,6 +305,11 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			base.cmdOK_Click(sender,e);
 
 			m_bDoNotCloseFormOnOK = false;
+
+			if(m_oDialogResult != DialogResult.OK)
+			{
+				m_oALstNewUnassigned = oViewUnassigned;
+			}
 
 			int iAssignedCount = 0;
 			// Example: 2 assigned at load with everything removed gives 2 - 0 = 2. The rebuild
