@@ -55,7 +55,7 @@ using System;
 			m_oEnumTranslater = new CEnumsTranslater(Env);
 			
 			m_sSiTypeProperty       = m_oEnv.GetResource(20010);
-			m_sFeedbackProperty     = m_oEnv.GetResource(69501);
+			m_sFeedbackProperty     = m_oEnv.GetResource(20089);
 			m_sOldType              = null;
 		}
 
