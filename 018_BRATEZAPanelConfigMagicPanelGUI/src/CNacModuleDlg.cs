@@ -172,7 +172,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			
 
 			// Do NOT change if m_oMaster.Topology=CLUSTER. Issue # 13680
-			if (m_oMaster.Enabled == false)
+			if (m_oMaster.Enabled == false && m_oIsMaster.Checked)
 			{
 				m_oMaster.Text = nSlotNum.ToString();
 			}
