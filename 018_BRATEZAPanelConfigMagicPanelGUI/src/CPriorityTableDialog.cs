@@ -149,15 +149,14 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		#endregion
 		
 		/// <summary>
-		/// Rewrites all seven texts, not just the sender's row. Unchecked gives "1" and checked
-		/// gives the default value for that Tag property. Toggling any box therefore resets every
-		/// checked row to its default.
+		/// Rewrites only the sender's row text. Unchecked gives "1" and checked
+		/// gives the default value for that Tag property. Other rows keep their texts.
 		/// </summary>
 		private void CPriorityTableDialog_CheckedChanged(object sender, System.EventArgs e)
 		{
 			for(int i = 0; i < m_arCheckBox.Length; i++)
 			{
-				if(m_arCheckBox[i] != null)
+				if(m_arCheckBox[i] != null && m_arCheckBox[i] == sender)
 				{
 					string strModifierProperty = 
 						m_oTreeNode.m_oDefaultNode.GetDefaultPropertyModifier(m_arCheckBox[i].Tag.ToString()).DefaultValue;
