@@ -495,7 +495,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 						m_otxt_feedbackDelay.Enabled = false;
 					}
 				}
-				else
+				else if (sender != null)
 				{
 					m_otxt_feedbackDelay.Enabled = true;
 				}
