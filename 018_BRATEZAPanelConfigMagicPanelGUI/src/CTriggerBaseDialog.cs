@@ -240,7 +240,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 		private void SetDialogForTriggerAdmin()
 		{
 			m_ogrp_ActivatingElt.Visible				    	      	= false;
-			m_ogrp_ToState.Enabled			    	      				= false;
+			m_ogrp_FromState.Enabled			    	      				= false;
 			m_ogrp_ToState.Enabled				                      	= false;
 			
 			m_ogrp_CounterSetting.Enabled        	        			= false;			
