@@ -132,6 +132,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DeleteKeyRemovesASecondPanelFromTheNetwork()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oNetwork = oRun.Node("NETWORK");
+				// A second panel, numbered 2: only panel 1 is kept from deletion.
+				CTreeNode oPanel = oRun.Add(oNetwork, "PANEL", 1);
+				oPanel.SetPropertyValue(oRun.Env.GetResource(20005), "2");
+				Assert.Equal(2, oRun.Count(oNetwork, "PANEL"));
+				Select(oRun, oPanel);
+				Key(oRun, "m_otvMainTreeView_KeyDown", Keys.Delete);
+				Assert.Equal(1, oRun.Count(oNetwork, "PANEL"));
+				Assert.Null(oPanel.LinkedTreeNode);
+			}
+		}
+
+		[Fact]
 		public void CopyPasteAndCutPasteBetweenTwoBuses()
 		{
 			using(CEditorRun oRun = new CEditorRun())
