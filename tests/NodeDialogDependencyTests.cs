@@ -53,5 +53,33 @@ namespace Tests
 				Assert.Equal(oRun.Env.GetResource(84618), oElse.m_sDisplayName);
 			}
 		}
+
+		/// <summary>
+		/// OK on a counter's dialog that gives the unnumbered counter (number 0) a number: condition
+		/// counters that point at no counter (number 0) keep pointing at none
+		/// (CGenericSIDependency.OnUpdateOfProperties).
+		/// </summary>
+		[Fact]
+		public void NumberingACounterLeavesUnassignedConditionCountersAlone()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oGrouping = oRun.Node("NETWORK/PANEL/Logical_Grouping");
+				CTreeNode oCounter = oRun.Add(oGrouping, "COUNTER", 1);
+				CTreeNode oCondition = oRun.Add(oGrouping, "CONTROL", 1).GetNode(0).GetNode(0);
+				string sTarget = oRun.Env.GetResource(64607);
+				oCounter.SetPropertyValue(oRun.Env.GetResource(20005), "0");
+				oCondition.SetPropertyValue(sTarget, "0");
+				DialogResult oResult = NodeDialogTests.OkOn(oRun, oCounter, delegate(SortedList oControls)
+				{
+					((TextBox)oControls["m_otxti_rr20005"]).Text = "9";
+				});
+
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal("9", oCounter.GetPropertyValue(oRun.Env.GetResource(20005)));
+				Assert.Equal("CONDITION_COUNTER", oCondition.GetNodeName());
+				Assert.Equal("0", oCondition.GetPropertyValue(sTarget));
+			}
+		}
 	}
 }
