@@ -170,6 +170,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CutPasteRefusesASensorForAFullLsn1500Module()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oPanel = oRun.Node("NETWORK/PANEL");
+				CTreeNode oBus1 = oRun.Add(oRun.Add(oPanel, "LSN1500_MODULE", 1), "LSN_BUS", 1);
+				CTreeNode oFull = oRun.Add(oPanel, "LSN1500_MODULE", 1);
+				oFull.SetPropertyValue(oRun.Env.GetResource(20080), "LSN_CLASSIC");
+				CTreeNode oBus2 = oRun.Add(oFull, "LSN_BUS", 1);
+				oRun.Add(oBus1, "EN_SENSOR", 1);
+				oRun.Add(oBus2, "EN_SENSOR", 127);
+
+				EditClick(oRun, oBus1.GetNode(0), 90145);
+				EditClick(oRun, oBus2, 90147);
+				Assert.Equal(1, oRun.Count(oBus1, "EN_SENSOR"));
+				Assert.Equal(127, oRun.Count(oBus2, "EN_SENSOR"));
+			}
+		}
+
+		[Fact]
 		public void ShiftArrowPicksUpTheSensorAndReleasingShiftMovesIt()
 		{
 			using(CEditorRun oRun = new CEditorRun())
