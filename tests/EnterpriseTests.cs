@@ -281,6 +281,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AddingAnAreaLeavesTheSelectedAreaDisabled()
+		{
+			Enterprise();
+			Sql("INSERT INTO Panel (GUID, Name, EntID, NoOfAreas) VALUES ('g1', 'Door', 1, 2)");
+			Sql("INSERT INTO UserGroup (UserGrpId, EntId, Name, Authority) VALUES (2, 1, 'Guards', 5)");
+			Open();
+			Select("Enterprises", "Acme", "UserGroups", "Guards");
+			object oUGDV = Field(m_oMgmt, "m_oUGDV");
+			((ComboBox)Field(oUGDV, "cboPanelName")).SelectedIndex = 0;
+			Pick(oUGDV, "lstAvailableAreas", "Area 1");
+			Click(oUGDV, "btnAddAreas_Click");
+			CheckedListBox oSelected = (CheckedListBox)Field(oUGDV, "clbSelectedAreas");
+			oSelected.SelectedIndex = 0;
+			oSelected.SetItemChecked(0, false);
+			// Area 1 stays selected while Area 2 is added, ticked.
+			Pick(oUGDV, "lstAvailableAreas", "Area 2");
+			Click(oUGDV, "btnAddAreas_Click");
+			Assert.True(Save(oUGDV));
+			Assert.False((bool)Rows("SELECT Enable FROM UserGrp_PnlActs WHERE UserGrpId = 2 AND AreaNumber = '1'").Rows[0][0]);
+			Assert.True((bool)Rows("SELECT Enable FROM UserGrp_PnlActs WHERE UserGrpId = 2 AND AreaNumber = '2'").Rows[0][0]);
+		}
+
+		[Fact]
 		public void NewScheduleKeepsDaysAndHolidays()
 		{
 			Enterprise();
