@@ -205,5 +205,38 @@ namespace Tests
 				Assert.Equal("Ack", sShown);
 			}
 		}
+
+		[Fact]
+		public void GroupNumberingForwardLeavesASiblingOfAnotherSiTypeAlone()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oModule = oRun.Add(oRun.Node("NETWORK/PANEL"), "LED_MODULE", 1);
+				oRun.Add(oModule, "LED_PORT_LED_MODULE", 3);
+				int n = oModule.m_iNoOfSubNodes;
+				string sType = oRun.Env.GetResource(20010), sNumber = oRun.Env.GetResource(20005);
+				CTreeNode oCurrent = oModule.GetNode(n - 3), oOther = oModule.GetNode(n - 2), oNext = oModule.GetNode(n - 1);
+				oCurrent.SetPropertyValue(sType, "MP_SI_STATUS");
+				oCurrent.SetPropertyValue(sNumber, "5");
+				oOther.SetPropertyValue(sType, "MP_SI_HVAC");
+				oOther.SetPropertyValue(sNumber, "7");
+				oNext.SetPropertyValue(sType, "MP_SI_STATUS");
+				oNext.SetPropertyValue(sNumber, "3");
+
+				// Auto numbering from the current port: the next one element, by group address.
+				BRATEZA.PanelConfig.MagicPanelGUI.CAutoNumber oAuto = new BRATEZA.PanelConfig.MagicPanelGUI.CAutoNumber(oRun.Env, null, oCurrent);
+				oAuto.Show();
+				((RadioButton)CEditorRun.Field(oAuto, "m_oradGroupAddress")).Checked = true;
+				((RadioButton)CEditorRun.Field(oAuto, "m_orad_Next")).Checked = true;
+				((CheckBox)CEditorRun.Field(oAuto, "m_ochk_AutoNumber")).Checked = true;
+				ComboBox oCount = (ComboBox)CEditorRun.Field(oAuto, "m_ocmb_ElementCount");
+				oCount.SelectedIndex = oCount.FindStringExact("1");
+				CEditorRun.Call(oAuto, "m_obtn_Ok_Click");
+				oAuto.PerFormOperation();
+
+				Assert.Equal("7", oOther.GetPropertyValue(sNumber));
+				Assert.Equal("6", oNext.GetPropertyValue(sNumber));
+			}
+		}
 	}
 }
