@@ -1328,7 +1328,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 					bValid = false;
 					sErrorString = m_sOldErrorString;
 				}
-				else if (m_ocmb_OldAmin != null && m_ocmb_OldLogical != null) {
+				else if (m_ocmb_OldAmin != null && m_ocmb_OldLogical != null && m_ocmb_OldAmin.SelectedItem != null && m_ocmb_OldLogical.SelectedItem != null) {
 					// Each compound state is written as "admin/logical", the format split again on
 					// load.
 					sState = m_ocmb_OldAmin.SelectedItem.ToString()+"/"+ m_ocmb_OldLogical.SelectedItem.ToString();
@@ -1345,7 +1345,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 						sErrorString = sErrorString + ". " + m_sNewErrorString;
 					}
 				}
-				else if (m_ocmb_NewAmin != null && m_ocmb_NewLogical != null) {
+				else if (m_ocmb_NewAmin != null && m_ocmb_NewLogical != null && m_ocmb_NewAmin.SelectedItem != null && m_ocmb_NewLogical.SelectedItem != null) {
 					sState = m_ocmb_NewAmin.SelectedItem.ToString()+"/"+ m_ocmb_NewLogical.SelectedItem.ToString();
 					m_oTreeNode.SetPropertyValue(NewCompoundStatePropertyName,sState);
 				}
