@@ -90,6 +90,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void OkOnACounterConditionStoresTheComparatorAsItsValue()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oCondition = oRun.Add(oRun.Node("NETWORK/PANEL/Logical_Grouping"), "CONTROL", 1).GetNode(0).GetNode(0);
+				DialogResult oResult = OkOn(oRun, oCondition, delegate(SortedList oControls) { ((ComboBox)oControls["m_ocmb_Comp"]).SelectedItem = "Yes"; });
+
+				Assert.Equal("CONDITION_COUNTER", oCondition.GetNodeName());
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal("1", oCondition.GetPropertyValue(oRun.Env.GetResource(64611)));
+			}
+		}
+
+		[Fact]
 		public void OkOnAnRs232PortWithARemoteConnectionStoresATransferOnBoardOne()
 		{
 			using(CEditorRun oRun = new CEditorRun())
