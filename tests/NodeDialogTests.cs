@@ -104,6 +104,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void OkOnTheCustomerInformationKeepsTheArchivedA6Entry()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oInfo = oRun.Node("NETWORK/PANEL/CUSTOMER_INFO");
+				string sX400 = oRun.Env.GetResource(Resources.CustomerDialogX400Property);
+				oInfo.SetPropertyValue(sX400, "PD-O=ACME Corp;PD-A4=Springfield;PD-A6=Sector 7");
+				DialogResult oResult = OkOn(oRun, oInfo, delegate(SortedList oControls) { ((TextBox)oControls["m_otxt_City"]).Text = "Shelbyville"; });
+				SortedList oStored = new SortedList();
+				new CMagicPanelSpecificHelperClass().GetCustomerDialogX400Information(oInfo, oStored);
+
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal("Shelbyville", oStored["PD-A4"]);
+				Assert.Equal("Sector 7", oStored["PD-A6"]);
+			}
+		}
+
+		[Fact]
 		public void OkOnAnRs232PortWithARemoteConnectionStoresATransferOnBoardOne()
 		{
 			using(CEditorRun oRun = new CEditorRun())
