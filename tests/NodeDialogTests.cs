@@ -90,6 +90,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void OkOnACounterWhoseStateTheUserMayNotReadSavesTheCounter()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oCounter = oRun.Add(oRun.Node("NETWORK/PANEL/Logical_Grouping"), "COUNTER", 1);
+				string sState = oRun.Env.GetResource(67751);
+				// Set security: reading the state needs a higher level, so its boxes stay empty.
+				oCounter.m_oDefaultNode.m_oSecuritySetting[oCounter.GetPropertyPosition(sState)] = "0," + (oRun.Env.m_iSecurityLevel + 1);
+				DialogResult oResult = OkOn(oRun, oCounter, delegate(SortedList oControls) { ((TextBox)oControls["m_otxt_rr20093"]).Text = "Doors"; });
+
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal("Doors", oCounter.GetPropertyValue(oRun.Env.GetResource(20093)));
+				Assert.Equal("Normal/Normal", oCounter.GetPropertyValue(sState));
+			}
+		}
+
+		[Fact]
 		public void OkOnACounterConditionStoresTheComparatorAsItsValue()
 		{
 			using(CEditorRun oRun = new CEditorRun())
