@@ -411,8 +411,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
             int iCount = m_olst_Assigned.Items.Count, iNotAssInd = 0;
             if (m_olst_NotAssigned.SelectedItems.Count > 0)
             {
-                // Refused only when the list already holds exactly 255 entries.
-                if (m_olst_Assigned.Items.Count == 255)
+                // Refused when the selection would take the list past 255 entries.
+                if (m_olst_Assigned.Items.Count + m_olst_NotAssigned.SelectedIndices.Count > 255)
                 {
                     CMessageBox.Show(m_oEnv.GetResource(10401),
                         m_oEnv.m_sGeneralCaption,
