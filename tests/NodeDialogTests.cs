@@ -239,6 +239,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnNsb100RelayShowsAndKeepsItsFeedbackWhenItsDialogIsOpenedAgain()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oModule = oRun.Add(oRun.Node("NETWORK/PANEL"), "NAK100", 1);
+				oRun.Add(oModule, "NSB_RELAY", 2);
+				CTreeNode oRelay = oModule.GetNode("NSB_RELAY");
+				string sFeedback = oRun.Env.GetResource(20089);
+				bool bShown = false;
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oRelay, delegate(SortedList oControls) { ((CheckBox)oControls["m_ochk_rr20089"]).Checked = true; }));
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oRelay, delegate(SortedList oControls) { bShown = ((CheckBox)oControls["m_ochk_rr20089"]).Checked; }));
+
+				Assert.True(bShown);
+				Assert.Equal("ST_YES", new CBasicHelperClass().GetSaveValue(sFeedback, oRelay));
+			}
+		}
+
+		[Fact]
 		public void ChannelActionsAreKeptHiddenSoReopeningTheDialogEditsThemInPlace()
 		{
 			using(CEditorRun oRun = new CEditorRun())
