@@ -257,6 +257,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ANacModuleOnTheUkMethodStaysASlaveWhenItsSlotNumberIsEdited()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oModule = oRun.Add(oRun.Node("NETWORK/PANEL"), "NAC_Module", 1);
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oModule, delegate(SortedList oControls)
+				{
+					((ComboBox)oControls["m_ocmb_rr62503"]).SelectedItem = "Uk";
+					((TextBox)oControls["m_otxti_rr20008"]).Text = "3";
+				}));
+
+				Assert.Equal("3", oModule.GetPropertyValue(oRun.Env.GetResource(20008)));
+				Assert.Equal("ST_NO", new CBasicHelperClass().GetSaveValue(oRun.Env.GetResource(62506), oModule));
+				Assert.Equal("0", oModule.GetPropertyValue(oRun.Env.GetResource(62504)));
+			}
+		}
+
+		[Fact]
 		public void ChannelActionsAreKeptHiddenSoReopeningTheDialogEditsThemInPlace()
 		{
 			using(CEditorRun oRun = new CEditorRun())
