@@ -50,6 +50,32 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// The modem settings of the connect dialog: what was typed for one modem type, a dial
+		/// pause (',') in the prefix included, is there again after a switch to another type and
+		/// back.
+		/// </summary>
+		[Fact]
+		public void ModemParametersSurviveASwitchToAnotherModemAndBack()
+		{
+			using (CEditorRun oRun = new CEditorRun())
+			using (CModemDialog oDialog = new CModemDialog(oRun.Env))
+			{
+				ComboBox oModemType = (ComboBox)Field(oDialog, "m_ocmb_ModemType");
+				TextBox oInit = (TextBox)Field(oDialog, "m_otxt_Init");
+				TextBox oPrefix = (TextBox)Field(oDialog, "m_otxt_Prefix");
+				oModemType.SelectedIndex = 0;
+				oInit.Text = "ATZ";
+				oPrefix.Text = "0,";
+
+				oModemType.SelectedIndex = 1;
+				oModemType.SelectedIndex = 0;
+
+				Assert.Equal("ATZ", oInit.Text);
+				Assert.Equal("0,", oPrefix.Text);
+			}
+		}
+
+		/// <summary>
 		/// Connect as the editor's menu runs it (a new handler and its CConnect dialog) to the
 		/// TransferTool stand-in: a wrong passcode is refused, the editor shows its login error and
 		/// asks for the passcode again; the panel's passcode then logs in.
