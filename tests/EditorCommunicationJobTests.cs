@@ -218,6 +218,38 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Reboot with a timeout out of range: the error is shown and the dialog stays open for
+		/// another value (cancelled here, so no reboot is sent).
+		/// </summary>
+		[Fact]
+		public void RebootDialogStaysOpenAfterAnOutOfRangeTimeout()
+		{
+			bool bTyped = false, bError = false, bStayed = false;
+			RunJob(MagicPanelSpecificButtonTags.Reboot, oForm =>
+			{
+				if (oForm is CRebootPanel && !bTyped)
+				{
+					bTyped = true;
+					((TextBox)Field(oForm, "m_otxt_RebootTime")).Text = "70000";
+					oForm.BeginInvoke((Action)((Button)Field(oForm, "m_ocmdOK")).PerformClick);
+				}
+				else if (oForm.GetType().Name == "MessageBoxForm")
+				{
+					bError = true;
+					oForm.DialogResult = DialogResult.OK;
+				}
+				else if (oForm is CRebootPanel && bError)
+				{
+					bStayed = true;
+					((Button)Field(oForm, "m_ocmdCancel")).PerformClick();
+					return true;
+				}
+				return false;
+			});
+			Assert.True(bStayed);
+		}
+
+		/// <summary>
 		/// Transform: once the TransformerTool's versions are in, OK saves the open configuration
 		/// and turns it into the panel's binary form, listed as generated; a double-click on the
 		/// row shows the tool's log.
