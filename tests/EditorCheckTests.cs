@@ -219,6 +219,51 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CompareClosedWhileRunningLeavesTheEditorRunning()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				oRun.Env.AttachObject(CEnvironmentClassKeys.NoNeedToShowConfirmation, CEnvironmentClassKeys.NoNeedToShowConfirmation);
+				oRun.View.m_oSave.PerformClick();
+				oRun.Env.RemoveObject(CEnvironmentClassKeys.NoNeedToShowConfirmation);
+				string sFolder = Path.Combine(CGlobalSettings.GetInstallPath(), "Configurations");
+				string sOther = "J2_" + DateTime.Now.Ticks;
+				CAccountData oAccount = (CAccountData)oRun.Env.GetObject(InterfaceModifiers.AccountInformation);
+				File.Copy(Path.Combine(sFolder, oAccount.Name + ".xml"), Path.Combine(sFolder, sOther + ".xml"));
+				CMagicPanelStart.GetAccount(sOther);
+				AddSensors(oRun);
+				When("Compare with", delegate(Form oList)
+				{
+					ListBox oBox = (ListBox)oList.Controls[0];
+					oBox.SelectedIndex = oBox.FindStringExact(sOther);
+					oList.DialogResult = DialogResult.OK;
+					// Done right after Begin: the dialog closes while the compare still runs.
+					When("CCompareAccountsDialog", delegate(Form oCompare)
+					{
+						Press(oCompare, "m_obtnBeginCompare");
+						Press(oCompare, "m_obtnDone");
+					});
+				});
+				try
+				{
+					CEditorRun.Click(oRun.View, "mnuFile_Compare");
+					for(int i = 0; i < 20; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(100);
+					}
+				}
+				finally
+				{
+					File.Delete(Path.Combine(sFolder, sOther + ".xml"));
+					File.Delete(Path.Combine(sFolder, oAccount.Name + ".xml"));
+				}
+
+				Assert.True(oRun.View.Visible);
+			}
+		}
+
+		[Fact]
 		public void ViewHistoryShowsThePanelsActivityRows()
 		{
 			using(CEditorRun oRun = new CEditorRun())
