@@ -277,5 +277,21 @@ namespace Tests
 				Call(oFacade, "Disconnect");
 			}
 		}
+
+		[Fact]
+		public void TransferToolClosingDisconnectsTheTerminal()
+		{
+			object oFacade = ConnectTerminal(m_oServer.Port);
+			try
+			{
+				// The TransferTool ends its sessions: the terminal's socket is closed by the peer.
+				m_oServer.Stop();
+				WaitFor(() => Get(oFacade, "StatusOfConnection").ToString() == "Disconnected", "terminal still connected");
+			}
+			finally
+			{
+				Call(oFacade, "Disconnect");
+			}
+		}
 	}
 }
