@@ -6,7 +6,7 @@ using MagicPanelStart;
 namespace Tests
 {
 	/// <summary>
-	/// The editor's own environment (017 CMagicPanelEnvironmentClass) on the shipped data, where the
+	/// The editor's own environment (PanelView CMagicPanelEnvironmentClass) on the shipped data, where the
 	/// start's registry values point it. It is the environment of an editor window that is not
 	/// initialised: the panel view that message processors and dialogs look up.
 	/// </summary>

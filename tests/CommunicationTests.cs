@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 003 framing and rules, driven through the TransformerTool's own message classes (010): the
+	/// CommunicationCommon framing and rules, driven through the TransformerTool's own message classes (TransformerToolMessages): the
 	/// client connects to a local listener that plays the TransformerTool.
 	/// </summary>
 	public class CommunicationTests

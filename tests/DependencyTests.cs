@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 005 node rules, reached through CMagicPanelDependencyManager the way the editor reaches them,
+	/// MagicPanelDependency node rules, reached through CMagicPanelDependencyManager the way the editor reaches them,
 	/// on the editor's environment with its shipped string table and SiTypes; the tree is built in code.
 	/// </summary>
 	public class DependencyTests

@@ -19,8 +19,8 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The editor's communication jobs as its menu runs them (002 CCommunication through the
-	/// operations manager, the 011 dialogs) on an editor opened by the start, logged in to the
+	/// The editor's communication jobs as its menu runs them (MagicPanelToolbar CCommunication through the
+	/// operations manager, the MagicPanelCommunication dialogs) on an editor opened by the start, logged in to the
 	/// TransferTool stand-in running in-process on a port of its own.
 	/// </summary>
 	public class EditorCommunicationJobTests : IDisposable

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The editor's communication dialogs (011).
+	/// The editor's communication dialogs (MagicPanelCommunication).
 	/// </summary>
 	public class EditorCommunicationTests
 	{

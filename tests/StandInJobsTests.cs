@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The editor's TransformerTool (010) and CMS (007) classes against the stand-ins of those
+	/// The editor's TransformerTool (TransformerToolMessages) and CMS (CMSIntegration) classes against the stand-ins of those
 	/// outside programs (stubs/TransformerTool, stubs/CMSServer), each started as a process.
 	/// </summary>
 	public class StandInJobsTests
@@ -171,7 +171,7 @@ namespace Tests
 			CMagicPanelCMSHandler oHandler = new CMagicPanelCMSHandler(oEnv, 1000, CMagicPanelCMSHandler.MagicPanelCMSCommHandler, oParser);
 			try
 			{
-				// As 017 InCMSMode does: RPS start goes out as the init message once connected.
+				// As PanelView InCMSMode does: RPS start goes out as the init message once connected.
 				oHandler.CreateAllObjects();
 				oHandler.StartCommunication();
 				for (int i = 0; i < 300 && !oParser.CustomerInfoUpdated; i++)
@@ -188,7 +188,7 @@ namespace Tests
 
 				oHandler.StatusMessages.ConfigDownloaded();
 				oHandler.StatusMessages.ConfigSwitched("2");
-				// As 017 Exit does: the connection is closed right after RPS stop.
+				// As PanelView Exit does: the connection is closed right after RPS stop.
 				oHandler.RPSStopMessage.SendRPSStopMessage();
 				oHandler.StopCommunication();
 				string sReceived = "";

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 012 remote terminal: the RT coder drawing the panel's LCD, and the terminal window in a
+	/// MPTerminal remote terminal: the RT coder drawing the panel's LCD, and the terminal window in a
 	/// session with the TransferTool stand-in (stubs/TransferTool) and its emulated panel.
 	/// </summary>
 	public class TerminalTests

@@ -16,8 +16,8 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The editor's TransferTool messages (008, registered as 011 CMagicPanelCommunicationHandler
-	/// does) and the remote terminal (012) against the TransferTool stand-in (stubs/TransferTool),
+	/// The editor's TransferTool messages (TransferToolMessages, registered as MagicPanelCommunication CMagicPanelCommunicationHandler
+	/// does) and the remote terminal (MPTerminal) against the TransferTool stand-in (stubs/TransferTool),
 	/// which runs in-process on a free port with a panel folder of its own.
 	/// </summary>
 	public class TransferToolTests : IDisposable
@@ -246,7 +246,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The terminal's panel (012 PanelFacade, what RemoteTerminal's window drives) logged in to
+		/// The terminal's panel (MPTerminal PanelFacade, what RemoteTerminal's window drives) logged in to
 		/// the emulated panel (panel 1 on net 1) with real-time data on.
 		/// </summary>
 		static object ConnectTerminal(int iPort)

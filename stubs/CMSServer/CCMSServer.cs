@@ -2,7 +2,7 @@
 // mode (CMSAddr ip:port on the editor's command line) and is told what the editor does with the
 // panel. The real server is not available; this plain stand-in listens on 127.0.0.1 on the given
 // port, answers RPS start (48) with the answer the operator configures, and logs every message it
-// receives with its decoded fields (007 CCMSEnums, CMSLEnums):
+// receives with its decoded fields (CMSIntegration CCMSEnums, CMSLEnums):
 //   48 RPS start, empty   -> [0, or 1 = already connected][str user][str password][str link]
 //                            [str contract][str X.400 address][str e-mail][str log text][str callback]
 //   49 RPS stop, 55 disconnection, 56 panel reset: empty; 50 status [u16 code][str text];

@@ -1,8 +1,8 @@
 // Stand-in for the TransferTool: one client session, framed by the stand-ins' CFrame
-// (stubs/TransformerTool/CFrame.cs, as 003 CMessageHeader frames). The session starts with the
+// (stubs/TransformerTool/CFrame.cs, as CommunicationCommon CMessageHeader frames). The session starts with the
 // magic 29 06 19 70 both ways, then Init, Connect, Login; every request after that is carried out
 // on the emulated panel (communication.md 2.3-2.4). A session whose Init names no temp folder is a
-// remote terminal (012): its replies carry the error block before the data, and it gets the
+// remote terminal (MPTerminal): its replies carry the error block before the data, and it gets the
 // panel's real-time data (terminal.md 2).
 using System;
 using System.Collections.Generic;
@@ -334,7 +334,7 @@ namespace TransferTool
 		}
 
 		/// <summary>
-		/// A file in the client's temp folder, joined as the client joins it (008 CUpLoadConfig).
+		/// A file in the client's temp folder, joined as the client joins it (TransferToolMessages CUpLoadConfig).
 		/// </summary>
 		private string TempFile(string sName)
 		{

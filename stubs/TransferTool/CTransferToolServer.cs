@@ -1,5 +1,5 @@
 // Stand-in for the TransferTool: its listening socket. Every client (the editor's connection of
-// 008, each remote terminal of 012) gets a CSession on a thread of its own; all of them talk to
+// TransferToolMessages, each remote terminal of MPTerminal) gets a CSession on a thread of its own; all of them talk to
 // the one emulated CPanel.
 using System.Collections.Generic;
 using System.Net;
@@ -43,7 +43,7 @@ namespace TransferTool
 		/// <summary>
 		/// Listens on 127.0.0.1:iPort (0 takes a free port). False if the port is taken, i.e. a
 		/// TransferTool already runs there. The port is taken first and the panel loaded after, so
-		/// that of many instances started at once (008 starts one on every connect retry) only
+		/// that of many instances started at once (TransferToolMessages starts one on every connect retry) only
 		/// the one that listens touches the panel's folder.
 		/// </summary>
 		public bool Start(int iPort)

@@ -1,5 +1,5 @@
 // Stand-in for the TransferTool program (installed as the Windows service "TransferTool", or run
-// as ToolExe " -install" by 008 CTransferToolPhysicalConnection when no service exists). It
+// as ToolExe " -install" by TransferToolMessages CTransferToolPhysicalConnection when no service exists). It
 // listens on 127.0.0.1 at the port of the registry value
 // HKLM\SOFTWARE\Ixdalin\RPS\Communications\MagicPanelTransferToolSocket and plays one emulated
 // panel whose state is kept in a folder of its own.

@@ -1,6 +1,6 @@
 // Part of the stand-ins for the outside programs the editor reaches over TCP (the TransformerTool,
 // the TransferTool and the CMS server; the real ones are not available). One frame of their wire
-// format, as 003 CMessageHeader and CMessageRules write and read it: header [type, 0x80 set in a
+// format, as CommunicationCommon CMessageHeader and CMessageRules write and read it: header [type, 0x80 set in a
 // reply][sequence][u16 body length]; numbers big-endian; a string is a u16 byte count and UTF-16BE
 // text.
 using System;

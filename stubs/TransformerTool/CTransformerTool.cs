@@ -1,7 +1,7 @@
 // Stand-in for the outside TransformerTool, the converter that turns a panel configuration XML into
 // the binary image sent to the panel and a binary read from the panel back into XML. The real tool is
 // not available; this plain stand-in writes its own binary encoding of the XML (see CXmlImage), so a
-// binary it wrote turns back into the same XML, and answers the editor's requests (010):
+// binary it wrote turns back into the same XML, and answers the editor's requests (TransformerToolMessages):
 //   Init 1      [str version][str temp folder][str schema][str language]  -> [status][str version list]
 //   ToBinary 3 [str XML file], ToXML 4 [str binary file]  -> [status][u32 image size]
 //               [u32 remaining][str output][str log][u16 error no][u32 flags, always 0][str error text]
@@ -115,7 +115,7 @@ namespace StandIns
 		{
 			string sSource = oFrame.GetString();
 			string sBare = Path.GetFileNameWithoutExtension(sSource.Substring(sSource.LastIndexOfAny(new char[] { '\\', '/' }) + 1));
-			// A Windows-style temp folder is joined to a bare name as the editor joins them (011
+			// A Windows-style temp folder is joined to a bare name as the editor joins them (MagicPanelCommunication
 			// CDownloadUpload), so the editor finds the output under the name it expects.
 			string sName = m_sTempPath == null ? "" : m_sTempPath.Contains("\\") ? m_sTempPath.TrimEnd('\\') + "\\" + sBare : Path.Combine(m_sTempPath, sBare);
 			string sOutput = m_sTempPath == null ? "" : sName + (bToBinary ? ".bin" : ".xml");
