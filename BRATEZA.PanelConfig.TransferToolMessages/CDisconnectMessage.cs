@@ -58,28 +58,28 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
         m_oControlsOnSuccess = new ArrayList();
         m_oControlsSuccessValues = new ArrayList();
 
-        oMenuItem = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(92028));
+        oMenuItem = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(CEnvironmentClass.ResKeyMenuPanelConnect));
         m_oControlsOnSuccess.Add(oMenuItem);
         m_oControlsSuccessValues.Add(true);
         oButton = m_oConnectionTypeProcessor.GenericFrmPanelView.FindButton(MagicPanelSpecificButtonTags.Connect);
         m_oControlsOnSuccess.Add(oButton);
         m_oControlsSuccessValues.Add(true);
 
-        oMenuItem = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(92029));
+        oMenuItem = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(CEnvironmentClass.ResKeyMenuPanelDisconnect));
         m_oControlsOnSuccess.Add(oMenuItem);
         m_oControlsSuccessValues.Add(false);
         oButton = m_oConnectionTypeProcessor.GenericFrmPanelView.FindButton(MagicPanelSpecificButtonTags.Disconnect);
         m_oControlsOnSuccess.Add(oButton);
         m_oControlsSuccessValues.Add(false);
 
-        oMenuItem = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(92030));
+        oMenuItem = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(CEnvironmentClass.ResKeyMenuPanelSync));
         m_oControlsOnSuccess.Add(oMenuItem);
         m_oControlsSuccessValues.Add(false);
         oButton = m_oConnectionTypeProcessor.GenericFrmPanelView.FindButton(MagicPanelSpecificButtonTags.SendRecv);
         m_oControlsOnSuccess.Add(oButton);
         m_oControlsSuccessValues.Add(false);
 
-        oMenuItem = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(92044));
+        oMenuItem = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(CEnvironmentClass.ResKeyMenuPanelRemoteTerminal));
         m_oControlsOnSuccess.Add(oMenuItem);
         m_oControlsSuccessValues.Add(false);
         oButton = m_oConnectionTypeProcessor.GenericFrmPanelView.FindButton(MagicPanelSpecificButtonTags.RemortTerminal);

@@ -93,7 +93,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 			m_oControlsOnSuccess = new ArrayList();
 			m_oControlsSuccessValues = new ArrayList();
 
-   			MenuItem oMenuTmp = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(92028)); //Connect
+   			MenuItem oMenuTmp = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(CEnvironmentClass.ResKeyMenuPanelConnect)); //Connect
 			m_oControlsOnSuccess.Add(oMenuTmp);
 			m_oControlsSuccessValues.Add(false);
 
@@ -101,7 +101,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 			m_oControlsOnSuccess.Add(oToolBarButtonTmp);
 			m_oControlsSuccessValues.Add(false);
 
-			oMenuTmp = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(92029)); //Disconnect
+			oMenuTmp = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(CEnvironmentClass.ResKeyMenuPanelDisconnect)); //Disconnect
 			m_oControlsOnSuccess.Add(oMenuTmp);
 			m_oControlsSuccessValues.Add(true);
 
@@ -109,7 +109,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 			m_oControlsOnSuccess.Add(oToolBarButtonTmp);
 			m_oControlsSuccessValues.Add(true);
 
-			oMenuTmp = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(92030)); //Send/Receive
+			oMenuTmp = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(CEnvironmentClass.ResKeyMenuPanelSync)); //Send/Receive
 			m_oControlsOnSuccess.Add(oMenuTmp);
 			m_oControlsSuccessValues.Add(true);
 
@@ -117,7 +117,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 			m_oControlsOnSuccess.Add(oToolBarButtonTmp);
 			m_oControlsSuccessValues.Add(true);
 
-			oMenuTmp = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(92044)); //Abort transaction
+			oMenuTmp = m_oConnectionTypeProcessor.GenericFrmPanelView.FindMenuItem(m_oEnv.GetResource(CEnvironmentClass.ResKeyMenuPanelRemoteTerminal)); //Remote terminal
 			m_oControlsOnSuccess.Add(oMenuTmp);
 			m_oControlsSuccessValues.Add(true);
 
