@@ -422,7 +422,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
                             string ActivateTime = m_oEnv.GetResource(67136);
                             string SizeUsed = m_oEnv.GetResource(67137);
                             string SizeRemaining = m_oEnv.GetResource(67138);
-                            string ConfigName = m_oEnv.GetResource(67139);
+                            string GeneratedBy = m_oEnv.GetResource(67139);
 
                             System.String strDateTime = oHelper.DateTimeFormat(BRATEZA.PanelConfig.Common.DateTimeFormatsToBeUsed.ErrorDateTimeFormat);
                             System.String strUTCDateTime = oHelper.DateTimeFormat(BRATEZA.PanelConfig.Common.DateTimeFormatsToBeUsed.UTCErrorDateTimeFormat);
@@ -624,7 +624,7 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
                                         oConfigNode.SetPropertyValue(SizeRemaining, iKbytesRemaining);
                                         oConfigNode.SetPropertyValue(DataVersion, sIndex);
                                         oConfigNode.SetPropertyValue(StreamFileName, ProductVersion);
-                                        oConfigNode.SetPropertyValue(ConfigName, Memo);
+                                        oConfigNode.SetPropertyValue(GeneratedBy, Memo);
 
                                         // Writing to the node marks the project file as changed.
                                         // The Save button is enabled only when a panel view exists
