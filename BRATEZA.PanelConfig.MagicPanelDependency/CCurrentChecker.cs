@@ -252,8 +252,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 
                     if (!SkipLSNModuleChecking)
                     {
-                        // The limit check reads the per-kind current named sNewName, not the total
-                        // current.
+                        // The limit check reads the consumed current (sNewName), the value the other
+                        // LSN current checks compare with the limit.
                         IsLSNModuleMaxCurrent(oUpdateIn, oRedundantModule, sNewName, true);
                     }
                 }
