@@ -270,6 +270,19 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 			this.Resize +=new EventHandler(CMgmtSubNodeBaseDialog_Resize);
 		}
 
+		/// <summary>
+		/// The selected rows, highest first, so that removing one row does not shift the rows
+		/// still to be removed. The indices are copied, as removing rows changes the selection.
+		/// </summary>
+		protected int[] GetSelectedIndicesFromLast(ListBox oList)
+		{
+			int[] aiSelected = new int[oList.SelectedIndices.Count];
+			oList.SelectedIndices.CopyTo(aiSelected, 0);
+			Array.Sort(aiSelected);
+			Array.Reverse(aiSelected);
+			return aiSelected;
+		}
+
 		protected virtual void m_obtn_Add_Click(System.Object sender, System.EventArgs e)
 		{
 			if(m_olst_NotAssigned.SelectedItems.Count > 0)
@@ -311,12 +324,9 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				}
 
 				//Removed
-				int[] aiSelected = new int[m_olst_NotAssigned.SelectedIndices.Count];
-				m_olst_NotAssigned.SelectedIndices.CopyTo(aiSelected, 0);
-				Array.Sort(aiSelected);
-				for (int j = aiSelected.Length - 1; j >= 0; j--)
+				foreach (int i in GetSelectedIndicesFromLast(m_olst_NotAssigned))
 				{
-					iIndex = aiSelected[j];
+					iIndex = (int) i;
 
 					m_olst_NotAssigned.Items.RemoveAt(iIndex);
 					m_oALstNewUnassigned.RemoveAt(iIndex);
@@ -362,12 +372,9 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				}
 
 				//Removed
-				int[] aiSelected = new int[m_olst_Assigned.SelectedIndices.Count];
-				m_olst_Assigned.SelectedIndices.CopyTo(aiSelected, 0);
-				Array.Sort(aiSelected);
-				for (int j = aiSelected.Length - 1; j >= 0; j--)
+				foreach (int i in GetSelectedIndicesFromLast(m_olst_Assigned))
 				{
-					iIndex = aiSelected[j];
+					iIndex = (int) i;
 					m_olst_Assigned.Items.RemoveAt(iIndex);
 					m_oALstNewAssigned.RemoveAt(iIndex);
 

@@ -223,11 +223,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 
 				iOldIndex = m_olst_NotAssigned.SelectedIndex;
 
-				int[] aiSelected = new int[m_olst_NotAssigned.SelectedIndices.Count];
-				m_olst_NotAssigned.SelectedIndices.CopyTo(aiSelected, 0);
-				for(int j = aiSelected.Length - 1; j >= 0; j--)
+				foreach(int iIndex in GetSelectedIndicesFromLast(m_olst_NotAssigned))
 				{
-					int iIndex = aiSelected[j];
 					m_olst_NotAssigned.Items.RemoveAt(iIndex);
 					m_oALstNewUnassigned.RemoveAt(iIndex);
 				}
@@ -266,11 +263,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					}
 				}
 
-				int[] aiSelected = new int[m_olst_Assigned.SelectedIndices.Count];
-				m_olst_Assigned.SelectedIndices.CopyTo(aiSelected, 0);
-				for(int j = aiSelected.Length - 1; j >= 0; j--)
+				foreach(int iIndex in GetSelectedIndicesFromLast(m_olst_Assigned))
 				{
-					int iIndex = aiSelected[j];
 					m_olst_Assigned.Items.RemoveAt(iIndex);
 					m_oALstNewAssigned.RemoveAt(iIndex);
 
