@@ -22,7 +22,6 @@ namespace BRATEZA.PanelConfig.CMSIntegration
         private ArrayList m_oMessagesSent;
         private CultureInfo m_oUICulture;
 		private int m_iMaxNoOfLogEntries;
-		private bool m_bLogInUse;
 		
 		public int MaxNoOfLogEntries
 		{
@@ -42,21 +41,17 @@ namespace BRATEZA.PanelConfig.CMSIntegration
 			m_oMessagesSent = new ArrayList(m_iMaxNoOfLogEntries);
 			m_sDateTimeFormat = oBasic.DateTimeFormat(DateTimeFormatsToBeUsed.DTF_TIME24_HOURS);
 			m_oUICulture = CCultureRelated.GetSpecificCulture(Thread.CurrentThread.CurrentUICulture);
-
-			m_bLogInUse = false;
 		}
 
         public void ResetLog(bool bDeleteAllEntries)
         {
-			// Monitor and flag that serialise access to the log.
+			// The monitor serialises access to the log.
 			Monitor.Enter(m_oMessagesSent);
-			m_bLogInUse = true;
             m_iLastMessageReported = -1;
 
             if (bDeleteAllEntries)
                 m_oMessagesSent.Clear();
 
-			m_bLogInUse = false;
 			Monitor.Exit(m_oMessagesSent);
         }
 
@@ -69,7 +64,6 @@ namespace BRATEZA.PanelConfig.CMSIntegration
             string[] sLogsFound = null;
 
 			Monitor.Enter(m_oMessagesSent);
-			m_bLogInUse = true;
 
             if (m_oMessagesSent.Count > 0)
             {
@@ -88,7 +82,6 @@ namespace BRATEZA.PanelConfig.CMSIntegration
                 }
             }
 
-			m_bLogInUse = false;
 			Monitor.Exit(m_oMessagesSent);
 
             return sLogsFound;
@@ -97,13 +90,12 @@ namespace BRATEZA.PanelConfig.CMSIntegration
         public void RecordLog(string sLog)
         {
 			// Once the count passes the cap, the whole log is wiped and the cursor goes back to
-			// -1, so unread entries are lost. This runs before the flag is taken, because ResetLog
-			// takes the flag itself.
+			// -1, so unread entries are lost. This runs before the monitor is taken, because ResetLog
+			// takes it itself.
 			if(m_oMessagesSent.Count > MaxNoOfLogEntries)
 				ResetLog(true);
 
 			Monitor.Enter(m_oMessagesSent);
-			m_bLogInUse = true;
             try
             {
 				string sLogToKeep = null;
@@ -116,7 +108,6 @@ namespace BRATEZA.PanelConfig.CMSIntegration
             catch (Exception)
             { }
 
-			m_bLogInUse = false;
 			Monitor.Exit(m_oMessagesSent);
         }
 	}
