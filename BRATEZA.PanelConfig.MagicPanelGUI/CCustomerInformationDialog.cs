@@ -154,19 +154,13 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				// The archived A6 entry has no field in the list, so it is copied over from the
 				// stored string each time it is rewritten.
 				System.Collections.SortedList oOldList = new System.Collections.SortedList();
-				if (oCLI.GetCustomerDialogX400Information(m_oTreeNode, oOldList))
+				if (oCLI.GetCustomerDialogX400Information(m_oTreeNode, oOldList) && oOldList.Contains(CX400Tags.PD_A6))
 				{
-					for (i=0;i<oOldList.Count;i++)
+					if (sX400String.Length > 0)
 					{
-						if (oOldList.GetKey(i).ToString() == CX400Tags.PD_A6)
-						{
-							if (sX400String.Length > 0)
-							{
-								sX400String = sX400String + ";";
-							}
-							sX400String = sX400String + CX400Tags.PD_A6 + "=" + oOldList.GetByIndex(i).ToString();
-						}
+						sX400String = sX400String + ";";
 					}
+					sX400String = sX400String + CX400Tags.PD_A6 + "=" + oOldList[CX400Tags.PD_A6].ToString();
 				}
 				m_oTreeNode.SetPropertyValue(m_sX400, sX400String);
 				// The e-mail address is stored under its own property and never goes into the tag
