@@ -58,6 +58,20 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 			m_bInit = true;
 		}
 		#endregion		
+		/// <summary>
+		/// An LSN 300 module is looked for first and an LSN 1500 module only when none is found
+		/// above the node.
+		/// </summary>
+		private CTreeNode GetLSNModuleAbove(CTreeNode oNode)
+		{
+			CTreeNode oModule = m_oHelperClass.SetSelectedTreeNode(oNode, CMagicPanelNodeNames.Lsn300Module, true);
+			if (oModule == null)
+			{
+				oModule = m_oHelperClass.SetSelectedTreeNode(oNode, CMagicPanelNodeNames.Lsn1500Module, true);
+			}
+			return oModule;
+		}
+
 		#region Public Methods...
 		/// <summary>
 		/// Summary description for GetAvailableNumberOfSensors.
@@ -79,16 +93,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 			CTreeNode oBelowPanel							= null;
 			CTreeNode oAddedPanel							= null;
 
-			oBelowLSNModule		= m_oHelperClass.SetSelectedTreeNode(oBelow, CMagicPanelNodeNames.Lsn300Module, true);
-			oAddedLSNModule		= m_oHelperClass.SetSelectedTreeNode(oMovedOrCopiedNode, CMagicPanelNodeNames.Lsn300Module, true);
-			if (oBelowLSNModule == null)
-			{
-				oBelowLSNModule	= m_oHelperClass.SetSelectedTreeNode(oBelow, CMagicPanelNodeNames.Lsn1500Module, true);
-			}
-			if (oAddedLSNModule == null)
-			{
-				oAddedLSNModule	= m_oHelperClass.SetSelectedTreeNode(oMovedOrCopiedNode, CMagicPanelNodeNames.Lsn1500Module, true);
-			}
+			oBelowLSNModule		= GetLSNModuleAbove(oBelow);
+			oAddedLSNModule		= GetLSNModuleAbove(oMovedOrCopiedNode);
 			oBelowPanel			= m_oHelperClass.SetSelectedTreeNode(oBelowLSNModule, CMagicPanelNodeNames.Panel, true);
 			oAddedPanel			= m_oHelperClass.SetSelectedTreeNode(oAddedLSNModule, CMagicPanelNodeNames.Panel, true);
 
@@ -159,13 +165,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 			oTempArr.Clear();
 			sPropertyFromNode					= oBelow.GetNodeName();
 			
-			oModule = m_oHelperClass.SetSelectedTreeNode(oBelow, CMagicPanelNodeNames.Lsn300Module, true);
-			// An LSN 300 module is looked for first and an LSN 1500 module only when none is found
-			// above the node.
-			if (oModule == null)
-			{
-				oModule = m_oHelperClass.SetSelectedTreeNode(oBelow, CMagicPanelNodeNames.Lsn1500Module, true);
-			}
+			oModule = GetLSNModuleAbove(oBelow);
 			if (oModule == null)
 			{
 				CExceptionLogger.WriteException(this.ToString() + "::GetAvailableNumberOfSensors(...)", null, "oLSNModule==null", false);
@@ -308,11 +308,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 			}
 			else
 			{
-				oLSNModule = m_oHelperClass.SetSelectedTreeNode(oNodeInQuestion, CMagicPanelNodeNames.Lsn300Module, true);
-				if (oLSNModule == null)
-				{
-					oLSNModule = m_oHelperClass.SetSelectedTreeNode(oNodeInQuestion, CMagicPanelNodeNames.Lsn1500Module, true);
-				}
+				oLSNModule = GetLSNModuleAbove(oNodeInQuestion);
 			}
 
 			if (oLSNModule != null)
