@@ -169,50 +169,58 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// File > Compare with another panel, which is this one as saved before the sensors were
+		/// added; fCompare gets the compare dialog.
+		/// </summary>
+		private static void CompareWithTheSavedPanel(CEditorRun oRun, Action<Form> fCompare)
+		{
+			oRun.Env.AttachObject(CEnvironmentClassKeys.NoNeedToShowConfirmation, CEnvironmentClassKeys.NoNeedToShowConfirmation);
+			oRun.View.m_oSave.PerformClick();
+			oRun.Env.RemoveObject(CEnvironmentClassKeys.NoNeedToShowConfirmation);
+			string sFolder = Path.Combine(CGlobalSettings.GetInstallPath(), "Configurations");
+			string sOther = "J2_" + DateTime.Now.Ticks;
+			CAccountData oAccount = (CAccountData)oRun.Env.GetObject(InterfaceModifiers.AccountInformation);
+			File.Copy(Path.Combine(sFolder, oAccount.Name + ".xml"), Path.Combine(sFolder, sOther + ".xml"));
+			CMagicPanelStart.GetAccount(sOther);
+			AddSensors(oRun);
+			When("Compare with", delegate(Form oList)
+			{
+				ListBox oBox = (ListBox)oList.Controls[0];
+				oBox.SelectedIndex = oBox.FindStringExact(sOther);
+				oList.DialogResult = DialogResult.OK;
+				When("CCompareAccountsDialog", fCompare);
+			});
+			try
+			{
+				CEditorRun.Click(oRun.View, "mnuFile_Compare");
+			}
+			finally
+			{
+				File.Delete(Path.Combine(sFolder, sOther + ".xml"));
+				File.Delete(Path.Combine(sFolder, oAccount.Name + ".xml"));
+			}
+		}
+
 		[Fact]
 		public void CompareWithAnotherPanelListsTheDifferences()
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				// The other panel is this one as saved before the sensors were added.
-				oRun.Env.AttachObject(CEnvironmentClassKeys.NoNeedToShowConfirmation, CEnvironmentClassKeys.NoNeedToShowConfirmation);
-				oRun.View.m_oSave.PerformClick();
-				oRun.Env.RemoveObject(CEnvironmentClassKeys.NoNeedToShowConfirmation);
-				string sFolder = Path.Combine(CGlobalSettings.GetInstallPath(), "Configurations");
-				string sOther = "J2_" + DateTime.Now.Ticks;
-				CAccountData oAccount = (CAccountData)oRun.Env.GetObject(InterfaceModifiers.AccountInformation);
-				File.Copy(Path.Combine(sFolder, oAccount.Name + ".xml"), Path.Combine(sFolder, sOther + ".xml"));
-				CMagicPanelStart.GetAccount(sOther);
-				AddSensors(oRun);
 				ArrayList oRemarks = new ArrayList();
-				When("Compare with", delegate(Form oList)
+				CompareWithTheSavedPanel(oRun, delegate(Form oCompare)
 				{
-					ListBox oBox = (ListBox)oList.Controls[0];
-					oBox.SelectedIndex = oBox.FindStringExact(sOther);
-					oList.DialogResult = DialogResult.OK;
-					When("CCompareAccountsDialog", delegate(Form oCompare)
+					Press(oCompare, "m_obtnBeginCompare");
+					DataTable oDifferences = (DataTable)CEditorRun.Field(oCompare, "m_oDifferences");
+					for(int i = 0; i < 100 && (oDifferences.Rows.Count == 0 || !((Button)CEditorRun.Field(oCompare, "m_obtnBeginCompare")).Enabled); i++)
 					{
-						Press(oCompare, "m_obtnBeginCompare");
-						DataTable oDifferences = (DataTable)CEditorRun.Field(oCompare, "m_oDifferences");
-						for(int i = 0; i < 100 && (oDifferences.Rows.Count == 0 || !((Button)CEditorRun.Field(oCompare, "m_obtnBeginCompare")).Enabled); i++)
-						{
-							Application.DoEvents();
-							System.Threading.Thread.Sleep(100);
-						}
-						foreach(DataRow oRow in oDifferences.Rows)
-							oRemarks.Add(oRow[0] + ": " + oRow[1]);
-						Press(oCompare, "m_obtnDone");
-					});
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(100);
+					}
+					foreach(DataRow oRow in oDifferences.Rows)
+						oRemarks.Add(oRow[0] + ": " + oRow[1]);
+					Press(oCompare, "m_obtnDone");
 				});
-				try
-				{
-					CEditorRun.Click(oRun.View, "mnuFile_Compare");
-				}
-				finally
-				{
-					File.Delete(Path.Combine(sFolder, sOther + ".xml"));
-					File.Delete(Path.Combine(sFolder, oAccount.Name + ".xml"));
-				}
 
 				Assert.Contains("EN Sensor: " + oRun.Env.GetResource(90303), (string[])oRemarks.ToArray(typeof(string)));
 			}
@@ -223,40 +231,16 @@ namespace Tests
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				oRun.Env.AttachObject(CEnvironmentClassKeys.NoNeedToShowConfirmation, CEnvironmentClassKeys.NoNeedToShowConfirmation);
-				oRun.View.m_oSave.PerformClick();
-				oRun.Env.RemoveObject(CEnvironmentClassKeys.NoNeedToShowConfirmation);
-				string sFolder = Path.Combine(CGlobalSettings.GetInstallPath(), "Configurations");
-				string sOther = "J2_" + DateTime.Now.Ticks;
-				CAccountData oAccount = (CAccountData)oRun.Env.GetObject(InterfaceModifiers.AccountInformation);
-				File.Copy(Path.Combine(sFolder, oAccount.Name + ".xml"), Path.Combine(sFolder, sOther + ".xml"));
-				CMagicPanelStart.GetAccount(sOther);
-				AddSensors(oRun);
-				When("Compare with", delegate(Form oList)
+				// Done right after Begin: the dialog closes while the compare still runs.
+				CompareWithTheSavedPanel(oRun, delegate(Form oCompare)
 				{
-					ListBox oBox = (ListBox)oList.Controls[0];
-					oBox.SelectedIndex = oBox.FindStringExact(sOther);
-					oList.DialogResult = DialogResult.OK;
-					// Done right after Begin: the dialog closes while the compare still runs.
-					When("CCompareAccountsDialog", delegate(Form oCompare)
-					{
-						Press(oCompare, "m_obtnBeginCompare");
-						Press(oCompare, "m_obtnDone");
-					});
+					Press(oCompare, "m_obtnBeginCompare");
+					Press(oCompare, "m_obtnDone");
 				});
-				try
+				for(int i = 0; i < 20; i++)
 				{
-					CEditorRun.Click(oRun.View, "mnuFile_Compare");
-					for(int i = 0; i < 20; i++)
-					{
-						Application.DoEvents();
-						System.Threading.Thread.Sleep(100);
-					}
-				}
-				finally
-				{
-					File.Delete(Path.Combine(sFolder, sOther + ".xml"));
-					File.Delete(Path.Combine(sFolder, oAccount.Name + ".xml"));
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(100);
 				}
 
 				Assert.True(oRun.View.Visible);
