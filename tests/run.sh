@@ -8,8 +8,18 @@ export MONO_IOMAP=all
 # The tests write the registry values an installer would (the editor's start does): keep them in a
 # registry of the test run's own, so that neither the machine's values nor another run's are used.
 export MONO_REGISTRY_PATH="$PWD/tests/bin/registry"
-rm -rf "$MONO_REGISTRY_PATH"
 # Where no TransferTool listens, the editor starts one as the installed service ("-install"); stop
 # the one this run started, so that it does not hold the port for later runs.
 trap 'pkill -f "$PWD/tests/bin/TransferTool.exe" || true' EXIT
-xvfb-run -a mono "$runner" tests/bin/Tests.dll -parallel none "$@"
+# Mono's libgdiplus now and then aborts natively while it deletes a font (a double free inside
+# fontconfig), and Mono's crash reporter then hangs. A run that ends by a signal or overruns its
+# time is started again, at most three times in all; a run whose tests fail ends with their result.
+for attempt in 1 2 3; do
+  rm -rf "$MONO_REGISTRY_PATH"
+  rc=0
+  timeout -k 10 900 xvfb-run -a mono "$runner" tests/bin/Tests.dll -parallel none "$@" || rc=$?
+  [ "$rc" -lt 124 ] && exit "$rc"
+  echo "tests/run.sh: the test run ended with $rc (signal or timeout), attempt $attempt of 3" >&2
+  pkill -f "$PWD/tests/bin/TransferTool.exe" || true
+done
+exit "$rc"
