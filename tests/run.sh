@@ -10,7 +10,8 @@ export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="$PWD/tests/bin/registry"
 # Where no TransferTool listens, the editor starts one as the installed service ("-install"); stop
 # the one this run started, so that it does not hold the port for later runs.
-trap 'pkill -f "$PWD/tests/bin/TransferTool.exe" || true' EXIT
+stop_transfer_tool() { pkill -f "$PWD/tests/bin/TransferTool.exe" || true; }
+trap stop_transfer_tool EXIT
 # Mono's libgdiplus now and then aborts natively while it deletes a font (a double free inside
 # fontconfig), and Mono's crash reporter then hangs. A run that ends by a signal or overruns its
 # time is started again, at most three times in all; a run whose tests fail ends with their result.
@@ -20,6 +21,6 @@ for attempt in 1 2 3; do
   timeout -k 10 900 xvfb-run -a mono "$runner" tests/bin/Tests.dll -parallel none "$@" || rc=$?
   [ "$rc" -lt 124 ] && exit "$rc"
   echo "tests/run.sh: the test run ended with $rc (signal or timeout), attempt $attempt of 3" >&2
-  pkill -f "$PWD/tests/bin/TransferTool.exe" || true
+  stop_transfer_tool
 done
 exit "$rc"
