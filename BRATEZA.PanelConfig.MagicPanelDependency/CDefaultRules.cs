@@ -266,9 +266,11 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 			m_oAddition.AddNodes(oLogicalNode, oLogicalNode.LinkedTreeNode, oRuleNode, 4, true, 
 					oLogicalNode.m_iNoOfSubNodes, true,ptrList);
 
-			for (iteLoop = 0 ; iteLoop < oLogicalNode.m_iNoOfSubNodes ; iteLoop++)
+			// ptrList holds only the nodes just created (the rules and their sub nodes), so rules
+			// the printer already had are neither counted nor changed.
+			for (iteLoop = 0 ; iteLoop < ptrList.Count ; iteLoop++)
 			{
-				oTempRuleNode = oLogicalNode.GetNode(iteLoop);
+				oTempRuleNode = (CTreeNode)ptrList[iteLoop];
 
 				if(oTempRuleNode.GetNodeName() == CMagicPanelNodeNames.RuleEvent)
 				{
@@ -313,8 +315,7 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 							break;
 					}
 
-					// Runs for every rule counted, including preexisting event rules beyond the
-					// fourth, whose child 0 only gets its name refreshed.
+					// Runs for every new rule counted.
 					m_oDependencyManager.UpdateDisplayNameOfNode(oTempConditionNode, oTempConditionNode.LinkedTreeNode);
 				}
 			}

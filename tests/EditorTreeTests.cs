@@ -190,6 +190,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PastedPrinterKeepsItsCopiedRulesAndGetsFourDefaultRulesAfterThem()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oModule = oRun.Add(oRun.Node("NETWORK/PANEL"), "IO_MODULE_RS232", 1);
+				CTreeNode oPrinter = oRun.Add(oRun.Add(oModule, "RS232_PORT", 1), "PRINTER", 1);
+				CTreeNode oPort = oRun.Add(oModule, "RS232_PORT", 1);
+				string sEvent = oRun.Env.GetResource(64561), sResult = oRun.Env.GetResource(64562);
+				oPrinter.GetNode(0).GetNode(0).SetPropertyValue(sEvent, "MP_ET_TROUBLE");
+				EditClick(oRun, oPrinter, 90146);
+				EditClick(oRun, oPort, 90147);
+				CTreeNode oPasted = oPort.GetNode("PRINTER");
+				CBasicHelperClass oHelper = new CBasicHelperClass();
+
+				Assert.Equal(8, oRun.Count(oPasted, "RULE_EVENT"));
+				Assert.Equal("MP_ET_TROUBLE", oHelper.GetSaveValue(sEvent, oPasted.GetNode(0).GetNode(0)));
+				Assert.Equal("MP_ET_FIRE", oHelper.GetSaveValue(sEvent, oPasted.GetNode(4).GetNode(0)));
+				Assert.Equal("MP_ET_TROUBLE", oHelper.GetSaveValue(sEvent, oPasted.GetNode(5).GetNode(0)));
+				Assert.Equal("TRIGGER_ADMIN", oPasted.GetNode(6).GetNode(0).GetNodeName());
+				Assert.Equal("OOT_ON", oHelper.GetSaveValue(sResult, oPasted.GetNode(6).GetNode(0)));
+			}
+		}
+
+		[Fact]
 		public void ShiftArrowPicksUpTheSensorAndReleasingShiftMovesIt()
 		{
 			using(CEditorRun oRun = new CEditorRun())
