@@ -176,27 +176,27 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 							int j = 0;
 							CTreeNode oTempNode = null;
 							CTreeNode oDefaultCondition = null;
+							ArrayList oAddedNodes = new ArrayList();
 
 							string sNetIDID = m_oEnv.GetResource(64604);
 							string sIDID = m_oEnv.GetResource(64607);
 							string sParameter1ID = m_oEnv.GetResource(64610);
 
-							// Two state rules are appended after the existing children, so the
-							// loop below also sees rules that were there before.
+							// Two state rules are appended after the existing children; the loop
+							// below sees only the nodes just created, not rules that were there before.
 							m_oAddition.AddNodes(oLogNode, oLogNode.LinkedTreeNode, oRuleNode, 2, true, 
-								oLogNode.m_iNoOfSubNodes, true);
+								oLogNode.m_iNoOfSubNodes, true, oAddedNodes);
 	
-							for (j = 0; j < oLogNode.m_iNoOfSubNodes; j++)
+							for (j = 0; j < oAddedNodes.Count; j++)
 							{
-								oTempNode = oLogNode.GetNode(j);
+								oTempNode = (CTreeNode)oAddedNodes[j];
 								if (oTempNode.GetNodeName() == CMagicPanelNodeNames.RuleState)
 								{
 									oDefaultCondition = oTempNode.GetNodeByType(CMagicPanelNodeNames.AllConditions);
 									if (oDefaultCondition != null)
 									{
 										// Counting only rules that have a condition: the first
-										// gets activation, the second activation-bypass, and any
-										// older rule just gets its net id and number rewritten.
+										// gets activation, the second activation-bypass.
 										No_of_R_added ++;
 
 										oDefaultCondition.SetPropertyValue(sNetIDID, CAllSiTypes.MP_SI_CITYTIE);
