@@ -130,8 +130,8 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 
 			ArrayList oCounterRef = new ArrayList();
 			oCheckIn.GetMultiplePropertyValues(CounterPropertyName, oRawCounterList);
-			// oRawCounterList is kept unchanged so an index found in the resolved list can be
-			// removed from the stored values.
+			// oRawCounterList is kept unchanged so the stored id that resolves to the counter can
+			// be removed from the stored values.
 			oCounterRef.AddRange(oRawCounterList);
 			this.ConvertToNodeReferences(oCheckIn, oCounterRef);			
 			bRetVal = oCounterRef.Contains(oCounterNodeToCheckFor);
@@ -139,9 +139,16 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency
 			{
 				if (bRetVal)
 				{
-					// This index matches the raw list only while every stored id resolves; an
-					// unresolved id earlier in the list shifts positions.
-					int iIndex = oCounterRef.IndexOf(oCounterNodeToCheckFor);	
+					// Each stored id is resolved on its own, so an unresolved id earlier in the
+					// list does not shift the position of the one removed.
+					int iIndex = -1;
+					ArrayList oOneCounter = new ArrayList();
+					while (!oOneCounter.Contains(oCounterNodeToCheckFor))
+					{
+						oOneCounter.Clear();
+						oOneCounter.Add(oRawCounterList[++iIndex]);
+						this.ConvertToNodeReferences(oCheckIn, oOneCounter);
+					}
 					oRawCounterList.RemoveAt(iIndex);
 					// The property is cleared before being rewritten, so the stored list becomes
 					// exactly the remaining entries.
