@@ -1577,17 +1577,16 @@ namespace BRATEZA.PanelConfig.MagicPanelDependency {
 				if(oNodeToBeDeleted.m_oDefaultNode.m_oSpecialProperties.Contains(MagicPanelSpecialProperties.CurrentConsumption)) 
 				{
 					CCurrentChecker oCurrentCheckerClass = new CCurrentChecker(m_oEnv);
-					// The detector's current is subtracted from the module. The redundant count is
-					// lowered only inside this block, so only for nodes that draw current.
+					// The detector's current is subtracted from the module.
 					oCurrentCheckerClass.UpdateCurrentProperty(oModule, "$rr20082", oNodeToBeDeleted, MagicPanelSpecialProperties.spCurrentConsumption, false);
-					//Update LSPProperty for LSN Module
-					if(oNodeToBeDeleted.m_oDefaultNode.m_oDefaultProperties.Contains(DefaultProperties.ppOnDeletion)  && oNodeToBeDeleted.m_oDefaultNode.m_oDefaultProperties[DefaultProperties.ppOnDeletion].ToString().IndexOf("--/$rr20026") >= 0) {
-						if (oRedundantModule != null) {
-							string sSensorNumber = m_oEnv.GetResource(20026) ;
-							int iRetVal = CBasicHelperClass.ConvertToInt(oRedundantModule.GetPropertyValue(sSensorNumber)) ;
-							iRetVal --;
-							oRedundantModule.SetPropertyValue(sSensorNumber, iRetVal.ToString());
-						}
+				}
+				//Update LSPProperty for LSN Module
+				if(oNodeToBeDeleted.m_oDefaultNode.m_oDefaultProperties.Contains(DefaultProperties.ppOnDeletion)  && oNodeToBeDeleted.m_oDefaultNode.m_oDefaultProperties[DefaultProperties.ppOnDeletion].ToString().IndexOf("--/$rr20026") >= 0) {
+					if (oRedundantModule != null) {
+						string sSensorNumber = m_oEnv.GetResource(20026) ;
+						int iRetVal = CBasicHelperClass.ConvertToInt(oRedundantModule.GetPropertyValue(sSensorNumber)) ;
+						iRetVal --;
+						oRedundantModule.SetPropertyValue(sSensorNumber, iRetVal.ToString());
 					}
 				}
 				if(oModule.IsEqualTo(sLN, Loop, true)) {
