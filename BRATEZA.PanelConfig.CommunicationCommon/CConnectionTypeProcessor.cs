@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Threading;
 using BRATEZA.PanelConfig.Common;
 
 namespace BRATEZA.PanelConfig.CommunicationCommon
@@ -28,7 +29,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 		protected CMessageProcessor m_oInitMessageProcessor;
 		protected CGenericFrmPanelView m_oGenericFrmPanelView = null;
 		//Mutexes
-		protected bool m_bMessageProcessingLock;
+		protected int m_iMessageProcessingLock;
 		
 		//Enum Object
 		protected CEnums m_oEnumsObject;
@@ -127,7 +128,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 			m_oSubMessageHandlers.TrimToSize();
 			m_oSentMessages = new SortedList();
 			m_oSentMessages.TrimToSize();
-			m_bMessageProcessingLock = false;
+			m_iMessageProcessingLock = 0;
 			m_oEnumsObject = null;
 		}
 
@@ -221,17 +222,9 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 			
 			try
 			{
-				if(m_bMessageProcessingLock)
+				while(Interlocked.CompareExchange(ref m_iMessageProcessingLock, 1, 0) != 0)
 				{
-					do
-					{
-						//wait
-					}while(m_bMessageProcessingLock);
-					m_bMessageProcessingLock = true;
-				}
-				else
-				{
-					m_bMessageProcessingLock = true;
+					//wait
 				}
 			
 				iSequenceNumber = m_iMessageNumbers;
@@ -240,12 +233,12 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 				else
 					m_iMessageNumbers++;
 
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 				bRet = true;
 			}
 			catch(Exception e)
 			{
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 			}
 			
 			return bRet;
@@ -258,17 +251,9 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 
 			try
 			{
-				if(m_bMessageProcessingLock)
+				while(Interlocked.CompareExchange(ref m_iMessageProcessingLock, 1, 0) != 0)
 				{
-					do
-					{
-						//wait
-					}while(m_bMessageProcessingLock);
-					m_bMessageProcessingLock = true;
-				}
-				else
-				{
-					m_bMessageProcessingLock = true;
+					//wait
 				}
 				
 				lock(m_oSentMessages)
@@ -293,11 +278,11 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 
 				}
 
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 			}
 			catch(Exception e)
 			{
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 				bRet = false;
 			}
 			
@@ -318,7 +303,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 			catch(Exception e)
 			{
 				bRet = false;
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 			}
 			
 			return bRet;
@@ -330,17 +315,9 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 		
 			try
 			{
-				if(m_bMessageProcessingLock)
+				while(Interlocked.CompareExchange(ref m_iMessageProcessingLock, 1, 0) != 0)
 				{
-					do
-					{
-						//wait
-					}while(m_bMessageProcessingLock);
-					m_bMessageProcessingLock = true;
-				}
-				else
-				{
-					m_bMessageProcessingLock = true;
+					//wait
 				}
 			
 				// Only requests are recorded; replies never are. A reused sequence number
@@ -361,11 +338,11 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 							oTempMessageObject;
 					}
 				}
-				m_bMessageProcessingLock = false;		
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);		
 			}
 			catch(Exception e)
 			{
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 			}
 		}
 
@@ -375,17 +352,9 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 
 			try
 			{
-				if(m_bMessageProcessingLock)
+				while(Interlocked.CompareExchange(ref m_iMessageProcessingLock, 1, 0) != 0)
 				{
-					do
-					{
-						//wait
-					}while(m_bMessageProcessingLock);
-					m_bMessageProcessingLock = true;
-				}
-				else
-				{
-					m_bMessageProcessingLock = true;
+					//wait
 				}
 			
 				// Returns null for an unknown number.
@@ -393,11 +362,11 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 				{
 					oTempMessageObject = (CMessageObject)(m_oSentMessages[iSequenceNumber]);
 				}
-				m_bMessageProcessingLock = false;		
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);		
 			}
 			catch(Exception e)
 			{
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 			}
 
 			return oTempMessageObject;
@@ -409,17 +378,9 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 
 			try
 			{
-				if(m_bMessageProcessingLock)
+				while(Interlocked.CompareExchange(ref m_iMessageProcessingLock, 1, 0) != 0)
 				{
-					do
-					{
-						//wait
-					}while(m_bMessageProcessingLock);
-					m_bMessageProcessingLock = true;
-				}
-				else
-				{
-					m_bMessageProcessingLock = true;
+					//wait
 				}
 			
 				if(m_oSentMessages.Contains(iSequenceNumber))
@@ -433,11 +394,11 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 						bRet = true;
 					}
 				}
-				m_bMessageProcessingLock = false;		
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);		
 			}
 			catch(Exception e)
 			{
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 			}
 
 			return bRet;
@@ -451,7 +412,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 			}
 			catch(Exception e)
 			{
-				m_bMessageProcessingLock = false;
+				Interlocked.Exchange(ref m_iMessageProcessingLock, 0);
 			}
 		}
 		
@@ -461,7 +422,7 @@ namespace BRATEZA.PanelConfig.CommunicationCommon
 		
 		public virtual void Dispose()
 		{
-			m_bMessageProcessingLock = true;
+			m_iMessageProcessingLock = 1;
 			
 			try
 			{

@@ -182,5 +182,31 @@ namespace Tests
 				oListener.Stop();
 			}
 		}
+
+		/// <summary>
+		/// A sending thread and the receive thread take sequence numbers at once: each number
+		/// still comes round once in every 256.
+		/// </summary>
+		[Fact]
+		public void SequenceNumbersTakenFromTwoThreadsAreNotRepeated()
+		{
+			CTestHandler oHandler = new CTestHandler(CProgramEnvironment.Create());
+			oHandler.CreateAllObjects();
+			int[] oCounts = new int[256];
+			ThreadStart oTake = delegate
+			{
+				byte iNumber = 0;
+				for (int i = 0; i < 256 * 2000; i++)
+				{
+					Assert.True(oHandler.Processor.GetFreeSequenceNumber(ref iNumber));
+					Interlocked.Increment(ref oCounts[iNumber]);
+				}
+			};
+			Thread oSender = new Thread(oTake);
+			oSender.Start();
+			oTake();
+			oSender.Join();
+			Assert.All(oCounts, n => Assert.Equal(4000, n));
+		}
 	}
 }
