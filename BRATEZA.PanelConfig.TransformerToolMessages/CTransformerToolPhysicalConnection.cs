@@ -43,11 +43,9 @@ namespace BRATEZA.PanelConfig.TransformerToolMessages
 			{
 				if (!this.m_bToolStart)
 				{
-					// Appends to m_sFlags itself, so a second start after a failure would add the
-					// port again.
-					m_sFlags += iPortNumber.ToString();
-
-					this.m_oProcessInfor = new ProcessStartInfo(m_sToolExe, m_sFlags);
+					// The port goes after the flags for this start only, so a start after a failure
+					// gives it once.
+					this.m_oProcessInfor = new ProcessStartInfo(m_sToolExe, m_sFlags + iPortNumber.ToString());
 					this.m_oProcessInfor.WindowStyle = ProcessWindowStyle.Minimized;
 					this.m_oNewProcess = Process.Start(this.m_oProcessInfor);
 					this.m_bToolStart = true;

@@ -72,16 +72,21 @@ namespace Tests
 
 		/// <summary>
 		/// Starts the tool as the editor does ("<exe> -R -t -s- -p<port>") and returns the version
-		/// list of its Init reply.
+		/// list of its Init reply. With sFirstExe, the first start is tried with that program.
 		/// </summary>
-		static string StartTool(CTestHandler oHandler)
+		static string StartTool(CTestHandler oHandler, string sFirstExe = null)
 		{
 			string sVersions = null;
 			ManualResetEvent oInit = new ManualResetEvent(false);
 			oHandler.CreateAllObjects();
 			oHandler.Processor.GetMessageProcessor(((byte)MessageTypes.Init).ToString()).OnSuccessDelegate =
 				delegate (CMessageProcessor oProcessor, object oData) { sVersions = (string)oData; oInit.Set(); };
-			oHandler.GetPhysicalConnection(TYPE_NAME).InitPhysicalConnection(FreePort(), IPAddress.Loopback);
+			CTransformerToolPhysicalConnection oConnection = (CTransformerToolPhysicalConnection)oHandler.GetPhysicalConnection(TYPE_NAME);
+			string sTool = oConnection.TransformerTool;
+			oConnection.TransformerTool = sFirstExe ?? sTool;
+			oConnection.InitPhysicalConnection(FreePort(), IPAddress.Loopback);
+			// After a failed start, the connection's next attempt starts the tool.
+			oConnection.TransformerTool = sTool;
 			oHandler.StartTimer();
 			Assert.True(oInit.WaitOne(30000));
 			return sVersions;
@@ -147,6 +152,24 @@ namespace Tests
 				Assert.NotEqual(0, oResult.ErrorNumber);
 				Assert.Equal("", oResult.FileName);
 				Assert.Contains(oResult.ErrorText, File.ReadAllText(oResult.ErrorFileName));
+			}
+			finally
+			{
+				oHandler.StopCommunication();
+			}
+		}
+
+		/// <summary>
+		/// A tool that cannot be started is started on the connection's next attempt, with its
+		/// port given once.
+		/// </summary>
+		[Fact]
+		public void TransformerToolStartsOnTheNextAttemptAfterAFailedStart()
+		{
+			CTestHandler oHandler = new CTestHandler(CProgramEnvironment.Create());
+			try
+			{
+				Assert.Contains("*", StartTool(oHandler, StandIn("NoSuchTool.exe")).Split(';'));
 			}
 			finally
 			{
