@@ -248,6 +248,8 @@ namespace BRATEZA.PanelConfig.MagicPanelCommunication
 
 		private void Failure(CMessageProcessor oMessageProcessor, byte oErrorCode, object oData)
 		{				
+			// Stopped first, as on success, so no tick closes the form under the message below.
+			m_oTimer.Stop();
 			DisconnectMessageProcessor.ProcessSuccessControls(true);
 			CommunicationHandler.StopCommunication();
 			m_oCommunicationHandler = null;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -357,6 +358,39 @@ namespace Tests
 				return !m_oHandler.LoggedIn;
 			});
 			Assert.False(m_oHandler.LoggedIn);
+		}
+
+		/// <summary>
+		/// Disconnect when the logout is refused (the panel was given another number): after the
+		/// confirmation one message, kept open past a countdown tick, ends the job; no second one.
+		/// </summary>
+		[Fact]
+		public void RefusedLogoutShowsOneMessage()
+		{
+			m_oServer.Panel.PanelNumber = 2;
+			List<Form> oMessages = new List<Form>();
+			DateTime oShown = DateTime.MaxValue;
+			RunJob(MagicPanelSpecificButtonTags.Disconnect, oForm =>
+			{
+				// The TransferTool's error is shown first.
+				if (oForm.GetType().Name == "ErrorDialog")
+					oForm.DialogResult = DialogResult.OK;
+				if (oForm.GetType().Name != "MessageBoxForm")
+					return false;
+				if (!oMessages.Contains(oForm))
+					oMessages.Add(oForm);
+				if (oMessages.Count == 1)
+					oForm.DialogResult = DialogResult.Yes;
+				else if (oShown == DateTime.MaxValue)
+					oShown = DateTime.Now;
+				else if (DateTime.Now > oShown.AddSeconds(2))
+				{
+					oForm.DialogResult = DialogResult.OK;
+					return true;
+				}
+				return false;
+			});
+			Assert.Equal(2, oMessages.Count);
 		}
 	}
 }
