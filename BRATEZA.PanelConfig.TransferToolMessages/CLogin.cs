@@ -323,12 +323,8 @@ namespace BRATEZA.PanelConfig.TransferToolMessages
 				}
 				if(m_cmbLogin.Items.Count > 0)
 				{
-                    // With two or more users, the second entry is preselected. With exactly one,
-                    // it is the first.
-                    if (m_cmbLogin.Items.Count >= 2) 
-                        m_cmbLogin.SelectedIndex = 1; 
-                    else
-                        m_cmbLogin.SelectedIndex = 0;
+                    // The first user is preselected, as the first panel is above.
+                    m_cmbLogin.SelectedIndex = 0;
                 }
 			}
 		}
