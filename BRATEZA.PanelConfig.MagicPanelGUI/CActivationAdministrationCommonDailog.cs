@@ -713,7 +713,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI{
 			if ( m_oWorkNode != m_oTreeNode && m_oTreeNode.LinkedTreeNode != null){
 				// The position is read before the original is deleted, and the replacement is
 				// inserted at that index in both the node model and the tree view.
-				int i = m_oParent.m_iNoOfSubNodes;
+				int i = m_oTreeNode.m_iIndex;
                 CDeletion oDelete = (CDeletion)m_oEnv.GetObject(CEnvironmentClassKeys.DeletionObject);
                 oDelete.ForcedDeleteNode(m_oTreeNode, m_oTreeNode.LinkedTreeNode);
                 m_oSpecificHelperClass.AddNode(m_oParent, m_oWorkNode, i);

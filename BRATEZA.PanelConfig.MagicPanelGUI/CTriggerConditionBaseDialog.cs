@@ -1374,7 +1374,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 
 		/// <summary>
 		/// Saves the shared dialog into its work node. When the action type changed, the old
-		/// activation node is deleted and the work node is added as the last child of the parent.
+		/// activation node is deleted and the work node is added at its place under the parent.
 		/// </summary>
 		protected bool UpdateActivationNode() {
 			ArrayList InvalidList = new ArrayList();
@@ -1392,7 +1392,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 			DependencyManager.UpdateDisplayNameOfNode(m_oActAdmDialog.WorkNode,m_oActAdmDialog.WorkNode.LinkedTreeNode);
 			if (m_oActAdmDialog.WorkNode != m_oActivationNode)	{
 				// The position is read before the deletion.
-				int position = m_oActAdmDialog.ParentNode.m_iNoOfSubNodes;
+				int position = m_oActivationNode.m_iIndex;
 				CDeletion oUpper = (CDeletion)m_oEnv.GetObject(CEnvironmentClassKeys.DeletionObject);
 				oUpper.ForcedDeleteNode(m_oActivationNode,m_oActivationNode.LinkedTreeNode);
 				m_oSpecificHelperClass.AddNode(m_oActAdmDialog.ParentNode,m_oActAdmDialog.WorkNode,position);

@@ -182,6 +182,50 @@ namespace Tests
 		}
 
 		[Fact]
+		public void OkOnAStatusActionMadeAnAdministrationPutsTheAdministrationInItsPlace()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
+				oRun.Add(oLogical, "STATUS_GROUP", 1);
+				CTreeNode oRule = oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+				CTreeNode oAdmin = oRun.Add(oRule, "GENERAL_ADMINISTRATION", 1);
+				CTreeNode oAction = oRule.GetNode("STATUS_ACTION");
+				int iPlace = oAction.m_iIndex;
+
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oAction, delegate(SortedList oControls) { ((ComboBox)oControls["m_ocmb_rr20091"]).SelectedItem = "Bypass"; }));
+				Assert.Null(oRule.GetNode("STATUS_ACTION"));
+				Assert.Equal("GENERAL_ADMINISTRATION", oRule.GetNode(iPlace).GetNodeName());
+				Assert.NotSame(oAdmin, oRule.GetNode(iPlace));
+				Assert.Same(oRule.GetNode(iPlace), oRule.LinkedTreeNode.Nodes[iPlace].Tag);
+			}
+		}
+
+		[Fact]
+		public void OkOnATriggerWhoseStatusActionIsMadeAnAdministrationPutsTheAdministrationInItsPlace()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
+				oRun.Add(oLogical, "STATUS_GROUP", 1);
+				CTreeNode oRule = oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+				CTreeNode oAdmin = oRun.Add(oRule, "GENERAL_ADMINISTRATION", 1);
+				CTreeNode oTrigger = oRun.Add(oRule, "TRIGGER_STATE", 1);
+				int iPlace = oRule.GetNode("STATUS_ACTION").m_iIndex;
+
+				Assert.Equal(DialogResult.OK, OkOn(oRun, oTrigger, delegate(SortedList oControls)
+				{
+					ComboBox oAction = (ComboBox)oControls["m_ocmb_Action"];
+					oAction.SelectedItem = "Bypass";
+					CEditorRun.Call(oAction.FindForm(), "m_ocmb_Action_SelectionChangeCommitted");
+				}));
+				Assert.Null(oRule.GetNode("STATUS_ACTION"));
+				Assert.Equal("GENERAL_ADMINISTRATION", oRule.GetNode(iPlace).GetNodeName());
+				Assert.NotSame(oAdmin, oRule.GetNode(iPlace));
+			}
+		}
+
+		[Fact]
 		public void OkOnADow1171RefusesAMinimumOfZeroWhileItsCheckBoxIsTicked()
 		{
 			using(CEditorRun oRun = new CEditorRun())
