@@ -321,6 +321,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI {
 			}
 			catch {
 				m_oActAdmDialog = null;
+				m_oActivationNode = null;
 				m_bActivationEnabled = false;
 			}
 
