@@ -189,6 +189,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 
             if (this.m_oDialogResult == DialogResult.OK)
             {
+                // Every node assigned on OK; the point loop below reduces m_oAllAddedNodes.
+                ArrayList oAllAssigned = new ArrayList(m_oAllAddedNodes);
                 /// if the Assigned list is changed or if the group is changed from a different usage type to this usage type
                 if ((m_oALstNewAssigned.Count > 0) || (iCountDiff != 0))
                 {
@@ -221,8 +223,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                         if ((oConnALst.Count > 0) && (m_oAllAddedNodes.Contains(oConnALst[0])))
                         {
                             // Removing the node here means no second point is created for it.
-                            // After this loop, m_oAllAddedNodes holds only nodes without a point,
-                            // and the day mode step below sees that reduced set.
+                            // After this loop, m_oAllAddedNodes holds only nodes without a point.
                             m_oAllAddedNodes.Remove((oConnALst[0]));
                             continue;
                         }
@@ -256,8 +257,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
                 sMode = m_oTreeNode.GetPropertyValue(m_sDayModeProperty);
                 if (m_bDayModeChanged == true)
                 {
-                    //if assigned newly added SIs based on current day mode of zone
-                    foreach (object oObj in m_oAllAddedNodes)
+                    //if changed, assign every SI of the zone the current day mode of zone
+                    foreach (object oObj in oAllAssigned)
                     {
                         oNode = (CTreeNode)(oObj);
                         oNode.SetPropertyValue(m_sDayNightModeProperty, sMode);
