@@ -524,7 +524,7 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar {
 			this.m_orad_SearchAbove.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("m_orad_SearchAbove.RightToLeft")));
 			this.m_orad_SearchAbove.Size = ((System.Drawing.Size)(resources.GetObject("m_orad_SearchAbove.Size")));
 			this.m_orad_SearchAbove.TabIndex = ((int)(resources.GetObject("m_orad_SearchAbove.TabIndex")));
-			this.m_orad_SearchAbove.Tag = Below;
+			this.m_orad_SearchAbove.Tag = Above;
 			this.m_orad_SearchAbove.Text = resources.GetString("m_orad_SearchAbove.Text");
 			this.m_orad_SearchAbove.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("m_orad_SearchAbove.TextAlign")));
 			this.m_orad_SearchAbove.Visible = ((bool)(resources.GetObject("m_orad_SearchAbove.Visible")));
@@ -550,7 +550,7 @@ namespace BRATEZA.PanelConfig.MagicPanelToolbar {
 			this.m_orad_SearchBelow.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("m_orad_SearchBelow.RightToLeft")));
 			this.m_orad_SearchBelow.Size = ((System.Drawing.Size)(resources.GetObject("m_orad_SearchBelow.Size")));
 			this.m_orad_SearchBelow.TabIndex = ((int)(resources.GetObject("m_orad_SearchBelow.TabIndex")));
-			this.m_orad_SearchBelow.Tag = Above;
+			this.m_orad_SearchBelow.Tag = Below;
 			this.m_orad_SearchBelow.Text = resources.GetString("m_orad_SearchBelow.Text");
 			this.m_orad_SearchBelow.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("m_orad_SearchBelow.TextAlign")));
 			this.m_orad_SearchBelow.Visible = ((bool)(resources.GetObject("m_orad_SearchBelow.Visible")));

@@ -142,6 +142,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FindAboveSearchesTheParentChainOfTheSelectedNode()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oBus = AddSensors(oRun);
+				oRun.View.m_otvMainTreeView.SelectedNode = oBus.LinkedTreeNode;
+				int iFound = -1;
+				When("CFindDialog", delegate(Form oFind)
+				{
+					((RadioButton)CEditorRun.Field(oFind, "m_orad_SearchAbove")).Checked = true;
+					((TextBox)CEditorRun.Field(oFind, "m_otxt_SearchString")).Text = "LSN*";
+					When("CFindResultsDialog", delegate(Form oResults)
+					{
+						iFound = ((DataTable)CEditorRun.Field(oResults, "m_oFoundNodes")).Rows.Count;
+						Press(oResults, "m_obtn_Goto");
+					});
+					Press(oFind, "m_oFind");
+				});
+				CEditorRun.Click(oRun.View, "mnuOp_Nr_FindNode");
+
+				// The bus and its LSN module; the sensors below the bus are not searched.
+				Assert.Equal(2, iFound);
+			}
+		}
+
+		[Fact]
 		public void FindByLogicalAddressMatchesTheSiTypeAndTheNumberPattern()
 		{
 			using(CEditorRun oRun = new CEditorRun())
