@@ -61,12 +61,9 @@ namespace BRATEZA.PanelConfig.ConfigControl
 
 		public override void m_oPrint_Click(Object sender, System.EventArgs e)
 		{
-			// The report dialog is built on the first Print or SaveAs click and then reused. Later
-			// clicks use the data that was set on that first click.
-			if (oReportDlg == null)
-			{
-				CreateReport();
-			}
+			// The report dialog is built on the first Print or SaveAs click and then reused; each
+			// click gives it the grid's current data.
+			CreateReport();
 
 			if (oReportDlg != null)
 			{
@@ -76,10 +73,7 @@ namespace BRATEZA.PanelConfig.ConfigControl
 
 		public override void m_oSaveAs_Click(System.Object sender, System.EventArgs e)
 		{
-			if (oReportDlg == null)
-			{
-				CreateReport();
-			}
+			CreateReport();
 
 			if (oReportDlg != null)
 			{

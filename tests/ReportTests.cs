@@ -260,6 +260,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SaveAsAgainAfterTheTableChangedSavesTheChangedRows()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				DataTable oTable = new DataTable("Module list");
+				oTable.Columns.Add("Slot");
+				oTable.Columns.Add("Module");
+				oTable.Rows.Add("1", "LSN1500 Module");
+				string sFile = Path.Combine(oRun.Scratch, "modules2.txt");
+				Timer oName = null;
+				Timer oSave = When<CTabularDisplayWithReport>(delegate(CTabularDisplayWithReport oDisplay)
+				{
+					Button oSaveAs = (Button)CEditorRun.Field(oDisplay, "m_oSaveAs");
+					oName = SaveAs(Path.Combine(oRun.Scratch, "modules1.txt"));
+					oSaveAs.PerformClick();
+					oTable.Rows[0][1] = "IO Module";
+					oName = SaveAs(sFile);
+					oSaveAs.PerformClick();
+					oDisplay.Close();
+				});
+				oRun.NodeControl.ShowDataTable(oTable, "");
+				oSave.Stop();
+				if(oName != null)
+					oName.Stop();
+
+				Assert.EndsWith("\r\n1\tIO Module\r\n", File.ReadAllText(sFile));
+			}
+		}
+
+		[Fact]
 		public void ConsistencyCheckResultsSaveTheShownFieldsUnderTheDialogCaption()
 		{
 			using(CEditorRun oRun = new CEditorRun())
