@@ -17,6 +17,9 @@ namespace BRATEZA.PanelConfig.Common{
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+
+			m_oTabPage1=new TabPage();
+			m_oSetSecurityDataGrid=new CSetSecurityDataGrid(m_oEnv);
 		}
 
 		// Adding the constructor with the Env.

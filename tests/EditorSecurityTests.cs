@@ -72,6 +72,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheDialogBuiltWithoutEnvironmentShowsTheGridOfTheNode()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oPanel = oRun.Node("NETWORK/PANEL");
+				SortedList oLabels = new SortedList();
+				oLabels[oRun.Env.GetResource(20004)] = "Panel type";
+				CGenericSecurityDlg oDialog = new CGenericSecurityDlg();
+				oDialog.SetAttributes(oPanel, oLabels, new SortedList(), "Panel");
+				oDialog.Show();
+				DataView oRows = (DataView)((CSetSecurityDataGrid)CEditorRun.Field(oDialog, "m_oSetSecurityDataGrid")).SetSecurityDataGrid.DataSource;
+				Assert.Equal("Panel type", oRows[0]["Set Permisions for:"]);
+				oDialog.Close();
+			}
+		}
+
+		[Fact]
 		public void TheGltPortSecurityDialogOffersTheFieldsOfItsAdvancedDialog()
 		{
 			using(CEditorRun oRun = new CEditorRun())
