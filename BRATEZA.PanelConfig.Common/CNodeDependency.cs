@@ -1301,8 +1301,8 @@ namespace BRATEZA.PanelConfig.Common
 					}
 					else
 					{
-						// Next-available takes the highest peer number, not that number plus one,
-						// starting from start.
+						// Next-available takes one above the highest peer number, or start when
+						// no peer is numbered at start or above.
 						iMatchingLength = iStartPos;
 						for(int i = 0; i < unique.Count; i++)
 						{
@@ -1314,9 +1314,9 @@ namespace BRATEZA.PanelConfig.Common
 								iLenghtOfInitialString = iKeyValLen-iEnd;
 								sIndexInString = sPerNodeActualProperty.Substring(iCounter, iLenghtOfInitialString);
 								iMatchingIndex = CBasicHelperClass.ConvertToInt(sIndexInString);
-								if(iMatchingIndex > iMatchingLength)
+								if(iMatchingIndex >= iMatchingLength)
 								{
-									iMatchingLength = iMatchingIndex;
+									iMatchingLength = iMatchingIndex + 1;
 								}
 							}
 						}

@@ -427,6 +427,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AutoFillNextAvailableNumbersAnAddedSensorAboveItsPeers()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				// A fill rule as the application XML gives one: the text "S?" numbered within the bus.
+				CDefaultNode oSensor = (CDefaultNode)oRun.Env.m_oDefaultNodesTable["EN_SENSOR"];
+				string sText = oRun.Env.GetResource(20003);
+				oSensor.m_oProperties[oSensor.m_oPropertyNames.IndexOf(sText)] = "S?";
+				oSensor.AddDefaultNodeProperty("Auto_FILL_rr20003", "FillUpWithNextAvailable,From/1,To/9,UniqueFor/NN,Scope/LSN_BUS");
+				CTreeNode oBus = Bus(oRun, 1);
+				oRun.Add(oBus, "EN_SENSOR", 1);
+				Assert.Equal("S1", oBus.GetNode(0).GetPropertyValue(sText));
+				Assert.Equal("S2", oBus.GetNode(1).GetPropertyValue(sText));
+			}
+		}
+
+		[Fact]
 		public void AddedModulesTakeFreeSlotsPastTheLsn1500sSecondSlotAndPassTheConflictCheck()
 		{
 			using(CEditorRun oRun = new CEditorRun())
