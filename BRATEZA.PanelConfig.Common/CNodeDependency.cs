@@ -1982,9 +1982,9 @@ namespace BRATEZA.PanelConfig.Common
 						iStartingValue = oHelper.GetIntegerValue(oKeyValueMapping, DefaultProperties.StartKeyword);
 						if(iStartingValue != int.MinValue)
 						{
-							// bHunter is never reset between properties. Once a rule lacks end,
-							// uniqueFor or scope, range and uniqueness checks are skipped for
-							// every later verify rule of the node.
+							// bHunter is set again for each rule. A rule that lacks end, uniqueFor
+							// or scope skips its own range and uniqueness checks only.
+							bHunter = true ;
 							if(bHunter)
 							{
 								iEndingValue = oHelper.GetIntegerValue(oKeyValueMapping, DefaultProperties.EndKeyword);

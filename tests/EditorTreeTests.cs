@@ -444,6 +444,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AVerifyRuleAfterOneWithoutEndStillChecksItsRange()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				// Verify rules as the application XML gives them: the first has no end, the second
+				// wants an address from 5 to 9.
+				CDefaultNode oSensor = (CDefaultNode)oRun.Env.m_oDefaultNodesTable["EN_SENSOR"];
+				oSensor.AddDefaultNodeProperty("Verify_rr20005", "Start/1");
+				oSensor.AddDefaultNodeProperty("Verify_rr20011", "Start/5,End/9,UniqueFor/NULL,ScopeOfUniqueness/NULL");
+				CTreeNode oNode = Bus(oRun, 1).GetNode(0);
+				System.Collections.ArrayList oErrors = new System.Collections.ArrayList();
+				((CDependencyManager)oRun.Env.GetObject(CEnvironmentClassKeys.DependencyManagerKey)).CheckForCorrectValues(oNode, oNode.LinkedTreeNode, oErrors, null, null);
+				// The lower limit of the second rule is reported: its address 1 is below 5.
+				Assert.Contains(oRun.Env.GetResource(20011) + " -> " + oRun.Env.GetResource(90071) + " \"5\".", oErrors.ToArray());
+			}
+		}
+
+		[Fact]
 		public void AddedModulesTakeFreeSlotsPastTheLsn1500sSecondSlotAndPassTheConflictCheck()
 		{
 			using(CEditorRun oRun = new CEditorRun())
