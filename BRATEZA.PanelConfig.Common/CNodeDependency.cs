@@ -1301,8 +1301,8 @@ namespace BRATEZA.PanelConfig.Common
 					}
 					else
 					{
-						// Next-available takes one above the highest peer number, or start when
-						// no peer is numbered at start or above.
+						// Next-available takes one above the highest peer number, but not past end,
+						// or start when no peer is numbered at start or above.
 						iMatchingLength = iStartPos;
 						for(int i = 0; i < unique.Count; i++)
 						{
@@ -1316,7 +1316,7 @@ namespace BRATEZA.PanelConfig.Common
 								iMatchingIndex = CBasicHelperClass.ConvertToInt(sIndexInString);
 								if(iMatchingIndex >= iMatchingLength)
 								{
-									iMatchingLength = iMatchingIndex + 1;
+									iMatchingLength = Math.Min(iMatchingIndex + 1, iEndPos);
 								}
 							}
 						}
