@@ -116,25 +116,39 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// Operations > Find: fOptions fills the find dialog, Find lists the nodes found and Goto
+		/// selects the one at iRow (the first when it is below 0). Returns the number found.
+		/// </summary>
+		static int Find(CEditorRun oRun, Action<Form> fOptions, int iRow = -1)
+		{
+			int iFound = -1;
+			When("CFindDialog", delegate(Form oFind)
+			{
+				fOptions(oFind);
+				When("CFindResultsDialog", delegate(Form oResults)
+				{
+					iFound = ((DataTable)CEditorRun.Field(oResults, "m_oFoundNodes")).Rows.Count;
+					if(iRow >= 0)
+						((DataGrid)CEditorRun.Field(oResults, "m_oDataGrid")).CurrentRowIndex = iRow;
+					Press(oResults, "m_obtn_Goto");
+				});
+				Press(oFind, "m_oFind");
+			});
+			CEditorRun.Click(oRun.View, "mnuOp_Nr_FindNode");
+			return iFound;
+		}
+
 		[Fact]
 		public void FindWithWildcardsListsTheSensorsAndGotoSelectsOne()
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
 				CTreeNode oBus = AddSensors(oRun);
-				int iFound = -1;
-				When("CFindDialog", delegate(Form oFind)
+				int iFound = Find(oRun, delegate(Form oFind)
 				{
 					((TextBox)CEditorRun.Field(oFind, "m_otxt_SearchString")).Text = "EN S?nsor";
-					When("CFindResultsDialog", delegate(Form oResults)
-					{
-						iFound = ((DataTable)CEditorRun.Field(oResults, "m_oFoundNodes")).Rows.Count;
-						((DataGrid)CEditorRun.Field(oResults, "m_oDataGrid")).CurrentRowIndex = 1;
-						Press(oResults, "m_obtn_Goto");
-					});
-					Press(oFind, "m_oFind");
-				});
-				CEditorRun.Click(oRun.View, "mnuOp_Nr_FindNode");
+				}, 1);
 
 				Assert.Equal(2, iFound);
 				Assert.Same(oBus.GetNode(1), oRun.View.m_otvMainTreeView.SelectedNode.Tag);
@@ -148,19 +162,11 @@ namespace Tests
 			{
 				CTreeNode oBus = AddSensors(oRun);
 				oRun.View.m_otvMainTreeView.SelectedNode = oBus.LinkedTreeNode;
-				int iFound = -1;
-				When("CFindDialog", delegate(Form oFind)
+				int iFound = Find(oRun, delegate(Form oFind)
 				{
 					((RadioButton)CEditorRun.Field(oFind, "m_orad_SearchAbove")).Checked = true;
 					((TextBox)CEditorRun.Field(oFind, "m_otxt_SearchString")).Text = "LSN*";
-					When("CFindResultsDialog", delegate(Form oResults)
-					{
-						iFound = ((DataTable)CEditorRun.Field(oResults, "m_oFoundNodes")).Rows.Count;
-						Press(oResults, "m_obtn_Goto");
-					});
-					Press(oFind, "m_oFind");
 				});
-				CEditorRun.Click(oRun.View, "mnuOp_Nr_FindNode");
 
 				// The bus and its LSN module; the sensors below the bus are not searched.
 				Assert.Equal(2, iFound);
@@ -174,21 +180,13 @@ namespace Tests
 			{
 				CTreeNode oSensor = AddSensors(oRun).GetNode(1);
 				oSensor.SetPropertyValue(oRun.Env.GetResource(20005), "12");
-				int iFound = -1;
-				When("CFindDialog", delegate(Form oFind)
+				int iFound = Find(oRun, delegate(Form oFind)
 				{
 					((TabControl)CEditorRun.Field(oFind, "m_oMainTabControl")).SelectedIndex = 1;
 					ComboBox oType = (ComboBox)CEditorRun.Field(oFind, "m_ocmb_siType");
 					oType.SelectedIndex = oType.FindStringExact("Point");
 					((TextBox)CEditorRun.Field(oFind, "m_otxt_SiNumber")).Text = "1#";
-					When("CFindResultsDialog", delegate(Form oResults)
-					{
-						iFound = ((DataTable)CEditorRun.Field(oResults, "m_oFoundNodes")).Rows.Count;
-						Press(oResults, "m_obtn_Goto");
-					});
-					Press(oFind, "m_oFind");
 				});
-				CEditorRun.Click(oRun.View, "mnuOp_Nr_FindNode");
 
 				Assert.Equal(1, iFound);
 				Assert.Same(oSensor, oRun.View.m_otvMainTreeView.SelectedNode.Tag);

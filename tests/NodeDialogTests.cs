@@ -72,9 +72,7 @@ namespace Tests
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
-				oRun.Add(oLogical, "STATUS_GROUP", 1);
-				CTreeNode oRule = oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+				CTreeNode oRule = StatusRule(oRun);
 				oRun.Add(oRule, "STATUS_ACTION", 1);
 				CTreeNode oTrigger = oRun.Add(oRule, "TRIGGER_STATE", 1);
 				DialogResult oResult = OkOn(oRun, oTrigger, delegate(SortedList oControls)
@@ -156,14 +154,20 @@ namespace Tests
 			}
 		}
 
+		/// <summary>A rule event of a new status group under the panel's logical grouping.</summary>
+		static CTreeNode StatusRule(CEditorRun oRun)
+		{
+			CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
+			oRun.Add(oLogical, "STATUS_GROUP", 1);
+			return oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+		}
+
 		[Fact]
 		public void OkOnAGeneralAdministrationKeepsItForACommandAndMakesAnActivationOfASwitchOn()
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
-				oRun.Add(oLogical, "STATUS_GROUP", 1);
-				CTreeNode oRule = oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+				CTreeNode oRule = StatusRule(oRun);
 				CTreeNode oAdmin = oRun.Add(oRule, "GENERAL_ADMINISTRATION", 1);
 				oRun.View.m_otvMainTreeView.SelectedNode = oAdmin.LinkedTreeNode;
 				oRun.NodeControl.TreeViewSingleClick();
@@ -186,9 +190,7 @@ namespace Tests
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
-				oRun.Add(oLogical, "STATUS_GROUP", 1);
-				CTreeNode oRule = oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+				CTreeNode oRule = StatusRule(oRun);
 				CTreeNode oAdmin = oRun.Add(oRule, "GENERAL_ADMINISTRATION", 1);
 				CTreeNode oAction = oRule.GetNode("STATUS_ACTION");
 				int iPlace = oAction.m_iIndex;
@@ -206,9 +208,7 @@ namespace Tests
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				CTreeNode oLogical = oRun.Node("NETWORK/PANEL/Logical_Grouping");
-				oRun.Add(oLogical, "STATUS_GROUP", 1);
-				CTreeNode oRule = oRun.Add(oLogical.GetNode("STATUS_GROUP"), "RULE_EVENT", 1);
+				CTreeNode oRule = StatusRule(oRun);
 				CTreeNode oAdmin = oRun.Add(oRule, "GENERAL_ADMINISTRATION", 1);
 				CTreeNode oTrigger = oRun.Add(oRule, "TRIGGER_STATE", 1);
 				int iPlace = oRule.GetNode("STATUS_ACTION").m_iIndex;

@@ -214,15 +214,22 @@ namespace Tests
 			}
 		}
 
+		/// <summary>The table a table dialog shows: one LSN1500 module in slot 1.</summary>
+		static DataTable ModuleTable()
+		{
+			DataTable oTable = new DataTable("Module list");
+			oTable.Columns.Add("Slot");
+			oTable.Columns.Add("Module");
+			oTable.Rows.Add("1", "LSN1500 Module");
+			return oTable;
+		}
+
 		[Fact]
 		public void PrintToFileFromATableDialogWritesTheTable()
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				DataTable oTable = new DataTable("Module list");
-				oTable.Columns.Add("Slot");
-				oTable.Columns.Add("Module");
-				oTable.Rows.Add("1", "LSN1500 Module");
+				DataTable oTable = ModuleTable();
 				string sFile = Path.Combine(oRun.Scratch, "modules.txt");
 				Timer oName = null;
 				Timer oPrinter = null;
@@ -264,10 +271,7 @@ namespace Tests
 		{
 			using(CEditorRun oRun = new CEditorRun())
 			{
-				DataTable oTable = new DataTable("Module list");
-				oTable.Columns.Add("Slot");
-				oTable.Columns.Add("Module");
-				oTable.Rows.Add("1", "LSN1500 Module");
+				DataTable oTable = ModuleTable();
 				string sFile = Path.Combine(oRun.Scratch, "modules2.txt");
 				Timer oName = null;
 				Timer oSave = When<CTabularDisplayWithReport>(delegate(CTabularDisplayWithReport oDisplay)
