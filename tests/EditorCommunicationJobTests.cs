@@ -368,13 +368,13 @@ namespace Tests
 		public void RefusedLogoutShowsOneMessage()
 		{
 			m_oServer.Panel.PanelNumber = 2;
+			// The TransferTool's error is not shown: its dialog would run on the receive thread.
+			CConnectionTypeProcessorTransferTool oProcessors = (CConnectionTypeProcessorTransferTool)m_oHandler.GetConnectionTypeProcessor(MessageHandlerTypes.TransferTool);
+			((CTransferToolMessageProcessor)oProcessors.GetMessageProcessor(((byte)MessageTypes.Logout).ToString())).ShowErrors = false;
 			List<Form> oMessages = new List<Form>();
 			DateTime oShown = DateTime.MaxValue;
 			RunJob(MagicPanelSpecificButtonTags.Disconnect, oForm =>
 			{
-				// The TransferTool's error is shown first.
-				if (oForm.GetType().Name == "ErrorDialog")
-					oForm.DialogResult = DialogResult.OK;
 				if (oForm.GetType().Name != "MessageBoxForm")
 					return false;
 				if (!oMessages.Contains(oForm))
