@@ -14,13 +14,14 @@ stop_transfer_tool() { pkill -f "$PWD/tests/bin/TransferTool.exe" || true; }
 trap stop_transfer_tool EXIT
 # Mono's libgdiplus now and then aborts natively while it deletes a font (a double free inside
 # fontconfig), and Mono's crash reporter then hangs. A run that ends by a signal or overruns its
-# time is started again, at most three times in all; a run whose tests fail ends with their result.
-for attempt in 1 2 3; do
+# time is started again, at most five times in all (five hung runs of 600 s stay inside CI's time);
+# a run whose tests fail ends with their result.
+for attempt in 1 2 3 4 5; do
   rm -rf "$MONO_REGISTRY_PATH"
   rc=0
-  timeout -k 10 900 xvfb-run -a mono "$runner" tests/bin/Tests.dll -parallel none "$@" || rc=$?
+  timeout -k 10 600 xvfb-run -a mono "$runner" tests/bin/Tests.dll -parallel none "$@" || rc=$?
   [ "$rc" -lt 124 ] && exit "$rc"
-  echo "tests/run.sh: the test run ended with $rc (signal or timeout), attempt $attempt of 3" >&2
+  echo "tests/run.sh: the test run ended with $rc (signal or timeout), attempt $attempt of 5" >&2
   stop_transfer_tool
 done
 exit "$rc"
