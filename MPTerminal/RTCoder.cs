@@ -367,7 +367,7 @@ namespace MPTerminal
 					bool bForeground = cf2;
 					bool bFilled = RTCID.DrawFilledCircle == cmdID;
 					if (cf1)
-						_lcd.DrawCircleQuadrant(new Point(x,y), radius, bForeground, bFilled, GetCircleQuadrant(cf2, cf3));
+						_lcd.DrawCircleQuadrant(new Point(x,y), radius, bForeground, bFilled, GetCircleQuadrant(cf0, cf3));
 					else
 						_lcd.DrawCircle(new Point(x,y), radius, bForeground, bFilled);
 				}

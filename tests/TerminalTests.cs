@@ -36,6 +36,7 @@ namespace Tests
 			rt.AddRange(new byte[] { 0x72, 50, 50, 20, 10 });				// filled rectangle (50,50) 20x10
 			rt.AddRange(new byte[] { 0x92, 0x80, 200, 100, 1, 8, 1, 0x81 });	// inline bitmap at (200,100): 8x1, 10000001
 			rt.AddRange(new byte[] { 0xB2, 120, 90, 10 });					// filled circle (120,90) r 10
+			rt.AddRange(new byte[] { 0xB6, 30, 100, 10 });					// filled right top quadrant (30,100) r 10, foreground
 			rt.AddRange(new byte[] { 0x02 });								// acknowledge and repaint
 			coder.GetType().GetMethod("ExecuteCmd").Invoke(coder, new object[] { new MemoryStream(rt.ToArray()) });
 
@@ -50,6 +51,8 @@ namespace Tests
 			Assert.False(black(203, 100));
 			Assert.True(black(120, 90));
 			Assert.False(black(120, 105));
+			Assert.True(black(35, 95));
+			Assert.False(black(35, 105));
 		}
 
 		[Fact]
