@@ -251,8 +251,7 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 				oTelephoneNumber =((Control)m_oControlList["m_otxti_rr20012"]);
 				if(oTelephoneNumber !=null)
 				{
-					// Both branches lock the number and force it to be saved, whether or not it is
-					// a fixed sub-number.
+					// A fixed sub-number is locked but still saved; any other number is editable.
 					if(m_oNodeDependency.IsFixedSubNumber(m_oTreeNode))
 					{
 						oTelephoneNumber.Enabled = false;
@@ -260,8 +259,8 @@ namespace BRATEZA.PanelConfig.MagicPanelGUI
 					}
 					else
 					{
-						oTelephoneNumber.Enabled = false;
-						oTelephoneNumber.Tag = base.AlwaysSaveThisProperty;
+						oTelephoneNumber.Enabled = true;
+						oTelephoneNumber.Tag = null;
 					}
 				}
 				//Configure Communication Element dialog if current fax/data number is an IRDA number or not

@@ -154,6 +154,28 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void OkOnARemoteTransferSavesTheSubNumberTheUserEdits()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				CTreeNode oTransfer = oRun.Add(oRun.Node("NETWORK/PANEL/Logical_Grouping/Panel_Communication"), "TRANSFER", 1);
+				string sSubNumber = oRun.Env.GetResource(20012);
+				oTransfer.SetPropertyValue(sSubNumber, "3");
+				bool bEditable = false;
+				DialogResult oResult = OkOn(oRun, oTransfer, delegate(SortedList oControls)
+				{
+					TextBox oBox = (TextBox)oControls["m_otxti_rr20012"];
+					bEditable = oBox.Enabled;
+					oBox.Text = "4";
+				});
+
+				Assert.True(bEditable);
+				Assert.Equal(DialogResult.OK, oResult);
+				Assert.Equal("4", oTransfer.GetPropertyValue(sSubNumber));
+			}
+		}
+
 		/// <summary>A rule event of a new status group under the panel's logical grouping.</summary>
 		static CTreeNode StatusRule(CEditorRun oRun)
 		{
