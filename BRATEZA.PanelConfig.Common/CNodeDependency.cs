@@ -820,10 +820,9 @@ namespace BRATEZA.PanelConfig.Common
 						int g = sAddress.Length-1 ;
 						ArrayList NameAndSupposedTypeList = new ArrayList() ;
 						NameAndSupposedTypeList.Clear() ;
-						// This loop ends only once some prefix resolves. If no prefix resolves, g
-						// goes below zero and the array allocation throws, so the null check after
-						// it never returns.
-						while(oSelectedTreeNode == null)
+						// This loop ends once some prefix resolves, or after the empty prefix when
+						// none does; the null check after it then adds nothing.
+						while(oSelectedTreeNode == null && g >= 0)
 						{
 							string[] sAddr ;
 							sAddr = new string[g];

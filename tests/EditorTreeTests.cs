@@ -83,6 +83,19 @@ namespace Tests
 			typeof(CGenericFrmPanelView).GetMethod(sHandler, CEditorRun.ANY).Invoke(oRun.View, new object[] { null, new KeyEventArgs(eKeys) });
 		}
 
+		/// <summary>The text of the first message box that fAct shows, or null; the editor's own answering waits meanwhile.</summary>
+		private static string BoxShownBy(CEditorRun oRun, Action fAct)
+		{
+			Timer oAnswer = (Timer)CEditorRun.Field(oRun, "m_oBoxTimer");
+			oAnswer.Stop();
+			string sShown = null;
+			Timer oWatch = When("MessageBoxForm", oForm => { sShown = (string)CEditorRun.Field(oForm, "msgbox_text"); oForm.Close(); });
+			fAct();
+			oWatch.Stop();
+			oAnswer.Start();
+			return sShown;
+		}
+
 		[Fact]
 		public void ContextMenuAddsAChildAndTheCountBoxAddsThatManySensors()
 		{
@@ -440,6 +453,18 @@ namespace Tests
 				oRun.Add(oBus, "EN_SENSOR", 1);
 				Assert.Equal("S1", oBus.GetNode(0).GetPropertyValue(sText));
 				Assert.Equal("S2", oBus.GetNode(1).GetPropertyValue(sText));
+			}
+		}
+
+		[Fact]
+		public void AnAdditionRuleWhoseAddressIsNotInTheTreeAddsNothing()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				// The address starts with a node name, not "." or "..", so no part of it resolves.
+				((CDefaultNode)oRun.Env.m_oDefaultNodesTable["EN_SENSOR"]).AddDefaultNodeProperty("OnAddition", "Logical_Grouping\\HVAC ADD/HVAC/rr20011=rr20011");
+				Assert.Null(BoxShownBy(oRun, () => Bus(oRun, 1)));
+				Assert.Equal(0, oRun.Count(oRun.Node("NETWORK/PANEL/Logical_Grouping"), "HVAC"));
 			}
 		}
 
