@@ -1321,10 +1321,12 @@ namespace BRATEZA.PanelConfig.Common
 						}
 						sPerNodeActualProperty = oCurrentNode.GetPropertyValue(iFinalLength);
 						presentIndexes = sPerNodeActualProperty.Split('?');
-						// This assumes the current value still contains a '?'. Without one there
-						// is no second part to index.
-						sPerNodeActualProperty = presentIndexes[0] + iMatchingLength.ToString() + presentIndexes[1];
-						oCurrentNode.SetPropertyValue(iFinalLength, sPerNodeActualProperty);
+						// A value already numbered (no '?') is left unchanged, as above.
+						if(presentIndexes.Length > 1)
+						{
+							sPerNodeActualProperty = presentIndexes[0] + iMatchingLength.ToString() + presentIndexes[1];
+							oCurrentNode.SetPropertyValue(iFinalLength, sPerNodeActualProperty);
+						}
 					}
 				}
 			}

@@ -457,6 +457,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AutoFillNextAvailableLeavesAValueWithoutPlaceholderAsItIs()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				// The fill rule of the test above, on the sensor's shipped text "-", which has no '?'.
+				((CDefaultNode)oRun.Env.m_oDefaultNodesTable["EN_SENSOR"]).AddDefaultNodeProperty("Auto_FILL_rr20003", "FillUpWithNextAvailable,From/1,To/9,UniqueFor/NN,Scope/LSN_BUS");
+				CTreeNode oBus = null;
+				Assert.Null(BoxShownBy(oRun, () => oBus = Bus(oRun, 1)));
+				Assert.Equal("-", oBus.GetNode(0).GetPropertyValue(oRun.Env.GetResource(20003)));
+			}
+		}
+
+		[Fact]
 		public void AnAdditionRuleWhoseAddressIsNotInTheTreeAddsNothing()
 		{
 			using(CEditorRun oRun = new CEditorRun())
