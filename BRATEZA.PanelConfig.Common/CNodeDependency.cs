@@ -2010,6 +2010,8 @@ namespace BRATEZA.PanelConfig.Common
 									bHunter = false;
 								}
 							}
+							baseValues.Clear();
+							matchValues.Clear();
 							sCombinationProperyName = oHelper.GetStringValue(oKeyValueMapping, DefaultProperties.CombinationPropertyName);
 							if(sCombinationProperyName != General.PropertyNotFound)
 							{
@@ -2092,10 +2094,11 @@ namespace BRATEZA.PanelConfig.Common
 							{
 								sParts = sScopeOfUniquenessKeyword.Split('.');
 								oBaseNodeInQuestion = oHelper.SetSelectedTreeNode(oCurrentNode, sParts);
-								// The candidate list is cached across properties and rebuilt only
-								// when the scope or uniqueFor changes. The node itself is always
-								// excluded.
-								if(sScope == "" || sScope != sScopeOfUniquenessKeyword || sTYpeOfNode != sUniqueForKeyword)
+								// The candidate list is cached across properties and rebuilt when
+								// the scope or uniqueFor changes. A combination search matches this
+								// rule's values, so it is rebuilt for it and for the rule after it.
+								// The node itself is always excluded.
+								if(sScope == "" || IsPerformingUniquenessCheck || sScope != sScopeOfUniquenessKeyword || sTYpeOfNode != sUniqueForKeyword)
 								{
 									filter.Clear();
 									sScope = sScopeOfUniquenessKeyword;
@@ -2138,6 +2141,7 @@ namespace BRATEZA.PanelConfig.Common
 											{
 												oHelper.SearchForNode(false, false, bSameType, SearchQualifier, filter, oBaseNodeInQuestion, propMatching, MatchingValues);
 											}
+											sScope = "";
 										}
 										else
 										{
@@ -2169,6 +2173,7 @@ namespace BRATEZA.PanelConfig.Common
 								else
 								{
 									Flag = false;
+									bFound = false;
 									if(filter.Count > 0)
 									{
 										Flag = true;

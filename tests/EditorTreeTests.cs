@@ -500,6 +500,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ASecondCombinationVerifyRuleFindsItsOwnDuplicate()
+		{
+			using(CEditorRun oRun = new CEditorRun())
+			{
+				// Verify rules as the application XML gives them, each unique on the bus: the number
+				// with the sub number, then the address with the device id.
+				CDefaultNode oSensor = (CDefaultNode)oRun.Env.m_oDefaultNodesTable["EN_SENSOR"];
+				oSensor.AddDefaultNodeProperty("Verify_rr20005", "Start/1,End/255,UniqueFor/NN,ScopeOfUniqueness/LSN_BUS,CombinationPropertyName/rr20012");
+				oSensor.AddDefaultNodeProperty("Verify_rr20011", "Start/1,End/255,UniqueFor/NN,ScopeOfUniqueness/LSN_BUS,CombinationPropertyName/rr20010");
+				CTreeNode oBus = Bus(oRun, 2);
+				CTreeNode oNode = oBus.GetNode(1);
+				string sAddress = oRun.Env.GetResource(20011);
+				// Both sensors have number 1 but sub numbers 1 and 2; the second gets the first's address.
+				oNode.SetPropertyValue(sAddress, oBus.GetNode(0).GetPropertyValue(sAddress));
+				System.Collections.ArrayList oErrors = new System.Collections.ArrayList();
+				((CDependencyManager)oRun.Env.GetObject(CEnvironmentClassKeys.DependencyManagerKey)).CheckForCorrectValues(oNode, oNode.LinkedTreeNode, oErrors, null, null);
+				// The second rule reports the address and device id as taken.
+				Assert.Contains(oErrors.ToArray(), oError => oError.ToString().StartsWith(oRun.Env.GetResource(10271) + " " + sAddress + ", "));
+			}
+		}
+
+		[Fact]
 		public void AddedModulesTakeFreeSlotsPastTheLsn1500sSecondSlotAndPassTheConflictCheck()
 		{
 			using(CEditorRun oRun = new CEditorRun())
