@@ -96,6 +96,14 @@ namespace Tests
 			return sShown;
 		}
 
+		/// <summary>The messages that the check of oNode's values gives.</summary>
+		private static object[] VerifyErrors(CEditorRun oRun, CTreeNode oNode)
+		{
+			System.Collections.ArrayList oErrors = new System.Collections.ArrayList();
+			((CDependencyManager)oRun.Env.GetObject(CEnvironmentClassKeys.DependencyManagerKey)).CheckForCorrectValues(oNode, oNode.LinkedTreeNode, oErrors, null, null);
+			return oErrors.ToArray();
+		}
+
 		[Fact]
 		public void ContextMenuAddsAChildAndTheCountBoxAddsThatManySensors()
 		{
@@ -492,10 +500,8 @@ namespace Tests
 				oSensor.AddDefaultNodeProperty("Verify_rr20005", "Start/1");
 				oSensor.AddDefaultNodeProperty("Verify_rr20011", "Start/5,End/9,UniqueFor/NULL,ScopeOfUniqueness/NULL");
 				CTreeNode oNode = Bus(oRun, 1).GetNode(0);
-				System.Collections.ArrayList oErrors = new System.Collections.ArrayList();
-				((CDependencyManager)oRun.Env.GetObject(CEnvironmentClassKeys.DependencyManagerKey)).CheckForCorrectValues(oNode, oNode.LinkedTreeNode, oErrors, null, null);
 				// The lower limit of the second rule is reported: its address 1 is below 5.
-				Assert.Contains(oRun.Env.GetResource(20011) + " -> " + oRun.Env.GetResource(90071) + " \"5\".", oErrors.ToArray());
+				Assert.Contains(oRun.Env.GetResource(20011) + " -> " + oRun.Env.GetResource(90071) + " \"5\".", VerifyErrors(oRun, oNode));
 			}
 		}
 
@@ -514,10 +520,8 @@ namespace Tests
 				string sAddress = oRun.Env.GetResource(20011);
 				// Both sensors have number 1 but sub numbers 1 and 2; the second gets the first's address.
 				oNode.SetPropertyValue(sAddress, oBus.GetNode(0).GetPropertyValue(sAddress));
-				System.Collections.ArrayList oErrors = new System.Collections.ArrayList();
-				((CDependencyManager)oRun.Env.GetObject(CEnvironmentClassKeys.DependencyManagerKey)).CheckForCorrectValues(oNode, oNode.LinkedTreeNode, oErrors, null, null);
 				// The second rule reports the address and device id as taken.
-				Assert.Contains(oErrors.ToArray(), oError => oError.ToString().StartsWith(oRun.Env.GetResource(10271) + " " + sAddress + ", "));
+				Assert.Contains(VerifyErrors(oRun, oNode), oError => oError.ToString().StartsWith(oRun.Env.GetResource(10271) + " " + sAddress + ", "));
 			}
 		}
 
@@ -532,9 +536,7 @@ namespace Tests
 				CTreeNode[] oModules = { oRun.Add(oPanel, "LSN300_MODULE", 1), oRun.Add(oPanel, "LSN1500_MODULE", 1), oRun.Add(oPanel, "IO_MODULE_IOPORTS", 1) };
 				Assert.Equal(new[] { "1", "2", "4" }, Array.ConvertAll(oModules, oModule => oModule.GetPropertyValue(sSlot)));
 				// The check the last module's dialog OK runs: no "Communication address conflict".
-				System.Collections.ArrayList oErrors = new System.Collections.ArrayList();
-				((CDependencyManager)oRun.Env.GetObject(CEnvironmentClassKeys.DependencyManagerKey)).CheckForCorrectValues(oModules[2], oModules[2].LinkedTreeNode, oErrors, null, null);
-				Assert.DoesNotContain(oRun.Env.GetResource(10282), oErrors.ToArray());
+				Assert.DoesNotContain(oRun.Env.GetResource(10282), VerifyErrors(oRun, oModules[2]));
 			}
 		}
 	}
